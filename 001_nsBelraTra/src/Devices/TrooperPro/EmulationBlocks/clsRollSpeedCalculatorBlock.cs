@@ -1,0 +1,63 @@
+using System;
+
+namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
+{
+    /// <summary>
+    /// Implements TrooperPro emulation block 24.
+    /// </summary>
+    class clsRollSpeedCalculatorBlock
+    {
+        /// <summary>
+        /// Output L3.04 = clamp(clamp(L3.01 + L3.02) * L2.12 / 10000 + L3.03), where each clamp
+        /// limits to ±10000.
+        /// </summary>
+        private clsTrooperPro _Device;
+
+        /// <summary>
+        /// Constructor for the RollSpeedCalculator class.
+        /// </summary>
+        /// <param name="Device">Pass "this" from calling class.</param>
+        public clsRollSpeedCalculatorBlock(clsTrooperPro Device)
+        {
+            _Device = Device;
+
+            // Register this block's event handlers.
+            _Device["L3.01"].ValueUpdated += Emulate;   // Rd (Reel Diameter)
+            _Device["L3.02"].ValueUpdated += Emulate;   // RollPreset
+            _Device["L3.03"].ValueUpdated += Emulate;   // GrAdj
+            _Device["L2.12"].ValueUpdated += Emulate;   // SpdSet
+
+            Emulate("", 0);
+        }
+        /// <summary>
+        /// Emulation routine.
+        /// </summary>
+        private void Emulate(String Tag, Int32 NewValue)
+        {
+            if (!_Device.Online && _Device.EmulationEnable)
+            {
+                // Calculate new catcher roll speed.
+                Int32 RdCalc = _Device["L3.01"].Value + _Device["L3.02"].Value;
+                // The reel diameter sum is clamped first, which keeps the scaling factor within
+                // ±1.0 of SpdSet.
+                if (RdCalc > 10000)
+                    RdCalc = 10000;
+                else if (RdCalc < -10000)
+                    RdCalc = -10000;
+
+                // Speed Value = (RdCalc / 10000) * SpdSet
+                Int32 SpdValue = (RdCalc * _Device["L2.12"].Value) / 10000;
+
+                // Calculate Total.
+                Int32 TotalCalc = SpdValue + _Device["L3.03"].Value;
+                if (TotalCalc > 10000)
+                    TotalCalc = 10000;
+                else if (TotalCalc < -10000)
+                    TotalCalc = -10000;
+
+                // Update RollSpeedOut parameter.
+                _Device["L3.04"].Update(TotalCalc);
+            }
+        }
+    }
+}
