@@ -6,13 +6,8 @@ using System.Windows.Forms;
 
 namespace nsBelraTra
 {
-    public delegate void ApplicableChangedEventHandler(string Tag, bool NewApplicableState);
-    public delegate void BackTrackLinkChangedEventHandler(string Tag, string BackTrackLinkTag);
     public delegate void ModelNumberChangedEventHandler(string sNewModelNumber);
     public delegate void OnlineStatusChangedEventHandler(bool NewState);
-    public delegate void ValueChangedByUserEventHandler(int RegisterAddress, int NewValue);
-    public delegate void ValueUpdatedEventHandler(string Tag, int NewValue);
-    public delegate void VisibilityChangedEventHandler(string Tag, VisibilityType NewVisibilityState);
 
     /// <summary>
     /// SHOW is -1 instead of 1, the same negative pattern used by the other flag enums in this
@@ -83,7 +78,7 @@ namespace nsBelraTra
         string ManualFileName { get;  }
         byte DeviceAddress { get; set; }
         bool FileNeedsSaving { get; set; }
-        bool SaveValuesToFile(string FileName);         // returns true for success
+        bool SaveValuesToFile(string FileName);         // returns true on failure
         /// <summary>
         /// The result object carries the outcome of loading, not only success or failure.
         /// </summary>

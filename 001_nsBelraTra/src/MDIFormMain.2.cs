@@ -1,5 +1,3 @@
-using libUtilsForms;
-using nsClsSerialPort;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -10,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using nsBelraTra.Forms;
 using nsBelraTra.Forms.ElitePro;
-using nsBelraTra.Forms.TrooperPro;
 
 namespace nsBelraTra
 {
@@ -257,7 +254,7 @@ namespace nsBelraTra
             enumChoice choice = f.Choice;
             f.Close();
 
-            if (choice != enumChoice.NONE)
+            if (choice != enumChoice.CANCEL)
             {
                 // The wait cursor covers the connection search, which can block the UI thread
                 // until it returns.
@@ -273,7 +270,7 @@ namespace nsBelraTra
                 {
                     case 0:
                         //We are connected
-                        if (ModbusMaster.Open() != clsModbusMaster.enumOpenReturnCodes.OPEN_NO_ERROR)
+                        if (ModbusMaster.Open() != clsModbusMaster.RESULT.SUCCESS)
                         {
                             MessageBox.Show(this, "The Modbus controller failed to go online." + "\n" + "\n" + "Specific Error: " + ModbusMaster.GetLastErrorString(), System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
@@ -677,7 +674,7 @@ namespace nsBelraTra
         /// numbered instance of the same form class is tracked separately. A form that is found is
         /// brought to the front and not opened twice.
         /// </summary>
-        public Boolean IsFormAlreadyOpen(string FormName, int Index)
+        public Boolean IsFormAlreadyOpen(string FormName, int Index = 0)
         {
             Boolean bRet = false;
 

@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using System.Runtime.InteropServices;
 
-using nsDecode;
 
 namespace nsBelraTra 
 {
@@ -511,7 +510,7 @@ namespace nsBelraTra
             ret = CreateDevice(uVersionString, uDeviceModelNumberString, uDeviceVersion);
             // Anything other than SUCCESS is reported with the creation error's description and
             // the open is abandoned.
-            if (ret.Value != nsBelraTra.clsDeviceCreationErrorCodes.DeviceCreationErrorCodes.SUCCESS)
+            if (ret.Value != nsBelraTra.clsDeviceCreationErrorCodes.DeviceCreationErrorCodes.NO_ERROR)
             {
                 MessageBox.Show(this, ret.Description, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;

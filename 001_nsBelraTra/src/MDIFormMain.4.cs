@@ -2,12 +2,9 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using SchematicLibrary;
 
-using ReporterLib;
 using nsBelraTra.Devices;
 using nsBelraTra.Forms;
-using nsBelraTra.Forms.Checkout;
 using nsBelraTra.Forms.CortexLtV2;
 using nsBelraTra.Forms.ElitePro;
 using nsBelraTra.Forms.TrooperPro;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using WSMBS;
-using nsBelraTra.ZalmerexUtilities;
 
 
 namespace nsBelraTra

@@ -6,12 +6,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Arrow;
 using nsBelraTra.Forms;
 using nsBelraTra.Devices;
-using nsBelraTra.Devices.Bx55138;
-using nsBelraTra.Devices.Cx12120;
-using nsBelraTra.Devices.Iusbx1;
 using nsBelraTra.Properties;
 
 namespace nsBelraTra

@@ -24,6 +24,7 @@ namespace nsBelraTra
        public enum RESULT
        {
           SUCCESS,                // Result OK
+          OK = SUCCESS,
           ILLEGAL_FUNCTION,       // Function code received in the query is not recognized as an allowable action for the server. Modbus exception code 01
           ILLEGAL_DATA_ADDRESS,   // Data address received in the query is not an allowable address for the server. Modbus exception code 02
           ILLEGAL_DATA_VALUE,     // A value contained in the query data field is not an allowable value for the server. Modbus exception code 03

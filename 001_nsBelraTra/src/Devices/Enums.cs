@@ -136,6 +136,8 @@ namespace nsBelraTra.Devices
         VAR_FDOUT_SRC = (0x4000 + 17),
         VAR_AOUT1_SRC = (0x4000 + 18),
         VAR_AOUT2_SRC = (0x4000 + 19),
+        // The sign bit every list type above has set, and no numeric type has.
+        NonNumeric = 0x8000,
     }   // UnitsType
 
     // Used when source or destination parameters call for INHIBIT capability

@@ -1,9 +1,7 @@
 using System;
 
 using nsBelraTra;
-using nsBelraTra.Misc;
 using nsBelraTra.Devices;
-using nsBelraTra.Comms;
 
 namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using nsBelraTra.Comms;
 
 namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 
-using nsBelraTra.Comms;
 using nsBelraTra.Devices;
-using nsBelraTra.Misc;
 
 namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 {

@@ -1,8 +1,6 @@
 using System;
 
-using nsBelraTra.Comms;
 using nsBelraTra.Devices;
-using nsBelraTra.Misc;
 
 namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 {
