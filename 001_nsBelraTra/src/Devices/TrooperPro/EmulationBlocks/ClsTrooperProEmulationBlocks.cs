@@ -236,4 +236,412 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             }
         }
     }
+
+    /// <summary>
+    /// Offline model of one analog input (Index 1 to 2, tags Cn.xx): maps the raw status reading
+    /// through calibration, bias and gain and writes the result to the parameter chosen by Cn.01.
+    /// </summary>
+    internal class clsAnalogInputBlock
+    {
+        private clsTrooperPro _Device;
+        private string DestTag, StatusTag, PolarityTag, FilterTag, TypeTag, UCal0Tag, UCal100Tag, BCal100Tag, BiasTag, GainTag, TargetTag;
+
+        public clsAnalogInputBlock(clsTrooperPro Device, int Index)
+        {
+            if (Index < 1 || Index > 2)
+            {
+                throw new System.ArgumentException("Index must range from 1 to 2.");
+            }
+            _Device = Device;
+
+            DestTag = "C" + Index.ToString() + ".01";
+            StatusTag = "C" + Index.ToString() + ".02";
+            PolarityTag = "C" + Index.ToString() + ".03";
+            FilterTag = "C" + Index.ToString() + ".04";
+            TypeTag = "C" + Index.ToString() + ".05";
+            UCal0Tag = "C" + Index.ToString() + ".06";
+            UCal100Tag = "C" + Index.ToString() + ".07";
+            BCal100Tag = "C" + Index.ToString() + ".09";
+            BiasTag = "C" + Index.ToString() + ".10";
+            GainTag = "C" + Index.ToString() + ".11";
+
+            // The destination parameter is found from the number in Cn.01; a value of 0 means no
+            // destination.
+            TargetTag = _Device.CalculateTag(_Device.Params[DestTag].Value);
+
+            _Device[DestTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[StatusTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[PolarityTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[TypeTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[UCal0Tag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[UCal100Tag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[BCal100Tag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[BiasTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[GainTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+
+            if (_Device.IsValidTag(TargetTag))
+            {
+                _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            }
+
+            // Calling with DestTag runs the destination branch so the applicability flags are set
+            // at startup as well.
+            Emulate(DestTag, _Device[DestTag].Value);
+        }
+
+        private void Emulate(string Tag, int NewValue)
+        {
+            int Value;
+            clsLinearInterpolation LinearInterpolation = new clsLinearInterpolation();
+
+            // On a change of destination the handler moves off the old target parameter and onto
+            // the new one, so only one target drives this block at a time.
+            if (Tag == DestTag)
+            {
+                if (_Device.IsValidTag(TargetTag))
+                {
+                    _Device[TargetTag].ValueUpdated -= new ValueUpdatedEventHandler(Emulate);
+                }
+                if (NewValue != 0)
+                {
+                    TargetTag = _Device.CalculateTag(NewValue);
+                    _Device.Params[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                }
+                else
+                {
+                    TargetTag = "None";
+                }
+                bool Show = NewValue != 0;
+                _Device[PolarityTag].Applicable = Show;
+                _Device[FilterTag].Applicable = Show;
+                _Device[TypeTag].Applicable = Show;
+                _Device[UCal0Tag].Applicable = Show;
+                _Device[UCal100Tag].Applicable = Show;
+                _Device[BCal100Tag].Applicable = Show;
+                _Device[BiasTag].Applicable = Show;
+                _Device[GainTag].Applicable = Show;
+            }
+
+            // Polarity 0 shows the unipolar calibration points; any other value shows only the
+            // bipolar full-scale point.
+            if (_Device.Params[PolarityTag].Value == 0)
+            {
+                _Device[UCal0Tag].Visibility = VisibilityType.SHOW;
+                _Device[UCal100Tag].Visibility = VisibilityType.SHOW;
+                _Device[BCal100Tag].Visibility = VisibilityType.HIDE;
+            }
+            else
+            {
+                _Device[UCal0Tag].Visibility = VisibilityType.HIDE;
+                _Device[UCal100Tag].Visibility = VisibilityType.HIDE;
+                _Device[BCal100Tag].Visibility = VisibilityType.SHOW;
+            }
+
+            if ((!_Device.Online) && (_Device.EmulationEnable) && (_Device.IsValidTag(TargetTag)))
+            {
+                int StatusValue;
+
+                StatusValue = _Device[StatusTag].Value;
+
+                if (_Device[PolarityTag].Value == 0)  // Unipolar
+                {
+                    // The reading is held within the calibration range before scaling, so the
+                    // result cannot run past the gain at either end.
+                    if (StatusValue > _Device[UCal100Tag].Value)
+                    {
+                        StatusValue = _Device[UCal100Tag].Value;
+                    }
+                    else if (StatusValue < _Device[UCal0Tag].Value)
+                    {
+                        StatusValue = _Device[UCal0Tag].Value;
+                    }
+                    Value = (int)LinearInterpolation.LinearInterpolation((float)StatusValue, (float)_Device[UCal0Tag].Value, (float)_Device[UCal100Tag].Value, (float)_Device[BiasTag].Value, (float)_Device[GainTag].Value);
+                }
+                else  // Bipolar
+                {
+                    if (StatusValue > _Device[BCal100Tag].Value)
+                    {
+                        StatusValue = _Device[BCal100Tag].Value;
+                    }
+                    else if (StatusValue < -_Device[BCal100Tag].Value)
+                    {
+                        StatusValue = -_Device[BCal100Tag].Value;
+                    }
+                    // Bipolar scaling is symmetric about zero and bias is added after scaling.
+                    Value = (int)LinearInterpolation.LinearInterpolation((float)StatusValue, 0, (float)_Device[BCal100Tag].Value, 0, (float)_Device[GainTag].Value) + _Device[BiasTag].Value;
+                }
+
+                // The written value is held to plus or minus 30000.
+                if (Value > 30000)
+                {
+                    Value = 30000;
+                }
+                else if (Value < -30000)
+                {
+                    Value = -30000;
+                }
+
+                _Device[TargetTag].Update(Value);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Offline model of one analog output (Index 1 to 2, tags En.xx): scales the source parameter
+    /// by gain and bias into a status value limited to plus or minus 4095.
+    /// </summary>
+    internal class clsAnalogOutputBlock
+    {
+        private clsTrooperPro _Device;
+        private string SrcTag, GainTag, BiasTag, AbsValueTag, StatusTag, TargetTag;
+
+        public clsAnalogOutputBlock(clsTrooperPro Device, int Index)
+        {
+            if (Index < 1 || Index > 2)
+            {
+                throw new System.ArgumentException("Index must range from 1 to 2.");
+            }
+
+            _Device = Device;
+
+            SrcTag = "E" + Index.ToString() + ".01";
+            GainTag = "E" + Index.ToString() + ".02";
+            BiasTag = "E" + Index.ToString() + ".03";
+            AbsValueTag = "E" + Index.ToString() + ".04";
+            StatusTag = "E" + Index.ToString() + ".05";
+
+            TargetTag = _Device.CalculateTag(_Device[SrcTag].Value);
+
+            _Device[SrcTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[GainTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[BiasTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[AbsValueTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+
+            if (_Device.IsValidTag(TargetTag))
+            {
+                _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            }
+
+            Emulate(SrcTag, _Device[SrcTag].Value);
+        }
+
+        private void Emulate(string Tag, int NewValue)
+        {
+            int TargetValue;
+
+            if (Tag == SrcTag)
+            {
+                if (_Device.IsValidTag(TargetTag))
+                {
+                    _Device[TargetTag].ValueUpdated -= new ValueUpdatedEventHandler(Emulate);
+                }
+                if (NewValue != 0)
+                {
+                    TargetTag = _Device.CalculateTag(NewValue);
+                    _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                }
+                else
+                {
+                    TargetTag = "None";
+                }
+
+                bool Show = NewValue != 0;
+                _Device[GainTag].Applicable = Show;
+                _Device[BiasTag].Applicable = Show;
+                _Device[AbsValueTag].Applicable = Show;
+            }
+
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+                float Value;
+
+                if (_Device.IsValidTag(TargetTag))
+                {
+                    TargetValue = _Device[TargetTag].Value;
+                }
+                else
+                {
+                    TargetValue = 0;
+                }
+
+                // Source, gain and bias are all in hundredths of a percent and the result is on a
+                // 4095 scale: source 5000 and gain 10000 with no bias give 2047.
+                Value = (int)((TargetValue / 10000.0 * (_Device[GainTag].Value / 10000.0) + _Device[BiasTag].Value / 10000.0) * 4095.0);
+
+                // With absolute-value mode on, negative results are turned positive before the
+                // limit is applied.
+                if (_Device[AbsValueTag].Value > 0)
+                {
+                    Value = Math.Abs(Value);
+                }
+
+                if (Value > 4095)
+                {
+                    Value = 4095;
+                }
+                else if (Value < -4095)
+                {
+                    Value = -4095;
+                }
+
+                _Device[StatusTag].Update((int)Value);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Aux PID loop (L1): nothing is emulated yet.
+    /// </summary>
+    internal class clsAuxPidLoop
+    {
+        private clsTrooperPro _Device;
+
+        public clsAuxPidLoop(clsTrooperPro Device)
+        {
+            _Device = Device;
+
+            Emulate("", 0);
+        }
+
+        private void Emulate(string Tag, int NewValue)
+        {
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+            }
+        }
+    }
+
+    /// <summary>
+    /// Communications (R1 Port A, R2 Port B): there is no R3 group and no setting whose
+    /// applicability depends on another, so nothing is emulated.
+    /// </summary>
+    internal class clsCommunications
+    {
+        private clsTrooperPro _Device;
+
+        public clsCommunications(clsTrooperPro Device)
+        {
+            _Device = Device;
+
+            Emulate("", 0);
+        }
+
+        private void Emulate(string Tag, int NewValue)
+        {
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+            }
+        }
+    }
+
+    /// <summary>
+    /// Offline model of the winder torque sum: diameter, friction and pulse torque feed the total
+    /// in L5.16.
+    /// </summary>
+    internal class clsCTCW
+    {
+        private clsTrooperPro _Device;
+        private System.Windows.Forms.Timer MyTimer = new System.Windows.Forms.Timer();
+
+        public clsCTCW(clsTrooperPro Device)
+        {
+            _Device = Device;
+
+            _Device.Params["L4.04"].ValueUpdated += new ValueUpdatedEventHandler(EmulateDiameterTorque);
+            _Device.Params["L2.13"].ValueUpdated += new ValueUpdatedEventHandler(EmulateDiameterTorque);
+            _Device.Params["L5.01"].ValueUpdated += new ValueUpdatedEventHandler(EmulateDiameterTorque);
+
+            _Device.Params["L5.08"].ValueUpdated += new ValueUpdatedEventHandler(EmulateFrictionTorque);
+            _Device.Params["L2.10"].ValueUpdated += new ValueUpdatedEventHandler(EmulateFrictionTorque);
+
+            _Device.Params["L5.02"].ValueUpdated += new ValueUpdatedEventHandler(EmulateTotalTorque);
+            _Device.Params["L5.07"].ValueUpdated += new ValueUpdatedEventHandler(EmulateTotalTorque);
+            _Device.Params["L5.09"].ValueUpdated += new ValueUpdatedEventHandler(EmulateTotalTorque);
+            _Device.Params["L5.10"].ValueUpdated += new ValueUpdatedEventHandler(EmulateTotalTorque);
+            _Device.Params["L5.14"].ValueUpdated += new ValueUpdatedEventHandler(EmulateTotalTorque);
+            _Device.Params["L5.15"].ValueUpdated += new ValueUpdatedEventHandler(EmulateTotalTorque);
+
+            _Device.Params["L3.01"].ValueUpdated += new ValueUpdatedEventHandler(EmulatePulseTorque);
+            _Device.Params["L5.11"].ValueUpdated += new ValueUpdatedEventHandler(EmulatePulseTorque);
+            _Device.Params["L5.12"].ValueUpdated += new ValueUpdatedEventHandler(EmulatePulseTorque);
+            _Device.Params["L5.13"].ValueUpdated += new ValueUpdatedEventHandler(EmulatePulseTorque);
+
+            // The timer ends a torque pulse by clearing L5.14 when it fires.
+            MyTimer.Tick += new EventHandler(OnTimerElapsedEvent);
+
+            EmulateTotalTorque("", 0);
+        }
+
+        private void EmulateDiameterTorque(string Tag, int NewValue)
+        {
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+                // Three factors divided by 10^8: two are in hundredths of a percent and the third
+                // sets the result's scale.
+                float PreCalc = (float)_Device["L4.04"].Value * (float)_Device["L2.13"].Value * (float)_Device["L5.01"].Value / 100000000;
+
+                _Device["L5.02"].Update((int)PreCalc);
+            }
+        }
+
+        private void EmulateFrictionTorque(string Tag, int NewValue)
+        {
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+                _Device["L5.09"].Update(_Device["L5.08"].Value * _Device["L2.10"].Value / 10000);
+            }
+        }
+
+        private void EmulateTotalTorque(string Tag, int NewValue)
+        {
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+                // Diameter, friction, L5.10 and L5.15 are limited to 10000 first; L5.07 and the
+                // pulse L5.14 are added after, allowing a total of up to 15000.
+                int TotalTorque = _Device["L5.02"].Value + _Device["L5.09"].Value + _Device["L5.10"].Value + _Device["L5.15"].Value;
+                if (TotalTorque > 10000)
+                {
+                    TotalTorque = 10000;
+                }
+
+                TotalTorque = TotalTorque + _Device["L5.07"].Value + _Device["L5.14"].Value;
+                if (TotalTorque > 15000)
+                {
+                    TotalTorque = 15000;
+                }
+
+                _Device["L5.16"].Update(TotalTorque);
+            }
+        }
+
+        private void EmulatePulseTorque(string Tag, int NewValue)
+        {
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+                // L5.13 is in tenths of a second. The Windows Forms timer rejects an interval of
+                // 0, so a zero time leaves the interval alone and never starts a pulse.
+                int Interval = _Device["L5.13"].Value * 100;
+                if (Interval > 0)
+                {
+                    MyTimer.Interval = Interval;
+                }
+                // A pulse starts only when L3.01 goes above L5.11; while it lasts, L5.14 holds
+                // L5.12 until the timer clears it.
+                if (_Device["L3.01"].Value > _Device["L5.11"].Value && Interval > 0)
+                {
+                    _Device["L5.14"].Update(_Device["L5.12"].Value);
+                    MyTimer.Enabled = true;
+                }
+            }
+        }
+
+        private void OnTimerElapsedEvent(Object source, EventArgs e)
+        {
+            MyTimer.Enabled = false;
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+                _Device["L5.14"].Update(0);
+            }
+        }
+    }
 }
