@@ -1,0 +1,53 @@
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using nsBelraTra;
+
+namespace BelraTra.Tests
+{
+    /// <summary>
+    /// Creates devices the way the main window does. The devices read their definition files
+    /// beside Application.StartupPath, which under the test host is the host's own folder, so the
+    /// shipped files are copied there from the test output first.
+    /// </summary>
+    static class TestDevices
+    {
+        static readonly object Lock = new object();
+        static bool Copied;
+
+        public static void EnsureDefinitionFiles()
+        {
+            lock (Lock)
+            {
+                if (Copied)
+                    return;
+                string From = System.AppDomain.CurrentDomain.BaseDirectory;
+                string To = Application.StartupPath;
+                foreach (string Family in new[] { "TrooperPro", "EliteProV3", "CortexLtV2" })
+                {
+                    string Dir = Path.Combine(From, Family);
+                    if (!Directory.Exists(Dir) || Path.GetFullPath(From) == Path.GetFullPath(To))
+                        continue;
+                    foreach (string File in Directory.GetFiles(Dir, "*.xml", SearchOption.AllDirectories))
+                    {
+                        string Target = Path.Combine(To, File.Substring(From.Length).TrimStart('/', '\\'));
+                        Directory.CreateDirectory(Path.GetDirectoryName(Target));
+                        System.IO.File.Copy(File, Target, true);
+                    }
+                }
+                Copied = true;
+            }
+        }
+
+        public static clsTrooperPro TrooperPro(clsModbusMaster Master = null, clsCommStatistics Statistics = null)
+        {
+            EnsureDefinitionFiles();
+            return new clsTrooperPro("TPR902-000", "1.00", Master ?? new clsModbusMaster(), Statistics ?? new clsCommStatistics(), new SynchronizationContext(), null);
+        }
+
+        public static string TempFile(string Extension)
+        {
+            return Path.Combine(Path.GetTempPath(), "belratra-" + Path.GetRandomFileName() + "." + Extension);
+        }
+    }
+}
