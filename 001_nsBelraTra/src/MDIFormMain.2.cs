@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using nsBelraTra.Forms;
 using nsBelraTra.Forms.ElitePro;
+using nsBelraTra.Devices.CortexLtV2;
 
 namespace nsBelraTra
 {

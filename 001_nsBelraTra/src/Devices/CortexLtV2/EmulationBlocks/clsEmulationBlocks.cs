@@ -103,7 +103,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
                 } else {
                     // If the target is not Signed15Bits, the bipolar setting is treated the same
                     // as the unipolar path, with only the order of the checks swapped.
-                    if ((ParameterTreatAsConstants)_Device[TargetTag].TreatAs != ParameterTreatAsConstants.Signed15Bits) {
+                    if (_Device[TargetTag].TreatAs != TreatAsType.SIGNED) {
                         if (Status >= _Device[Cal100Tag].Value) {
                             Value = _Device[GainTag].Value;
                         } else if (Status <= _Device[Cal0Tag].Value) {

@@ -84,12 +84,11 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 					_Device[TargetTag].ValueUpdated -= new ValueUpdatedEventHandler(Emulate);
 				}
 
-				// A source of zero means no target and subscribes nothing, but TargetTag keeps its
-				// earlier value.
+				// A source of zero means no target: nothing is subscribed and the status goes off.
 				if (NewValue != 0) {
 					TargetTag = _Device.CalculateTag(NewValue);
 					_Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
-                }
+                } else TargetTag = "None";
                 
                 bool HasTarget = NewValue != 0;
 
