@@ -45,6 +45,12 @@ namespace BelraTra.Tests
             return new clsTrooperPro("TPR902-000", "1.00", Master ?? new clsModbusMaster(), Statistics ?? new clsCommStatistics(), new SynchronizationContext(), null);
         }
 
+        public static nsBelraTra.Devices.CortexLtV2.clsCortexLtV2 CortexLtV2()
+        {
+            EnsureDefinitionFiles();
+            return new nsBelraTra.Devices.CortexLtV2.clsCortexLtV2("D14523-000", "2.0.4", new clsModbusMaster(), new clsCommStatistics(), new SynchronizationContext(), null);
+        }
+
         public static string TempFile(string Extension)
         {
             return Path.Combine(Path.GetTempPath(), "belratra-" + Path.GetRandomFileName() + "." + Extension);
