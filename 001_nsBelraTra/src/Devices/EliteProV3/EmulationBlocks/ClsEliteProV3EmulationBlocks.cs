@@ -535,12 +535,14 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
 
         private void EmulatePulseTorque(string Tag, int NewValue)
         {
-            // L5.13 is in tenths of a second; 0 leads to an interval of 0, which the Windows Forms
-            // timer rejects.
-            MyTimer.Interval = _Device["L5.13"].Value * 100;
+            // L5.13 is in tenths of a second, converted here to timer milliseconds. A time of 0 or
+            // less never starts a pulse.
+            int PulseTime = _Device["L5.13"].Value * 100;
+            if (PulseTime > 0)
+                MyTimer.Interval = PulseTime;
             // A pulse starts only when L3.01 goes above L5.11; while it lasts, L5.14 holds L5.12
             // until the timer clears it.
-            if (_Device["L3.01"].Value > _Device["L5.11"].Value)
+            if (_Device["L3.01"].Value > _Device["L5.11"].Value && PulseTime > 0)
             {
                 _Device["L5.14"].Update(_Device["L5.12"].Value);
                 MyTimer.Enabled = true;
