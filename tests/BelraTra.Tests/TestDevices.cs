@@ -3,6 +3,9 @@ using System.Threading;
 using System.Windows.Forms;
 using nsBelraTra;
 
+// Windows Forms under Mono is not safe to drive from several threads at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BelraTra.Tests
 {
     /// <summary>
@@ -43,6 +46,27 @@ namespace BelraTra.Tests
         {
             EnsureDefinitionFiles();
             return new clsTrooperPro("TPR902-000", "1.00", Master ?? new clsModbusMaster(), Statistics ?? new clsCommStatistics(), new SynchronizationContext(), null);
+        }
+
+        public static clsEliteProV3 EliteProV3()
+        {
+            EnsureDefinitionFiles();
+            return new clsEliteProV3("EP2020-000", "3.30", new clsModbusMaster(), new clsCommStatistics(), new SynchronizationContext(), null);
+        }
+
+        /// <summary>
+        /// Runs the message loop until Done holds, so the blocks' timers tick; gives up after
+        /// two seconds.
+        /// </summary>
+        public static bool PumpUntil(System.Func<bool> Done)
+        {
+            System.Diagnostics.Stopwatch Watch = System.Diagnostics.Stopwatch.StartNew();
+            while (!Done() && Watch.ElapsedMilliseconds < 2000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return Done();
         }
 
         public static nsBelraTra.Devices.CortexLtV2.clsCortexLtV2 CortexLtV2()
