@@ -55,13 +55,13 @@ namespace BelraTra.Tests
         }
 
         /// <summary>
-        /// Runs the message loop until Done holds, so the blocks' timers tick; gives up after
-        /// two seconds.
+        /// Runs the message loop until Done holds, so the blocks' timers tick and what other
+        /// threads post arrives; gives up after the time given.
         /// </summary>
-        public static bool PumpUntil(System.Func<bool> Done)
+        public static bool PumpUntil(System.Func<bool> Done, int Milliseconds = 2000)
         {
             System.Diagnostics.Stopwatch Watch = System.Diagnostics.Stopwatch.StartNew();
-            while (!Done() && Watch.ElapsedMilliseconds < 2000)
+            while (!Done() && Watch.ElapsedMilliseconds < Milliseconds)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
