@@ -5,7 +5,11 @@
 // as a drive does on save to drive and fault reset.
 //
 //   DriveStandIn --family TP|EP|LT --model-code N --firmware RAW --port P [--fault HEX]
+//                [--definition FILE]
 //
+// --definition loads the drive's parameter values from the presets of a definition file the
+// program ships (e.g. 001_nsBelraTra/TrooperPro/V1.00/TPR902-000.xml), so the drive holds values
+// within their ranges; without it every register reads 0.
 // RAW is the firmware register value ("1.00" -> 100, "3.30" -> 330, "2.0.4" -> 204). --fault
 // presets the fault word K2.03 (TP and EP only). One line is printed per request; Ctrl+C ends it.
 using System;
@@ -19,7 +23,7 @@ namespace DriveStandIn
 {
    internal static class Program
    {
-      private const string Usage = "usage: DriveStandIn --family TP|EP|LT --model-code N --firmware RAW --port P [--fault HEX]";
+      private const string Usage = "usage: DriveStandIn --family TP|EP|LT --model-code N --firmware RAW --port P [--fault HEX] [--definition FILE]";
 
       // Milliseconds the drive takes to finish a save.
       private const int SaveMilliseconds = 300;
@@ -36,6 +40,7 @@ namespace DriveStandIn
          ushort firmware = 100;
          int port = 502;
          ushort? fault = null;
+         string definition = null;
          try
          {
             for (int i = 0; i < args.Length; i++)
@@ -74,6 +79,9 @@ namespace DriveStandIn
                      }
                      fault = ushort.Parse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                      break;
+                  case "--definition":
+                     definition = value;
+                     break;
                   default:
                      throw new FormatException("unknown argument " + args[i]);
                }
@@ -89,6 +97,19 @@ namespace DriveStandIn
             Console.Error.WriteLine(ex.Message);
             Console.Error.WriteLine(Usage);
             return 1;
+         }
+
+         if (definition != null)
+         {
+            try
+            {
+               LoadPresets(definition);
+            }
+            catch (Exception ex)
+            {
+               Console.Error.WriteLine("cannot read " + definition + ": " + ex.Message);
+               return 1;
+            }
          }
 
          if (_family == "LT")
@@ -189,6 +210,25 @@ namespace DriveStandIn
             return "";
          }
          return string.Format("{0}{1}.{2:00}", (char)('@' + group), block, index);
+      }
+
+      /// <summary>
+      /// Stores each parameter's preset from a definition file (its Tag and Preset elements).
+      /// </summary>
+      private static void LoadPresets(string file)
+      {
+         System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+         doc.Load(file);
+         System.Xml.XmlNodeList tags = doc.GetElementsByTagName("Tag");
+         System.Xml.XmlNodeList presets = doc.GetElementsByTagName("Preset");
+         for (int i = 0; i < tags.Count; i++)
+         {
+            string tag = tags[i].InnerText;
+            ushort pdu = _family == "LT"
+               ? LtPdu(int.Parse(tag, CultureInfo.InvariantCulture))
+               : TagPdu(tag[0], int.Parse(tag.Substring(1, 1), CultureInfo.InvariantCulture), int.Parse(tag.Substring(3, 2), CultureInfo.InvariantCulture));
+            _registers[pdu] = (ushort)int.Parse(presets[i].InnerText, CultureInfo.InvariantCulture);
+         }
       }
 
       private static void Log(int id, string text)

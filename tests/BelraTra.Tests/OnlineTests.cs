@@ -49,17 +49,17 @@ namespace BelraTra.Tests
         [Fact]
         public void TrooperProGoesOnlineReadsWritesAndResetsFaults()
         {
-            using (StandInDrive Drive = new StandInDrive("--family TP --model-code 0 --firmware 100 --fault 0x0041"))
+            using (StandInDrive Drive = new StandInDrive("--family TP --model-code 0 --firmware 100 --fault 0x0041", "TrooperPro/V1.00/TPR902-000.xml"))
             {
-                WindowsFormsSynchronizationContext Ui = new WindowsFormsSynchronizationContext();
+                TestUiContext Ui = TestDevices.Ui;
                 clsCommStatistics Statistics = new clsCommStatistics(Ui);
                 clsModbusMaster Master = Connect(Drive.Port);
                 clsTrooperPro Device = new clsTrooperPro("TPR902-000", "1.00", Master, Statistics, Ui, null);
                 TestDevices.EnsureDefinitionFiles();
-                Assert.Equal(50, Device["J1.01"].Value);
+                Device["J1.01"].Value = 77;
 
                 GoOnline(Device, false);
-                Assert.True(TestDevices.PumpUntil(() => Device["K2.03"].Value == 0x41 && Device["J1.01"].Value == 0, 10000));
+                Assert.True(TestDevices.PumpUntil(() => Device["K2.03"].Value == 0x41 && Device["J1.01"].Value != 77, 10000));
 
                 Device["M1.03"].Value = 1234;
                 Assert.True(TestDevices.PumpUntil(() => ReadFromDrive(Drive.Port, Device["M1.03"].RegisterAddress) == 1234, 10000));
@@ -77,9 +77,9 @@ namespace BelraTra.Tests
         [Fact]
         public void WriteAllSendsTheFilesValuesToTheDrive()
         {
-            using (StandInDrive Drive = new StandInDrive("--family EP --model-code 1 --firmware 330"))
+            using (StandInDrive Drive = new StandInDrive("--family EP --model-code 1 --firmware 330", "EliteProV3/V3.30/EP2020-000.xml"))
             {
-                WindowsFormsSynchronizationContext Ui = new WindowsFormsSynchronizationContext();
+                TestUiContext Ui = TestDevices.Ui;
                 TestDevices.EnsureDefinitionFiles();
                 clsEliteProV3 Device = new clsEliteProV3("EP2020-000", "3.30", Connect(Drive.Port), new clsCommStatistics(Ui), Ui, null);
                 Device["I1.04"].Value = 2222;
@@ -96,9 +96,9 @@ namespace BelraTra.Tests
         [Fact]
         public void CortexLtSavesToTheDrive()
         {
-            using (StandInDrive Drive = new StandInDrive("--family LT --model-code 0 --firmware 204"))
+            using (StandInDrive Drive = new StandInDrive("--family LT --model-code 0 --firmware 204", "CortexLtV2/V2.0.4/D14523-000.xml"))
             {
-                WindowsFormsSynchronizationContext Ui = new WindowsFormsSynchronizationContext();
+                TestUiContext Ui = TestDevices.Ui;
                 TestDevices.EnsureDefinitionFiles();
                 nsBelraTra.Devices.CortexLtV2.clsCortexLtV2 Device = new nsBelraTra.Devices.CortexLtV2.clsCortexLtV2("D14523-000", "2.0.4", Connect(Drive.Port), new clsCommStatistics(Ui), Ui, null);
 

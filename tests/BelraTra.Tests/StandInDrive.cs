@@ -16,14 +16,18 @@ namespace BelraTra.Tests
         readonly Process _Process;
         public readonly int Port;
 
-        public StandInDrive(string Arguments)
+        /// <summary>
+        /// Definition is the family's definition file below the test output, whose presets the
+        /// drive starts with.
+        /// </summary>
+        public StandInDrive(string Arguments, string Definition)
         {
             TcpListener Probe = new TcpListener(IPAddress.Loopback, 0);
             Probe.Start();
             Port = ((IPEndPoint)Probe.LocalEndpoint).Port;
             Probe.Stop();
 
-            ProcessStartInfo Info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DriveStandIn.exe") + "\" " + Arguments + " --port " + Port);
+            ProcessStartInfo Info = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DriveStandIn.exe") + "\" " + Arguments + " --port " + Port + " --definition \"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Definition) + "\"");
             Info.UseShellExecute = false;
             Info.RedirectStandardOutput = true;
             Info.RedirectStandardError = true;

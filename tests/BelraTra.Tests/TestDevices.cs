@@ -15,6 +15,11 @@ namespace BelraTra.Tests
     /// </summary>
     static class TestDevices
     {
+        /// <summary>
+        /// The context the devices hand their UI work to; the test thread runs it in PumpUntil.
+        /// </summary>
+        public static readonly TestUiContext Ui = new TestUiContext();
+
         static readonly object Lock = new object();
         static bool Copied;
 
@@ -63,6 +68,7 @@ namespace BelraTra.Tests
             System.Diagnostics.Stopwatch Watch = System.Diagnostics.Stopwatch.StartNew();
             while (!Done() && Watch.ElapsedMilliseconds < Milliseconds)
             {
+                Ui.Run();
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
@@ -78,6 +84,36 @@ namespace BelraTra.Tests
         public static string TempFile(string Extension)
         {
             return Path.Combine(Path.GetTempPath(), "belratra-" + Path.GetRandomFileName() + "." + Extension);
+        }
+    }
+
+    /// <summary>
+    /// Plays the UI thread's context: what other threads post or send waits in a queue until the
+    /// test thread runs it.
+    /// </summary>
+    class TestUiContext : SynchronizationContext
+    {
+        readonly System.Collections.Concurrent.ConcurrentQueue<System.Action> _Queue = new System.Collections.Concurrent.ConcurrentQueue<System.Action>();
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            _Queue.Enqueue(() => d(state));
+        }
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            using (ManualResetEvent Done = new ManualResetEvent(false))
+            {
+                _Queue.Enqueue(() => { try { d(state); } finally { Done.Set(); } });
+                Done.WaitOne();
+            }
+        }
+
+        public void Run()
+        {
+            System.Action Work;
+            while (_Queue.TryDequeue(out Work))
+                Work();
         }
     }
 }

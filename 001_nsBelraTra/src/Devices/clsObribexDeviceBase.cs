@@ -920,7 +920,8 @@ namespace nsBelraTra.Devices
 
             // Writes are only queued while online. Offline edits change the local value alone.
             if (_OnlineState == true)
-                WriteList.Add(new clsModbusWriteListItem(RegisterAddress, NewValue));
+                lock (WriteList)
+                    WriteList.Add(new clsModbusWriteListItem(RegisterAddress, NewValue));
         }
 
         /// <summary>
@@ -998,24 +999,31 @@ namespace nsBelraTra.Devices
                     // First check to see if any writes are pending.  We do a total of one write, then check
                     // and do a read (subject to certain conditions) and go back up to see if more writes
                     // are needed.  This prioritize writes, then reads.
-                    if (WriteList.Count > 0)
+                    // The UI thread adds to the list while this thread takes from it.
+                    clsModbusWriteListItem PendingWrite = null;
+                    lock (WriteList)
+                        if (WriteList.Count > 0)
+                            PendingWrite = WriteList[0];
+
+                    if (PendingWrite != null)
                     {
                         // Write message are small, so it's okay to write only one at a time
-                        Result = _mbMaster.WriteSingleRegister(_DeviceAddress, (UInt16)(WriteList[0].RegisterAddress - 1), (Int16)WriteList[0].Value);
+                        Result = _mbMaster.WriteSingleRegister(_DeviceAddress, (UInt16)(PendingWrite.RegisterAddress - 1), (Int16)PendingWrite.Value);
 
                         _SerialStatistics.Update(Result, _mbMaster.GetLastErrorString());
 
                         if (Result != clsModbusMaster.RESULT.OK)
                         {
-                            string TagErrorMsg = CalculateTag(WriteList[0].RegisterAddress);
+                            string TagErrorMsg = CalculateTag(PendingWrite.RegisterAddress);
                             MessageBox.Show("Failed to write value to parameter " + TagErrorMsg + ".", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
 
                         // The write is removed even when it fails. A failed write is reported but
                         // never retried.
-                        _Params[CalculateTag(WriteList[0].RegisterAddress)].WritePending = false;
+                        _Params[CalculateTag(PendingWrite.RegisterAddress)].WritePending = false;
 
-                        WriteList.RemoveAt(0);
+                        lock (WriteList)
+                            WriteList.RemoveAt(0);
                     }
 
                     // Does the read get done because no writes are pending?
