@@ -46,7 +46,7 @@ namespace nsBelraTra.Forms
             RefreshTimer.Interval = 500;
             RefreshTimer.Tick += (s, e) => RefreshCounts();
             RefreshTimer.Start();
-            FormClosed += (s, e) => RefreshTimer.Dispose();
+            Disposed += (s, e) => RefreshTimer.Dispose();
 
             RefreshCounts();
         }

@@ -76,7 +76,7 @@ namespace nsBelraTra.Forms
             SampleTimer.Interval = 100;
             SampleTimer.Tick += (s, e) => { Sample(); panelScreen.Invalidate(); };
             SampleTimer.Start();
-            FormClosed += (s, e) => SampleTimer.Dispose();
+            Disposed += (s, e) => SampleTimer.Dispose();
         }
 
         /// <summary>
