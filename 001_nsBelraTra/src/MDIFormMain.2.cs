@@ -150,6 +150,22 @@ namespace nsBelraTra
             MDIFormLoadedTimer.Enabled = true;
         }
 
+        /// <summary>
+        /// True when any part of the form lies within the working area of one of the screens.
+        /// </summary>
+        public bool IsOnScreen(Form form)
+        {
+            Rectangle bounds = new Rectangle(form.Location, form.Size);
+            foreach (Screen screen in Screen.AllScreens)
+            {
+                if (screen.WorkingArea.IntersectsWith(bounds))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         private void OnMDIFormLoadedTimerElapsedEvent(Object source, EventArgs e)
         {
             bool bFileLoaded = false;
