@@ -28,7 +28,8 @@ namespace nsBelraTra.Forms
 
             Label LabelVersion = new Label();
             LabelVersion.SetBounds(12, 40, 276, 20);
-            LabelVersion.Text = "Version " + Application.ProductVersion;
+            // The build appends "+<source revision>" to the version; only the number is shown.
+            LabelVersion.Text = "Version " + Application.ProductVersion.Split('+')[0];
             Controls.Add(LabelVersion);
 
             Button buttonOK = new Button();

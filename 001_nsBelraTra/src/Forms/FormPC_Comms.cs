@@ -43,7 +43,7 @@ namespace nsBelraTra.Forms
 
             Name = "FormPC_Comms";
             Text = Online ? "Communications (online: view only)" : "Communications";
-            ClientSize = new Size(330, 300);
+            ClientSize = new Size(350, 300);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;
@@ -81,7 +81,7 @@ namespace nsBelraTra.Forms
             {
                 numericIp[i] = new NumericUpDown();
                 SetRange(numericIp[i], 0, 255, IpAddress[i]);
-                numericIp[i].SetBounds(140 + i * 46, 204, 44, 24);
+                numericIp[i].SetBounds(140 + i * 50, 204, 48, 24);
                 Controls.Add(numericIp[i]);
             }
 
@@ -89,16 +89,19 @@ namespace nsBelraTra.Forms
             AddRow("IP port:", numericIpPort, 236);
 
             foreach (Control Ctrl in Controls)
-                Ctrl.Enabled = !Online;
+            {
+                if (!(Ctrl is Label))
+                    Ctrl.Enabled = !Online;
+            }
 
             Button buttonOK = new Button();
-            buttonOK.SetBounds(154, 266, 80, 26);
+            buttonOK.SetBounds(174, 266, 80, 26);
             buttonOK.Text = "OK";
             buttonOK.Enabled = !Online;
             buttonOK.Click += buttonOK_Click;
             Controls.Add(buttonOK);
             Button buttonCancel = new Button();
-            buttonCancel.SetBounds(240, 266, 80, 26);
+            buttonCancel.SetBounds(260, 266, 80, 26);
             buttonCancel.Text = Online ? "Close" : "Cancel";
             buttonCancel.DialogResult = DialogResult.Cancel;
             Controls.Add(buttonCancel);
@@ -112,7 +115,7 @@ namespace nsBelraTra.Forms
             Lbl.SetBounds(12, Top + 3, 120, 20);
             Lbl.Text = Caption;
             Controls.Add(Lbl);
-            Ctrl.SetBounds(140, Top, 178, 24);
+            Ctrl.SetBounds(140, Top, 198, 24);
             if (Ctrl is ComboBox)
                 ((ComboBox)Ctrl).DropDownStyle = ComboBoxStyle.DropDownList;
             Controls.Add(Ctrl);
