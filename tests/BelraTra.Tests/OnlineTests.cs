@@ -110,6 +110,24 @@ namespace BelraTra.Tests
         }
 
         [Fact]
+        public void DeviceSelectionReadsTheConnectedDrive()
+        {
+            using (StandInDrive Drive = new StandInDrive("--family LT --model-code 0 --firmware 204", "CortexLtV2/V2.0.4/D14523-000.xml"))
+            {
+                clsModbusMaster Master = new clsModbusMaster();
+                Master.ComSettings.ConnectionMethod = clsComSettings.CONNECTION_METHOD.ETHERNET;
+                Master.ComSettings.IpAddress = new byte[] { 127, 0, 0, 1 };
+                Master.ComSettings.IpPort = (ushort)Drive.Port;
+                nsBelraTra.Forms.FormDeviceSelection Selection = new nsBelraTra.Forms.FormDeviceSelection(1, Master);
+
+                Assert.Equal("", Selection.ReadConnectedDevice());
+                Assert.Equal("Cortex LT V2", Selection.Device);
+                Assert.Equal("D14523-000", Selection.ModelNumber);
+                Assert.Equal("2.0.4", Selection.FirmwareVersion);
+            }
+        }
+
+        [Fact]
         public void NothingListeningFailsToConnect()
         {
             clsModbusMaster Master = new clsModbusMaster();

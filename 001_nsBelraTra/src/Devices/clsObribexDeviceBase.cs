@@ -181,6 +181,26 @@ namespace nsBelraTra.Devices
         }
 
         /// <summary>
+        /// Reads the model and firmware version of a connected drive of this family through an
+        /// open connection. False when the drive does not answer.
+        /// </summary>
+        public bool ReadDriveModelAndVersion(clsModbusMaster Master, byte DeviceAddress, out string Model, out string Version)
+        {
+            short[] RegArray = new short[1];
+            Model = "";
+            Version = "";
+
+            if (Master.ReadHoldingRegisters(DeviceAddress, (UInt16)(CalculateRegisterAddress(_ModelNumberTag) - 1), 1, RegArray) != clsModbusMaster.RESULT.OK)
+                return false;
+            Model = GetModelStringFromCode(RegArray[0]);
+
+            if (Master.ReadHoldingRegisters(DeviceAddress, (UInt16)(CalculateRegisterAddress(FirmwareVersionTag) - 1), 1, RegArray) != clsModbusMaster.RESULT.OK)
+                return false;
+            Version = FormatFirmwareVersion(RegArray[0]);
+            return true;
+        }
+
+        /// <summary>
         /// The register value as "x.yy": a dot after the first digit, e.g. 123 -> "1.23".
         /// </summary>
         protected virtual string FormatFirmwareVersion(int RawVersion)

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Text;
 using System.Windows.Forms;
 using nsBelraTra.Devices;
 
@@ -20,6 +22,7 @@ namespace nsBelraTra.Forms
         private readonly ComboBox comboBoxVersion = new ComboBox();
 
         private readonly string[] _Families = { "Elite Pro V3", "Cortex LT V2", "Trooper Pro" };
+        private readonly ProductIds[] _FamilyIds = { ProductIds.idEliteProV3, ProductIds.idCortexLTV2, ProductIds.idTrooperPro };
         private readonly clsObribexDeviceBase[] _FamilyBases =
         {
             new Devices.EliteProV3.clsEliteProV3Base(),
@@ -44,6 +47,12 @@ namespace nsBelraTra.Forms
             AddRow("Device:", comboBoxDevice, 12);
             AddRow("Model:", comboBoxModel, 44);
             AddRow("Firmware Version:", comboBoxVersion, 76);
+
+            Button buttonRead = new Button();
+            buttonRead.SetBounds(12, 112, 120, 26);
+            buttonRead.Text = "Read From Device";
+            buttonRead.Click += buttonRead_Click;
+            Controls.Add(buttonRead);
 
             Button buttonOK = new Button();
             buttonOK.SetBounds(144, 112, 80, 26);
@@ -86,6 +95,57 @@ namespace nsBelraTra.Forms
             clsObribexDeviceBase Base = _FamilyBases[comboBoxDevice.SelectedIndex];
             Fill(comboBoxModel, Base.SupportedModelNumbers, 0);
             Fill(comboBoxVersion, Base.SupportedFirmwareVersions, Base.SupportedFirmwareVersions.Count - 1);
+        }
+
+        private void buttonRead_Click(object sender, EventArgs e)
+        {
+            Cursor.Current = Cursors.WaitCursor;
+            string Message = ReadConnectedDevice();
+            Cursor.Current = Cursors.Default;
+
+            if (Message != "")
+                MessageBox.Show(this, Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
+
+        /// <summary>
+        /// Connects with the communication settings, selects the family, model and firmware
+        /// version the connected drive reports, and closes the connection again. Returns "" on
+        /// success, else what went wrong.
+        /// </summary>
+        internal string ReadConnectedDevice()
+        {
+            clsObribexDeviceBase Base = _FamilyBases[comboBoxDevice.SelectedIndex];
+
+            if (_ModbusMaster.UpdateModbusConnectionSettings(Base.UsbSearchString) != 0 || _ModbusMaster.Open() != clsModbusMaster.RESULT.SUCCESS)
+                return "Cannot connect to the device.  Check cabling and com settings.\n\nSpecific Error: " + _ModbusMaster.GetLastErrorString();
+
+            try
+            {
+                byte Count;
+                byte[] Data = new byte[20];
+                if (_ModbusMaster.ReportSlaveID(_DeviceAddress, out Count, Data) != clsModbusMaster.RESULT.SUCCESS || Encoding.UTF8.GetString(Data, 2, 7) != "OBRIBEX")
+                    return "Attached device is not recognized!";
+
+                int Family = Array.IndexOf(_FamilyIds, (ProductIds)Data[0]);
+                if (Family < 0)
+                    return "Attached Obribex device is not supported.";
+                comboBoxDevice.SelectedIndex = Family;
+
+                string Model;
+                string Version;
+                if (!_FamilyBases[Family].ReadDriveModelAndVersion(_ModbusMaster, _DeviceAddress, out Model, out Version))
+                    return "Failed to read the device's model and firmware version.";
+                if (!comboBoxModel.Items.Contains(Model) || !comboBoxVersion.Items.Contains(Version))
+                    return "The attached " + _Families[Family] + " (" + Model + ", V" + Version + ") is not supported.";
+
+                comboBoxModel.SelectedItem = Model;
+                comboBoxVersion.SelectedItem = Version;
+                return "";
+            }
+            finally
+            {
+                _ModbusMaster.Close();
+            }
         }
 
         static void Fill(ComboBox Combo, List<string> Items, int Selected)

@@ -26,9 +26,6 @@ namespace nsBelraTra.Devices.CortexLtV2
             // main window's messages name it a controller.
             _DeviceType = "controller";
 
-            // Each index is a model code read from 00003.
-            _strDeviceModels = new string[] { "D14523-000" };
-
             // Check for the existence of this model
             if (!_SupportedModelNumbers.Contains(ModelNumber))
                 throw new ArgumentException("Unrecognized model number.", ModelNumber);
@@ -192,16 +189,6 @@ namespace nsBelraTra.Devices.CortexLtV2
 
         protected override string RunningStateTag { get { return "00751"; } }
 
-        protected override string FirmwareVersionTag { get { return "00002"; } }
-
-        /// <summary>
-        /// The register value's digits joined with dots, e.g. 204 -> "2.0.4".
-        /// </summary>
-        protected override string FormatFirmwareVersion(int RawVersion)
-        {
-            return string.Join(".", RawVersion.ToString().ToCharArray());
-        }
-
         /// <summary>
         /// Write-all clears the save command first; there is no load-to or other command here.
         /// </summary>
@@ -288,20 +275,6 @@ namespace nsBelraTra.Devices.CortexLtV2
         }
 
         #region "Modbus Utility Routines"
-
-        /// <summary>
-        /// The tag is the parameter number, which is the register address; anything other than
-        /// five digits gives 0.
-        /// </summary>
-        public override int CalculateRegisterAddress(string Tag)
-        {
-            int Address;
-
-            if (Tag.Length != 5 || !int.TryParse(Tag, NumberStyles.None, CultureInfo.InvariantCulture, out Address))
-                return 0;
-
-            return Address;
-        }
 
         /// <summary>
         /// The register address as a 5-digit tag, e.g. 703 -> "00703"; "None" when the address

@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace nsBelraTra.Devices.CortexLtV2
 {
     /// <summary>
@@ -27,6 +29,33 @@ namespace nsBelraTra.Devices.CortexLtV2
             _SupportedFirmwareVersions.Add("2.0.2");
             _SupportedFirmwareVersions.Add("2.0.3");
             _SupportedFirmwareVersions.Add("2.0.4");
+
+            // Each index is a model code read from 00003.
+            _strDeviceModels = new string[] { "D14523-000" };
+        }
+
+        protected override string FirmwareVersionTag { get { return "00002"; } }
+
+        /// <summary>
+        /// The register value's digits joined with dots, e.g. 204 -> "2.0.4".
+        /// </summary>
+        protected override string FormatFirmwareVersion(int RawVersion)
+        {
+            return string.Join(".", RawVersion.ToString().ToCharArray());
+        }
+
+        /// <summary>
+        /// The tag is the parameter number, which is the register address; anything other than
+        /// five digits gives 0.
+        /// </summary>
+        public override int CalculateRegisterAddress(string Tag)
+        {
+            int Address;
+
+            if (Tag.Length != 5 || !int.TryParse(Tag, NumberStyles.None, CultureInfo.InvariantCulture, out Address))
+                return 0;
+
+            return Address;
         }
 
         /// <summary>
