@@ -720,7 +720,7 @@ namespace nsBelraTra
             // 
             this.toolStripDeviceNameLabel.AutoSize = false;
             this.toolStripDeviceNameLabel.Name = "toolStripDeviceNameLabel";
-            this.toolStripDeviceNameLabel.Size = new System.Drawing.Size(125, 17);
+            this.toolStripDeviceNameLabel.Size = new System.Drawing.Size(170, 17);
             this.toolStripDeviceNameLabel.Text = "Device:";
             this.toolStripDeviceNameLabel.TextAlign = ContentAlignment.MiddleLeft;
             // 
@@ -728,7 +728,7 @@ namespace nsBelraTra
             // 
             this.toolStripModelNumberLabel.AutoSize = false;
             this.toolStripModelNumberLabel.Name = "toolStripModelNumberLabel";
-            this.toolStripModelNumberLabel.Size = new System.Drawing.Size(125, 17);
+            this.toolStripModelNumberLabel.Size = new System.Drawing.Size(170, 17);
             this.toolStripModelNumberLabel.Text = "Model:";
             this.toolStripModelNumberLabel.TextAlign = ContentAlignment.MiddleLeft;
             // 
@@ -736,7 +736,7 @@ namespace nsBelraTra
             // 
             this.toolStripSoftwareFirmwareVersionLabel.AutoSize = false;
             this.toolStripSoftwareFirmwareVersionLabel.Name = "toolStripSoftwareFirmwareVersionLabel";
-            this.toolStripSoftwareFirmwareVersionLabel.Size = new System.Drawing.Size(125, 17);
+            this.toolStripSoftwareFirmwareVersionLabel.Size = new System.Drawing.Size(170, 17);
             this.toolStripSoftwareFirmwareVersionLabel.Text = "Project Version:";
             this.toolStripSoftwareFirmwareVersionLabel.TextAlign = ContentAlignment.MiddleLeft;
             this.toolStripSoftwareFirmwareVersionLabel.ToolTipText = "Software Firmware Version";
