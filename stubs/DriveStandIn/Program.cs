@@ -11,7 +11,8 @@
 // program ships (e.g. 001_nsBelraTra/TrooperPro/V1.00/TPR902-000.xml), so the drive holds values
 // within their ranges; without it every register reads 0.
 // RAW is the firmware register value ("1.00" -> 100, "3.30" -> 330, "2.0.4" -> 204). --fault
-// presets the fault word K2.03 (TP and EP only). One line is printed per request; Ctrl+C ends it.
+// presets the fault word K2.03 (TP and EP only). One line is printed per request but the
+// polling reads (FC 100); Ctrl+C ends it.
 using System;
 using System.Globalization;
 using System.Net;
@@ -348,8 +349,12 @@ namespace DriveStandIn
                data[3 + 2 * i] = (byte)_registers[address + i];
             }
          }
-         string values = word == 1 ? " -> " + (short)((data[2] << 8) | data[3]) : "";
-         Log(id, string.Format("{0}read {1} {2} qty {3}{4}", prefix, address, Tag(address), word, values));
+         // The program polls with FC 100 without pause, so only the other reads are printed.
+         if (function != 100)
+         {
+            string values = word == 1 ? " -> " + (short)((data[2] << 8) | data[3]) : "";
+            Log(id, string.Format("{0}read {1} {2} qty {3}{4}", prefix, address, Tag(address), word, values));
+         }
          return data;
       }
 
