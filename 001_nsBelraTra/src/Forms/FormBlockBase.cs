@@ -22,7 +22,6 @@ namespace nsBelraTra.Forms
         private ContextMenuStrip textboxMenuStrip;
         private IObribexDevice _Device;
         private clsCommon _Common;
-        private string[] _BlockCodes;
 
         const int MARGIN = 12;
         const int ROW_GAP = 4;
@@ -35,14 +34,21 @@ namespace nsBelraTra.Forms
         /// parameters the window lists, e.g. "B1".
         /// </summary>
         public FormBlockBase(IObribexDevice dev, string formName, int index, params string[] blockCodes)
+            : this(dev, formName, index, GetBlockName(dev, blockCodes), GetBlockParameters(dev, blockCodes))
+        {
+        }
+
+        /// <summary>
+        /// A window of the parameters given, titled title.
+        /// </summary>
+        protected FormBlockBase(IObribexDevice dev, string formName, int index, string title, List<clsParameter> Params)
         {
             _Device = dev;
-            _BlockCodes = blockCodes;
 
             Name = formName;
             if (index != 0)
                 Tag = index;
-            Text = GetBlockName(dev, blockCodes);
+            Text = title;
             AutoScroll = true;
 
             components = new Container();
@@ -56,7 +62,6 @@ namespace nsBelraTra.Forms
             WireLinkMenu(labelMenuStrip);
             WireLinkMenu(textboxMenuStrip);
 
-            List<clsParameter> Params = GetBlockParameters();
             if (Params.Count == 0)
             {
                 Label lblNone = new Label();
@@ -83,10 +88,10 @@ namespace nsBelraTra.Forms
         /// <summary>
         /// Every parameter of the window's blocks, in register order.
         /// </summary>
-        List<clsParameter> GetBlockParameters()
+        static List<clsParameter> GetBlockParameters(IObribexDevice dev, string[] blockCodes)
         {
-            return _Device.Params.Values
-                .Where(p => _BlockCodes.Contains(p.GroupBlock))
+            return dev.Params.Values
+                .Where(p => blockCodes.Contains(p.GroupBlock))
                 .OrderBy(p => p.RegisterAddress)
                 .ToList();
         }
