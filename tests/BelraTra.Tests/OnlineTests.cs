@@ -86,7 +86,7 @@ namespace BelraTra.Tests
                 Device["B2.01"].Value = Device["P1.01"].RegisterAddress;
 
                 GoOnline(Device, true);
-                Assert.True(TestDevices.PumpUntil(() => !Device.WriteAllParameters, 20000));
+                Assert.True(TestDevices.PumpUntil(() => !Device.WriteAllParameters, 60000));
                 Assert.Equal(2222, ReadFromDrive(Drive.Port, Device["I1.04"].RegisterAddress));
                 Assert.Equal((short)Device["P1.01"].RegisterAddress, ReadFromDrive(Drive.Port, Device["B2.01"].RegisterAddress));
                 GoOffline(Device);

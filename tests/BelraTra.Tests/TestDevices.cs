@@ -70,7 +70,7 @@ namespace BelraTra.Tests
             {
                 Ui.Run();
                 Application.DoEvents();
-                Thread.Sleep(10);
+                Thread.Sleep(1);
             }
             return Done();
         }
