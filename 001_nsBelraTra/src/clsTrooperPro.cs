@@ -16,6 +16,10 @@ using System.Text;
 using System.Threading;
 using System.Xml;
 using nsBelraTra.Devices.TrooperPro.EmulationBlocks;
+// The Trooper Pro shares these blocks with the Elite Pro V3.
+using clsAnalogInputBlock = nsBelraTra.Devices.EliteProV3.EmulationBlocks.clsAnalogInputBlock;
+using clsAnalogOutputBlock = nsBelraTra.Devices.EliteProV3.EmulationBlocks.clsAnalogOutputBlock;
+using clsAuxPidLoop = nsBelraTra.Devices.EliteProV3.EmulationBlocks.clsAuxPidLoop;
 using nsBelraTra.Devices.TrooperPro;
 
 namespace nsBelraTra

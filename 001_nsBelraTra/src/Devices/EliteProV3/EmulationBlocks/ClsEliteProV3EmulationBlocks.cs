@@ -4,15 +4,16 @@ using System.Windows.Forms;
 namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
 {
     /// <summary>
-    /// Offline model of one analog input (Index 1 to 5, tags Cn.xx): maps the raw status reading
-    /// through calibration, bias and gain and writes the result to the parameter chosen by Cn.01.
+    /// Offline model of one analog input (Index 1 to 5, tags Cn.xx; the Trooper Pro has 1 and 2):
+    /// maps the raw status reading through calibration, bias and gain and writes the result to the
+    /// parameter chosen by Cn.01.
     /// </summary>
     class clsAnalogInputBlock
     {
-        clsEliteProV3 _Device;
+        clsObribexDeviceBase _Device;
         string DestTag, StatusTag, PolarityTag, FilterTag, TypeTag, UCal0Tag, UCal100Tag, BCal100Tag, BiasTag, GainTag, TargetTag;
 
-        public clsAnalogInputBlock(clsEliteProV3 Device, int Index)
+        public clsAnalogInputBlock(clsObribexDeviceBase Device, int Index)
         {
             if (Index < 1 || Index > 5)
             {
@@ -160,10 +161,10 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
     /// </summary>
     class clsAnalogOutputBlock
     {
-        clsEliteProV3 _Device;
+        clsObribexDeviceBase _Device;
         string SrcTag, GainTag, BiasTag, AbsValueTag, StatusTag, TargetTag;
 
-        public clsAnalogOutputBlock(clsEliteProV3 Device, int Index)
+        public clsAnalogOutputBlock(clsObribexDeviceBase Device, int Index)
         {
             if (Index < 1 || Index > 2)
             {
@@ -347,9 +348,9 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
 
     class clsAuxPidLoop
     {
-        clsEliteProV3 _Device;
+        clsObribexDeviceBase _Device;
 
-        public clsAuxPidLoop(clsEliteProV3 Device)
+        public clsAuxPidLoop(clsObribexDeviceBase Device)
         {
             _Device = Device;
 
