@@ -15,7 +15,7 @@ namespace BelraTra.Tests
     /// </summary>
     public class MainWindowTests
     {
-        static MDIFormMain NewMainWindow()
+        internal static MDIFormMain NewMainWindow()
         {
             TestDevices.EnsureDefinitionFiles();
             return new MDIFormMain();
@@ -30,7 +30,7 @@ namespace BelraTra.Tests
         /// Picks the family in the Device Selection dialog (without showing it) and creates the
         /// device from its choice, as File > New > Device Selection does.
         /// </summary>
-        static FormDeviceSelection SelectDevice(MDIFormMain Main, int Family)
+        internal static FormDeviceSelection SelectDevice(MDIFormMain Main, int Family)
         {
             FormDeviceSelection Selection = new FormDeviceSelection(1, Main.ModbusMaster);
             Selection.Controls.OfType<ComboBox>().First().SelectedIndex = Family;
@@ -182,9 +182,12 @@ namespace BelraTra.Tests
             }
         }
 
-        static TextBoxParam[] ValueBoxes(Form Window)
+        /// <summary>
+        /// The parameters' boxes; a link target's box while there is no link has an empty tag.
+        /// </summary>
+        internal static TextBoxParam[] ValueBoxes(Form Window)
         {
-            return Window.Controls.OfType<TextBoxParam>().ToArray();
+            return Window.Controls.OfType<TextBoxParam>().Where(b => (string)b.Tag != "").ToArray();
         }
 
         [Theory]

@@ -4,12 +4,15 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using nsBelraTra.Devices;
 
 namespace nsBelraTra.Forms
 {
     /// <summary>
     /// The window of one or more function blocks: a label and a value box for every parameter of
-    /// the blocks, in register order, bound to the device through clsCommon. Name is the string
+    /// the blocks, in register order, bound to the device through clsCommon. Beside a box, a 0/1
+    /// parameter gets a switch to toggle it (a switch block's coil a changeover switch), and a
+    /// source or destination the parameter it links to. Name is the string
     /// MDIFormMain looks the window up by, and Tag the block index of an indexed window, so
     /// IsFormAlreadyOpen finds it. Must be shown as an MDI child (clsCommon opens link sources
     /// through the MDI parent).
@@ -22,6 +25,19 @@ namespace nsBelraTra.Forms
         private ContextMenuStrip textboxMenuStrip;
         private IObribexDevice _Device;
         private clsCommon _Common;
+        private List<SwitchSPST.SwitchSPST> SpstSwitches = new List<SwitchSPST.SwitchSPST>();
+        private List<SwitchSPDT.SwitchSPDT> SpdtSwitches = new List<SwitchSPDT.SwitchSPDT>();
+        private List<LinkTarget> LinkTargets = new List<LinkTarget>();
+
+        /// <summary>
+        /// The label and box that show the parameter a SRC_TAG or DEST_TAG parameter links to.
+        /// </summary>
+        class LinkTarget
+        {
+            public string SrcDestTag;
+            public LabelParam Label;
+            public TextBoxParam Box;
+        }
 
         const int MARGIN = 12;
         const int ROW_GAP = 4;
@@ -77,8 +93,13 @@ namespace nsBelraTra.Forms
             }
 
             _Common.SetInitialValues();
+            foreach (SwitchSPST.SwitchSPST Switch in SpstSwitches)
+                _Common.UpdateSPSTSwitch(Switch, _Device[(string)Switch.Tag].Value);
+            foreach (SwitchSPDT.SwitchSPDT Switch in SpdtSwitches)
+                _Common.UpdateSPDTSwitch(Switch, _Device[(string)Switch.Tag].Value);
 
             _Device.ValueUpdated += _Common.OnValueUpdate;
+            _Device.ValueUpdated += Device_ValueUpdated;
             _Device.VisibilityChanged += _Common.OnVisibilityChanged;
             _Device.ApplicableChanged += _Common.OnApplicableChanged;
             _Device.BackTrackLinkedChanged += Device_BackTrackLinkedChanged;
@@ -132,11 +153,30 @@ namespace nsBelraTra.Forms
         }
 
         /// <summary>
-        /// One row per parameter: the label on the left, the value box in a column to the right of
-        /// the widest label. The pair is wired as clsCommon.AddParamToForm wires its own.
+        /// One row per parameter. A numeric (Cortex) tag's row is made by clsCommon.AddParamToForm,
+        /// its label left of the box, and the rows are then moved right until every label shows.
+        /// Other rows have the label on the left and the value box in a column to the right of the
+        /// widest label, wired as clsCommon.AddParamToForm wires its own.
         /// </summary>
         void AddParameterRows(List<clsParameter> Params)
         {
+            int Number;
+            if (int.TryParse(Params[0].Tag, out Number))
+            {
+                Point Location = new Point(0, MARGIN);
+                foreach (clsParameter p in Params)
+                {
+                    Location = _Common.AddParamToForm(this, int.Parse(p.Tag), Location, ROW_GAP);
+                    AddRowControls(p, Controls[Controls.Count - 1]);
+                }
+
+                int Shift = MARGIN - _Common.GetLeftMostControlPositionOnForm(this);
+                foreach (Control c in Controls)
+                    c.Left += Shift;
+                ClientSize = new Size(_Common.GetRightMostControlPositionOnForm(this) + MARGIN, Math.Min(Location.Y + MARGIN - ROW_GAP, MAX_CLIENT_HEIGHT));
+                return;
+            }
+
             List<LabelParam> Labels = new List<LabelParam>();
             List<TextBoxParam> Boxes = new List<TextBoxParam>();
             int LabelWidth = 0;
@@ -148,7 +188,7 @@ namespace nsBelraTra.Forms
                 lbl.Tag = p.Tag;
                 tb.Tag = p.Tag;
                 lbl.AutoSize = true;
-                lbl.Text = GetLabelText(p);
+                lbl.Text = p.Tag + " " + p.FullName;
                 tb.Width = TEXTBOX_WIDTH;
 
                 lbl.DragEnter += _Common.control_DragEnter;
@@ -172,22 +212,82 @@ namespace nsBelraTra.Forms
                 Labels[i].Location = new Point(MARGIN, y + 3);
                 Controls.Add(Labels[i]);
                 Controls.Add(Boxes[i]);
+                AddRowControls(Params[i], Boxes[i]);
                 y += Boxes[i].Height + ROW_GAP;
             }
 
-            ClientSize = new Size(BoxLeft + TEXTBOX_WIDTH + MARGIN, Math.Min(y + MARGIN - ROW_GAP, MAX_CLIENT_HEIGHT));
+            ClientSize = new Size(_Common.GetRightMostControlPositionOnForm(this) + MARGIN, Math.Min(y + MARGIN - ROW_GAP, MAX_CLIENT_HEIGHT));
         }
 
         /// <summary>
-        /// "B1.01 Digital Input 1 Destination"; for a numeric (Cortex) tag "(019) Digital Input 1
-        /// Destination", as clsCommon.AddParamToForm labels it.
+        /// Right of the parameter's box: a switch for a 0/1 parameter, a changeover switch for a
+        /// switch block's coil (Px.01), and for a source or destination the label and box of the
+        /// parameter it links to.
         /// </summary>
-        static string GetLabelText(clsParameter p)
+        void AddRowControls(clsParameter p, Control Box)
         {
-            int Number;
-            if (int.TryParse(p.Tag, out Number))
-                return "(" + Number.ToString("000") + ") " + p.FullName;
-            return p.Tag + " " + p.FullName;
+            Point Beside = new Point(Box.Right + 8, Box.Top);
+            Control Switch = null;
+
+            if (p.GroupBlock.StartsWith("P") && p.Tag.EndsWith(".01"))
+            {
+                SwitchSPDT.SwitchSPDT Spdt = new SwitchSPDT.SwitchSPDT();
+                Spdt.DoubleClick += _Common.switchSPDT_DoubleClick;
+                SpdtSwitches.Add(Spdt);
+                Switch = Spdt;
+            }
+            else if (p.Units == UnitsType.OFF_ON)
+            {
+                SwitchSPST.SwitchSPST Spst = new SwitchSPST.SwitchSPST();
+                Spst.DoubleClick += _Common.switchSPST_DoubleClick;
+                SpstSwitches.Add(Spst);
+                Switch = Spst;
+            }
+            else if (p.Units == UnitsType.SRC_TAG || p.Units == UnitsType.DEST_TAG)
+            {
+                LinkTarget Target = new LinkTarget();
+                Target.SrcDestTag = p.Tag;
+                Target.Label = new LabelParam();
+                Target.Label.AutoSize = true;
+                Target.Label.Location = new Point(Beside.X, Beside.Y + 3);
+                Target.Box = new TextBoxParam();
+                Target.Box.Width = Box.Width;
+                Target.Box.Top = Beside.Y;
+                Target.Box.Click += _Common.textBox_Click;
+                Target.Box.KeyPress += _Common.textBox_KeyPress;
+                Controls.Add(Target.Label);
+                Controls.Add(Target.Box);
+                LinkTargets.Add(Target);
+                UpdateLinkTarget(Target);
+            }
+
+            if (Switch != null)
+            {
+                Switch.Tag = p.Tag;
+                Switch.Location = new Point(Beside.X, Box.Top + (Box.Height - Switch.Height) / 2);
+                Controls.Add(Switch);
+            }
+        }
+
+        /// <summary>
+        /// Shows the parameter the source or destination now links to, its box right of its name.
+        /// </summary>
+        void UpdateLinkTarget(LinkTarget Target)
+        {
+            _Common.UpdateTargetProperties(Target.SrcDestTag, Target.Label, Target.Box);
+            Target.Box.Left = Target.Label.Right + 5;
+            if (Target.Box.Visible && Target.Box.Right + MARGIN > ClientSize.Width)
+                ClientSize = new Size(Target.Box.Right + MARGIN, ClientSize.Height);
+        }
+
+        void Device_ValueUpdated(string TagName, int Value)
+        {
+            foreach (SwitchSPST.SwitchSPST Switch in SpstSwitches.Where(c => (string)c.Tag == TagName))
+                _Common.UpdateSPSTSwitch(Switch, _Device[TagName].Value);
+            foreach (SwitchSPDT.SwitchSPDT Switch in SpdtSwitches.Where(c => (string)c.Tag == TagName))
+                _Common.UpdateSPDTSwitch(Switch, _Device[TagName].Value);
+            foreach (LinkTarget Target in LinkTargets.Where(t => t.SrcDestTag == TagName))
+                UpdateLinkTarget(Target);
         }
 
         void Device_BackTrackLinkedChanged(string TagName, string BackTrackLinkTagName)
@@ -198,6 +298,7 @@ namespace nsBelraTra.Forms
         void FormBlockBase_FormClosed(object sender, FormClosedEventArgs e)
         {
             _Device.ValueUpdated -= _Common.OnValueUpdate;
+            _Device.ValueUpdated -= Device_ValueUpdated;
             _Device.VisibilityChanged -= _Common.OnVisibilityChanged;
             _Device.ApplicableChanged -= _Common.OnApplicableChanged;
             _Device.BackTrackLinkedChanged -= Device_BackTrackLinkedChanged;

@@ -1,5 +1,10 @@
 // The Trooper Pro block windows: each names its window and the blocks it lists (the first two
 // characters of the tags, e.g. B1 for B1.01-B1.04).
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
 namespace nsBelraTra.Forms.TrooperPro
 {
     public class FormA1Options : FormBlockBase
@@ -140,11 +145,55 @@ namespace nsBelraTra.Forms.TrooperPro
         }
     }
 
+    /// <summary>
+    /// The fault words of block K2, with the active faults (K2.03, K2.04) and the stored faults
+    /// (K2.05, K2.06) named beside them.
+    /// </summary>
     public class FormK2FaultStatus : FormBlockBase
     {
+        clsTrooperPro _Device;
+        ListBox lstActiveFaults = new ListBox();
+        ListBox lstStoredFaults = new ListBox();
+
         public FormK2FaultStatus(IObribexDevice dev)
             : base(dev, "FormK2FaultStatus", 0, "K2")
         {
+            _Device = (clsTrooperPro)dev;
+
+            int Left = Controls.Cast<Control>().Max(c => c.Right) + 12;
+            AddFaultList("Active Faults", lstActiveFaults, Left);
+            AddFaultList("Stored Faults", lstStoredFaults, lstActiveFaults.Right + 12);
+            ClientSize = new Size(lstStoredFaults.Right + 12, Math.Max(ClientSize.Height, lstStoredFaults.Bottom + 12));
+            UpdateFaultLists();
+
+            _Device.ValueUpdated += Device_ValueUpdated;
+            FormClosed += (s, e) => _Device.ValueUpdated -= Device_ValueUpdated;
+        }
+
+        void AddFaultList(string Title, ListBox List, int Left)
+        {
+            Label lblTitle = new Label();
+            lblTitle.AutoSize = true;
+            lblTitle.Text = Title;
+            lblTitle.Location = new Point(Left, 12);
+            List.Location = new Point(Left, lblTitle.Bottom + 4);
+            List.Size = new Size(200, 120);
+            Controls.Add(lblTitle);
+            Controls.Add(List);
+        }
+
+        void UpdateFaultLists()
+        {
+            lstActiveFaults.Items.Clear();
+            lstActiveFaults.Items.AddRange(_Device.GetFaults(true).ToArray());
+            lstStoredFaults.Items.Clear();
+            lstStoredFaults.Items.AddRange(_Device.GetFaults(false).ToArray());
+        }
+
+        void Device_ValueUpdated(string TagName, int Value)
+        {
+            if (TagName == "K2.03" || TagName == "K2.04" || TagName == "K2.05" || TagName == "K2.06")
+                UpdateFaultLists();
         }
     }
 
