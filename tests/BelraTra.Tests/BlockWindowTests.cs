@@ -24,6 +24,31 @@ namespace BelraTra.Tests
             typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Switch, new object[] { System.EventArgs.Empty });
         }
 
+        /// <summary>
+        /// Every item of the family menu's group submenus opens its block windows; none of them
+        /// may come up empty.
+        /// </summary>
+        [Theory]
+        [InlineData(0, "EliteProToolStripMenuItem")]
+        [InlineData(1, "CortexLTToolStripMenuItem")]
+        [InlineData(2, "TrooperProToolStripMenuItem")]
+        public void EveryBlockWindowOfTheMenusListsParameters(int Family, string MenuName)
+        {
+            using (MDIFormMain Main = MainWindowTests.NewMainWindow())
+            {
+                MainWindowTests.SelectDevice(Main, Family);
+                ToolStripMenuItem Menu = (ToolStripMenuItem)MainWindowTests.MenuItem(Main, MenuName);
+                foreach (ToolStripMenuItem Group in Menu.DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.HasDropDownItems))
+                    foreach (ToolStripMenuItem Item in Group.DropDownItems.OfType<ToolStripMenuItem>())
+                        Item.PerformClick();
+
+                Assert.NotEmpty(Main.MdiChildren);
+                foreach (Form Window in Main.MdiChildren)
+                    Assert.True(MainWindowTests.ValueBoxes(Window).Length > 0, Window.Name + " " + Window.Text);
+                Main.ObribexDevice.FileNeedsSaving = false;
+            }
+        }
+
         [Fact]
         public void InputSwitchTogglesTheInputOfflineUnlessLinkedAndTheDestinationShowsBesideIt()
         {

@@ -39,7 +39,7 @@ namespace BelraTra.Tests
             return Selection;
         }
 
-        static ToolStripItem MenuItem(MDIFormMain Main, string Name)
+        internal static ToolStripItem MenuItem(MDIFormMain Main, string Name)
         {
             return Find(Main.MainMenuStrip.Items, Name);
         }
