@@ -167,13 +167,15 @@ namespace nsBelraTra.Forms
                 foreach (clsParameter p in Params)
                 {
                     Location = _Common.AddParamToForm(this, int.Parse(p.Tag), Location, ROW_GAP);
-                    AddRowControls(p, Controls[Controls.Count - 1]);
+                    Control Box = Controls[Controls.Count - 1];
+                    Box.Width = TEXTBOX_WIDTH;
+                    AddRowControls(p, Box);
                 }
 
                 int Shift = MARGIN - _Common.GetLeftMostControlPositionOnForm(this);
                 foreach (Control c in Controls)
                     c.Left += Shift;
-                ClientSize = new Size(_Common.GetRightMostControlPositionOnForm(this) + MARGIN, Math.Min(Location.Y + MARGIN - ROW_GAP, MAX_CLIENT_HEIGHT));
+                SetClientSize(Location.Y + MARGIN - ROW_GAP);
                 return;
             }
 
@@ -216,7 +218,19 @@ namespace nsBelraTra.Forms
                 y += Boxes[i].Height + ROW_GAP;
             }
 
-            ClientSize = new Size(_Common.GetRightMostControlPositionOnForm(this) + MARGIN, Math.Min(y + MARGIN - ROW_GAP, MAX_CLIENT_HEIGHT));
+            SetClientSize(y + MARGIN - ROW_GAP);
+        }
+
+        /// <summary>
+        /// Wide enough for every control, and for the scroll bar when the rows are taller than the
+        /// window may be.
+        /// </summary>
+        void SetClientSize(int RowsHeight)
+        {
+            int Width = _Common.GetRightMostControlPositionOnForm(this) + MARGIN;
+            if (RowsHeight > MAX_CLIENT_HEIGHT)
+                Width += SystemInformation.VerticalScrollBarWidth;
+            ClientSize = new Size(Width, Math.Min(RowsHeight, MAX_CLIENT_HEIGHT));
         }
 
         /// <summary>
