@@ -20,6 +20,7 @@ using nsBelraTra.Devices.TrooperPro.EmulationBlocks;
 using clsAnalogInputBlock = nsBelraTra.Devices.EliteProV3.EmulationBlocks.clsAnalogInputBlock;
 using clsAnalogOutputBlock = nsBelraTra.Devices.EliteProV3.EmulationBlocks.clsAnalogOutputBlock;
 using clsAuxPidLoop = nsBelraTra.Devices.EliteProV3.EmulationBlocks.clsAuxPidLoop;
+using clsCTCW = nsBelraTra.Devices.EliteProV3.EmulationBlocks.clsCTCW;
 using nsBelraTra.Devices.TrooperPro;
 
 namespace nsBelraTra

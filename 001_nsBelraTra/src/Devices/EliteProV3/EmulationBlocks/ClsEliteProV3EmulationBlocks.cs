@@ -465,10 +465,10 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
     /// </summary>
     class clsCTCW
     {
-        clsEliteProV3 _Device;
+        clsObribexDeviceBase _Device;
         System.Windows.Forms.Timer MyTimer = new System.Windows.Forms.Timer();
 
-        public clsCTCW(clsEliteProV3 Device)
+        public clsCTCW(clsObribexDeviceBase Device)
         {
             _Device = Device;
 
