@@ -243,20 +243,8 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
     /// </summary>
     internal class clsCommunications
     {
-        private clsTrooperPro _Device;
-
         public clsCommunications(clsTrooperPro Device)
         {
-            _Device = Device;
-
-            Emulate("", 0);
-        }
-
-        private void Emulate(string Tag, int NewValue)
-        {
-            if ((!_Device.Online) && (_Device.EmulationEnable))
-            {
-            }
         }
     }
 }
