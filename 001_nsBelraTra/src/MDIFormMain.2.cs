@@ -287,10 +287,7 @@ namespace nsBelraTra
                 {
                     case 0:
                         //We are connected
-                        clsModbusMaster.RESULT OpenResult = ModbusMaster.Open();
-                        // A failed connection shows in the status bar like any other comm error.
-                        SerialStatistics.Update(OpenResult, ModbusMaster.GetLastErrorString());
-                        if (OpenResult != clsModbusMaster.RESULT.SUCCESS)
+                        if (ModbusMaster.Open() != clsModbusMaster.RESULT.SUCCESS)
                         {
                             MessageBox.Show(this, "The Modbus controller failed to go online." + "\n" + "\n" + "Specific Error: " + ModbusMaster.GetLastErrorString(), System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
