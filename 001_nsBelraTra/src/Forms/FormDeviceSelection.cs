@@ -116,7 +116,12 @@ namespace nsBelraTra.Forms
         {
             clsObribexDeviceBase Base = _FamilyBases[comboBoxDevice.SelectedIndex];
 
-            if (_ModbusMaster.UpdateModbusConnectionSettings(Base.UsbSearchString) != 0 || _ModbusMaster.Open() != clsModbusMaster.RESULT.SUCCESS)
+            int Result = _ModbusMaster.UpdateModbusConnectionSettings(Base.UsbSearchString);
+            if (Result == -1)
+                return "Error! " + _Families[comboBoxDevice.SelectedIndex] + " device not found.  Please ensure USB cable is attached and driver is installed properly (i.e. Device Manager).";
+            if (Result == -2)
+                return "Invalid Com Port Selected.  Please select a valid port in Options->Communications.";
+            if (Result != 0 || _ModbusMaster.Open() != clsModbusMaster.RESULT.SUCCESS)
                 return "Cannot connect to the device.  Check cabling and com settings.\n\nSpecific Error: " + _ModbusMaster.GetLastErrorString();
 
             try
