@@ -42,7 +42,10 @@ namespace nsBelraTra.Forms
             int y = 12;
             AddRow("Tag:", Param.Tag, ref y);
             AddRow("Name:", Param.FullName, ref y);
-            AddRow("Range:", Param.FormattedMin + " .. " + Param.FormattedMax, ref y);
+            // A link selector's range spans every register address; its drop-down lists what may
+            // be chosen.
+            if (Param.Units != UnitsType.SRC_TAG && Param.Units != UnitsType.DEST_TAG)
+                AddRow("Range:", Param.FormattedMin + " .. " + Param.FormattedMax, ref y);
             AddRow("Units:", IsList ? "(list)" : Param.GetUnits(Param.Units, 0).Trim(), ref y);
 
             Label lblValue = new Label();
