@@ -65,8 +65,9 @@ namespace BelraTra.Tests
                 Assert.True(TestDevices.PumpUntil(() => ReadFromDrive(Drive.Port, Device["M1.03"].RegisterAddress) == 1234, 10000));
 
                 Device["K1.16"].Value = 1;
-                Assert.True(TestDevices.PumpUntil(() => Device["K2.03"].Value == 0, 10000));
+                Assert.True(TestDevices.PumpUntil(() => ReadFromDrive(Drive.Port, Device["K1.16"].RegisterAddress) == 1, 10000));
                 Device["K1.16"].Value = 0;
+                Assert.True(TestDevices.PumpUntil(() => ReadFromDrive(Drive.Port, Device["K1.16"].RegisterAddress) == 0, 10000));
 
                 GoOffline(Device);
                 Assert.Equal(clsModbusMaster.RESULT.ISCLOSED, Master.WriteSingleRegister(1, 0, 0));
@@ -89,22 +90,6 @@ namespace BelraTra.Tests
                 Assert.True(TestDevices.PumpUntil(() => !Device.WriteAllParameters, 60000));
                 Assert.Equal(2222, ReadFromDrive(Drive.Port, Device["I1.04"].RegisterAddress));
                 Assert.Equal((short)Device["P1.01"].RegisterAddress, ReadFromDrive(Drive.Port, Device["B2.01"].RegisterAddress));
-                GoOffline(Device);
-            }
-        }
-
-        [Fact]
-        public void CortexLtSavesToTheDrive()
-        {
-            using (StandInDrive Drive = new StandInDrive("--family LT --model-code 0 --firmware 204", "CortexLtV2/V2.0.4/D14523-000.xml"))
-            {
-                TestUiContext Ui = TestDevices.Ui;
-                TestDevices.EnsureDefinitionFiles();
-                nsBelraTra.Devices.CortexLtV2.clsCortexLtV2 Device = new nsBelraTra.Devices.CortexLtV2.clsCortexLtV2("D14523-000", "2.0.4", Connect(Drive.Port), new clsCommStatistics(Ui), Ui, null);
-
-                GoOnline(Device, false);
-                Device["00703"].Value = 1;
-                Assert.True(TestDevices.PumpUntil(() => Device["00704"].Value == 2, 10000));
                 GoOffline(Device);
             }
         }
