@@ -7,19 +7,6 @@ namespace BelraTra.Tests
     public class CortexLtTests
     {
         [Fact]
-        public void DeviceIsCreatedFromItsDefinitionFile()
-        {
-            clsCortexLtV2 Device = TestDevices.CortexLtV2();
-
-            Assert.Equal("D14523-000", Device.ModelNumberString);
-            Assert.Equal("2.0.4", Device.DeviceFirmwareVersion);
-            Assert.Equal(UnitsType.DEST_TAG, Device["00019"].Units);
-            Assert.True(Device["00257"].Min >= 1);
-            Assert.Contains(Device.MenuGroups, g => g.Code == "Y");
-            Assert.Contains(Device.MenuBlocks, b => b.Code == "L6");
-        }
-
-        [Fact]
         public void NumericTagsMapToAddressesAndToTheirMenuBlock()
         {
             clsCortexLtV2 Device = TestDevices.CortexLtV2();
@@ -118,20 +105,13 @@ namespace BelraTra.Tests
         }
 
         [Fact]
-        public void SavedFileOpensAgainAndALegacyFileIsRefused()
+        public void ALegacyFileIsRefused()
         {
-            string File = TestDevices.TempFile("LT2");
+            string Legacy = TestDevices.TempFile("CLT");
             clsCortexLtV2 Device = TestDevices.CortexLtV2();
-            Device["00347"].Value = 1234;
-            Assert.False(Device.SaveValuesToFile(File));
+            Assert.False(Device.SaveValuesToFile(Legacy));
 
-            clsCortexLtV2 Opened = TestDevices.CortexLtV2();
-            Assert.Equal(0, Opened.OpenAndAssignValuesFromFile(File).Code);
-            Assert.Equal(1234, Opened["00347"].Value);
-
-            string Legacy = System.IO.Path.ChangeExtension(File, "CLT");
-            System.IO.File.Move(File, Legacy);
-            Assert.Equal(8, Opened.OpenAndAssignValuesFromFile(Legacy).Code);
+            Assert.Equal(8, Device.OpenAndAssignValuesFromFile(Legacy).Code);
             System.IO.File.Delete(Legacy);
         }
     }

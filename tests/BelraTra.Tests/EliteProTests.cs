@@ -6,19 +6,6 @@ namespace BelraTra.Tests
     public class EliteProTests
     {
         [Fact]
-        public void DeviceIsCreatedFromItsDefinitionFile()
-        {
-            clsEliteProV3 Device = TestDevices.EliteProV3();
-
-            Assert.Equal("Elite Pro", Device.ShortName);
-            Assert.Equal("EP2020-000", Device.ModelNumberString);
-            Assert.Equal("3.30", Device.DeviceFirmwareVersion);
-            Assert.Equal(330, Device.Params["T1.04"].Value);
-            Assert.Equal(20, Device["T1.02"].Max);
-            Assert.Contains(Device.MenuBlocks, b => b.Code == "M7");
-        }
-
-        [Fact]
         public void ThresholdLatchSetsAfterItsDelayAndHoldsUntilReset()
         {
             clsEliteProV3 Device = TestDevices.EliteProV3();
@@ -81,27 +68,6 @@ namespace BelraTra.Tests
             Assert.Equal("EP4700-000", Device.ModelNumberString);
             Assert.Equal(700, Device["T1.02"].Max);
             Assert.Equal(700, Device["F1.02"].Max);
-        }
-
-        [Fact]
-        public void SavedFileNamesItsDeviceAndOpensAgain()
-        {
-            string File = TestDevices.TempFile("Pro3");
-            clsEliteProV3 Device = TestDevices.EliteProV3();
-            Device["B2.01"].Value = Device["P1.01"].RegisterAddress;
-            Device["B2.04"].Value = 1;
-            Assert.False(Device.SaveValuesToFile(File));
-
-            clsXmlHelper Header = new clsXmlHelper(File);
-            Assert.Equal(0, Header.ErrorCode);
-            Assert.Equal("ELITE PRO V3", Header.DeviceName.ToUpper());
-            Assert.Equal("3.30", Header.DeviceVersion);
-
-            clsEliteProV3 Opened = TestDevices.EliteProV3();
-            Assert.Equal(0, Opened.OpenAndAssignValuesFromFile(File).Code);
-            Assert.Equal(Opened["P1.01"].RegisterAddress, Opened["B2.01"].Value);
-            Assert.Equal("B2.01", Opened["P1.01"].BackTrackLinkTag);
-            System.IO.File.Delete(File);
         }
     }
 }

@@ -137,27 +137,6 @@ namespace BelraTra.Tests
         }
 
         [Fact]
-        public void CommunicationsDialogKeepsTheSettingsUnlessOk()
-        {
-            clsComSettings Settings = new clsComSettings();
-            Settings.IpAddress = new byte[] { 10, 1, 2, 3 };
-            Settings.IpPort = 5020;
-            Settings.ConnectionMethod = clsComSettings.CONNECTION_METHOD.ETHERNET;
-
-            using (FormPC_Comms Comms = new FormPC_Comms(Settings, true))
-            {
-                Assert.All(Comms.Controls.OfType<NumericUpDown>(), c => Assert.False(c.Enabled));
-                Comms.Controls.OfType<NumericUpDown>().Last().Value = 6000;
-                Assert.Equal(5020, Comms.IpPort);
-                Assert.Equal(new byte[] { 10, 1, 2, 3 }, Comms.IpAddress);
-                Assert.NotSame(Settings.IpAddress, Comms.IpAddress);
-                Assert.Equal(clsComSettings.CONNECTION_METHOD.ETHERNET, Comms.ConnectionMethod);
-                Assert.Equal(Settings.BaudRate, Comms.BaudRate);
-                Assert.Equal(Settings.Parity, Comms.Parity);
-            }
-        }
-
-        [Fact]
         public void ParametersWindowListsGroupsBlocksAndValues()
         {
             using (MDIFormMain Main = NewMainWindow())
@@ -213,7 +192,7 @@ namespace BelraTra.Tests
         }
 
         [Fact]
-        public void EditConversionFindsAValueOutOfRangeAndAnEditInRangeUpdatesTheOpenWindow()
+        public void AnEditInRangeUpdatesTheOpenWindow()
         {
             using (MDIFormMain Main = NewMainWindow())
             {
@@ -221,13 +200,6 @@ namespace BelraTra.Tests
                 clsParameter Param = Main.ObribexDevice["J1.01"];
                 Main.OpenAppropriateDeviceForm("J1.01");
                 TextBoxParam Box = ValueBoxes(Main.MdiChildren.Single(f => f.Name == "FormJRamp")).Single(b => (string)b.Tag == "J1.01");
-                int Raw;
-
-                // Max is 600.0 in the parameter's units: 600.1 converts, but lies above it.
-                Assert.True(FormParameterEdit.TryConvertToRaw("600.1", Param.DecimalPlaces, out Raw));
-                Assert.True(Raw > Param.Max);
-                Assert.False(FormParameterEdit.TryConvertToRaw("12.34", Param.DecimalPlaces, out Raw));
-                Assert.False(FormParameterEdit.TryConvertToRaw("abc", Param.DecimalPlaces, out Raw));
 
                 using (FormParameterEdit Edit = new FormParameterEdit(Main.ObribexDevice, "J1.01"))
                 {

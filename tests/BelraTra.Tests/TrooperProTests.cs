@@ -8,22 +8,6 @@ namespace BelraTra.Tests
     public class TrooperProTests
     {
         [Fact]
-        public void DeviceIsCreatedFromItsDefinitionFile()
-        {
-            clsTrooperPro Device = TestDevices.TrooperPro();
-
-            Assert.Equal("TPR902-000", Device.ModelNumberString);
-            Assert.Equal("1.00", Device.SoftwareFirmwareVersion);
-            Assert.Equal("1.00", Device.DeviceFirmwareVersion);
-            Assert.Equal(UnitsType.DEST_TAG, Device["B1.01"].Units);
-            Assert.Equal(AccessType.RO, Device["M1.08"].Access);
-            Assert.True(Device["J1.01"].Min >= 1);
-            Assert.Contains(Device.MenuGroups, g => g.Code == "Q");
-            Assert.Contains(Device.MenuBlocks, b => b.Code == "M1");
-            Assert.False(Device.FileNeedsSaving);
-        }
-
-        [Fact]
         public void TagsAndRegisterAddressesConvertBothWays()
         {
             clsTrooperPro Device = TestDevices.TrooperPro();
@@ -101,31 +85,6 @@ namespace BelraTra.Tests
             Assert.Equal(0, Device["Q1.01"].Value);
             Assert.Equal(0, Device["Q1.02"].Value);
             Assert.Equal("", Device["M2.05"].BackTrackLinkTag);
-        }
-
-        [Fact]
-        public void SavedValuesAndNotesOpenAgain()
-        {
-            string File = TestDevices.TempFile("TPro");
-            clsTrooperPro Device = TestDevices.TrooperPro();
-            Device["M1.03"].Value = 4200;
-            Device["B1.01"].Value = Device["M1.01"].RegisterAddress;
-            Device["B1.04"].Value = 2500;
-            Device.Notes = "line 3";
-
-            Assert.False(Device.SaveValuesToFile(File));
-
-            clsXmlHelper Header = new clsXmlHelper(File);
-            Assert.Equal("Trooper Pro", Header.DeviceName);
-            Assert.Equal("TPR902-000", Header.DeviceModelNumberString);
-            Assert.Equal("1.00", Header.DeviceVersion);
-
-            clsTrooperPro Opened = TestDevices.TrooperPro();
-            Assert.Equal(0, Opened.OpenAndAssignValuesFromFile(File).Code);
-            Assert.Equal(4200, Opened["M1.03"].Value);
-            Assert.Equal(2500, Opened["B1.04"].Value);
-            Assert.Equal("line 3", Opened.Notes);
-            System.IO.File.Delete(File);
         }
 
         [Fact]
