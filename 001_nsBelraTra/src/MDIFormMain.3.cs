@@ -772,7 +772,7 @@ namespace nsBelraTra
             sw.Start();
             // The loop keeps processing window messages while it waits instead of blocking the UI
             // thread.
-            while (sw.Elapsed.Milliseconds < 500)
+            while (sw.ElapsedMilliseconds < 500)
             {
                 Application.DoEvents();
             }

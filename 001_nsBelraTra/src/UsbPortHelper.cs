@@ -20,8 +20,9 @@ namespace nsBelraTra
          string PortName = "";
          try
          {
-            var searcher = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_PnPEntity WHERE ClassGuid=\"{4d36e978-e325-11ce-bfc1-08002be10318}\"");
-            foreach (var queryObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_PnPEntity WHERE ClassGuid=\"{4d36e978-e325-11ce-bfc1-08002be10318}\""))
+            using (var results = searcher.Get())
+            foreach (var queryObj in results)
             {
                if(queryObj["Name"].ToString().Contains(Name))
                {

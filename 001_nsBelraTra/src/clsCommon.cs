@@ -34,6 +34,7 @@ namespace nsBelraTra
 		private ToolTip _toolTip1;
         private System.Windows.Forms.ContextMenuStrip _LabelMenuStrip;
         private System.Windows.Forms.ContextMenuStrip _TextboxMenuStrip;
+        private static Cursor _LinkCursor;
 
 		public clsCommon(Form Frm, IObribexDevice Device, ToolTip toolTip1,
              System.Windows.Forms.ContextMenuStrip LabelMenuStrip,
@@ -442,12 +443,12 @@ namespace nsBelraTra
 
 		public void textBox_KeyPress(object sender, KeyPressEventArgs EventArgs)
 		{
-			// Enter (character 13) opens the editor. Every other key is marked handled, so the box
-			// cannot be typed into directly and all changes go through the dialog.
+			// Enter (character 13) opens the editor as a click does, ICR check included. Every other
+			// key is marked handled, so the box cannot be typed into directly and all changes go
+			// through the dialog.
 			if (EventArgs.KeyChar == System.Convert.ToChar(13))
 			{
-				TextBoxParam tb = (TextBoxParam)sender;
-				EditParameter((string)tb.Tag);
+				textBox_Click(sender, System.EventArgs.Empty);
 			}
 			else
 			{
@@ -719,9 +720,10 @@ namespace nsBelraTra
             {
                 if ((e.Effect & DragDropEffects.Link) == DragDropEffects.Link)
                 {
-                    // LinkCursor is read from the resource bytes on every feedback event while a
-                    // link drop is possible.
-                    Cursor.Current = new Cursor(new MemoryStream(Resources.LinkCursor));
+                    // LinkCursor is read from the resource bytes once, at the first link feedback.
+                    if (_LinkCursor == null)
+                        _LinkCursor = new Cursor(new MemoryStream(Resources.LinkCursor));
+                    Cursor.Current = _LinkCursor;
                 }
                 else if ((e.Effect & DragDropEffects.None) == 0)
                 {
@@ -1032,8 +1034,8 @@ namespace nsBelraTra
 		//Get the leftmost x-location of the controls on the form
 		public int GetLeftMostControlPositionOnForm(Form frm)
 		{
-			// Starts at 0, so the result is never positive; controls at positive X return 0.
-			int LeftMost = 0;
+			// Starts at the first control's X, so a form with no controls returns 0.
+			int LeftMost = frm.Controls.Count > 0 ? frm.Controls[0].Left : 0;
 			foreach (Control control in frm.Controls)
 			{
 				if (control.Left < LeftMost)

@@ -38,13 +38,15 @@ namespace LineShape
 			if (this._LineSlope == LineShape.Slope.Horizontal)
 			{
 				// Integer division, so a height of 25 puts the line at y = 12.
-				e.Graphics.DrawLine(new Pen(this._LineColor, this._LineWidth), 0, this.Height / 2, this.Width, this.Height / 2);
+				using (Pen LinePen = new Pen(this._LineColor, this._LineWidth))
+					e.Graphics.DrawLine(LinePen, 0, this.Height / 2, this.Width, this.Height / 2);
 				return;
 			}
 			// If the line is supposed to be vertical, draw that
 			if (this._LineSlope == LineShape.Slope.Vertical)
 			{
-				e.Graphics.DrawLine(new Pen(this._LineColor, this._LineWidth), this.Width / 2, 0, this.Width / 2, this.Height);
+				using (Pen LinePen = new Pen(this._LineColor, this._LineWidth))
+					e.Graphics.DrawLine(LinePen, this.Width / 2, 0, this.Width / 2, this.Height);
 				return;
 			}
 			// If the line is supposed to be positive, draw that
@@ -52,12 +54,14 @@ namespace LineShape
 			{
 				// Screen y grows downward, so a positive slope runs from bottom-left up to
 				// top-right.
-				e.Graphics.DrawLine(new Pen(this._LineColor, this._LineWidth), 0, this.Height, this.Width, 0);
+				using (Pen LinePen = new Pen(this._LineColor, this._LineWidth))
+					e.Graphics.DrawLine(LinePen, 0, this.Height, this.Width, 0);
 				return;
 			}
 
 			// else, draw a negative line
-			e.Graphics.DrawLine(new Pen(this._LineColor, this._LineWidth), 0, 0, this.Width, this.Height);
+			using (Pen LinePen = new Pen(this._LineColor, this._LineWidth))
+				e.Graphics.DrawLine(LinePen, 0, 0, this.Width, this.Height);
 
 		}
 		

@@ -40,9 +40,11 @@ namespace OvalShape
           // The fill is painted before the outline so the border draws over the fill's edge.
           if (_BackStyle == BackStyles.Opaque)
          {
-          e.Graphics.FillEllipse(new SolidBrush(_FillColor), x, y, pWidth, pHeight);           
+          using (SolidBrush FillBrush = new SolidBrush(_FillColor))
+             e.Graphics.FillEllipse(FillBrush, x, y, pWidth, pHeight);           
          }
-         e.Graphics.DrawEllipse(new Pen(_BorderColor, (float)_BorderWidth), x, y, pWidth, pHeight);           
+         using (Pen BorderPen = new Pen(_BorderColor, (float)_BorderWidth))
+            e.Graphics.DrawEllipse(BorderPen, x, y, pWidth, pHeight);           
          
       }
        

@@ -27,9 +27,15 @@ namespace nsBasicTimer
         public void OnTimedEvent(Object source, ElapsedEventArgs e)
         {
             // Elapsed runs on a thread-pool thread, so TimedOut is written off the caller's thread
-            // and polled by it.
-            TimedOut = true;
-            TheTimer.Stop();
+            // and polled by it. A handler already queued when Start re-armed the timer finds it
+            // enabled again and leaves the flag alone.
+            lock (TheTimer)
+            {
+                if (TheTimer.Enabled)
+                    return;
+                TimedOut = true;
+                TheTimer.Stop();
+            }
 
         } // OnTimedEvent()
         public void Start(double timeoutperiod)
@@ -37,11 +43,13 @@ namespace nsBasicTimer
             // Interval is in milliseconds and must be greater than zero, or System.Timers.Timer
             // throws.
             TheTimer.Interval = timeoutperiod;            
-            // Stopping before clearing the flag keeps an earlier run from setting TimedOut after
-            // this restart.
-            TheTimer.Stop();
-            TimedOut = false;
-            TheTimer.Start();
+            // Under the handler's lock, so an earlier run cannot set TimedOut after this restart.
+            lock (TheTimer)
+            {
+                TheTimer.Stop();
+                TimedOut = false;
+                TheTimer.Start();
+            }
         }
 
     } // class BasicTimer
