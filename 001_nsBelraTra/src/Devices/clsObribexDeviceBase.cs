@@ -741,9 +741,9 @@ namespace nsBelraTra.Devices
                 {
                     string MyBackTrackTag = CalculateTag(NewValue);
 
-                    // The "None" check covers values that do not decode to a tag. A decodable tag
-                    // missing from _Params would still throw.
-                    if (MyBackTrackTag != "None")
+                    // Values that do not decode to a tag, or to no parameter of this device, link
+                    // nothing.
+                    if (IsValidTag(MyBackTrackTag))
                         _Params[MyBackTrackTag].BackTrackLinkTag = Tag;
                 }
             }
@@ -917,8 +917,9 @@ namespace nsBelraTra.Devices
 
             foreach (string item in Children)
             {
-                // "None" comes from a selection of 0 or an address that cannot be decoded.
-                if (TargetTag == "None")
+                // "None" comes from a selection of 0 or an address that cannot be decoded; an
+                // address that names no parameter also leaves the defaults.
+                if (!IsValidTag(TargetTag))
                 {
                     _Params[item].UpdateVariableMembers(_Params[item].DefaultMin, _Params[item].DefaultMax, _Params[item].DefaultDecimalPlaces,
                         _Params[item].DefaultUnits, _Params[item].DefaultTreatAs);
