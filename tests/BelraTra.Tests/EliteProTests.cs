@@ -69,5 +69,119 @@ namespace BelraTra.Tests
             Assert.Equal(700, Device["T1.02"].Max);
             Assert.Equal(700, Device["F1.02"].Max);
         }
+
+        [Fact]
+        public void FirmwareCheckReadsTheVersionUnderACommaCulture()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            System.Globalization.CultureInfo Culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Device["T1.18"].Update(6);
+                Device["T1.04"].Update(323);
+                Device["T1.18"].Update(5);
+                Assert.False(Device["R3.20"].Applicable);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = Culture;
+            }
+        }
+
+        [Fact]
+        public void CurrentLoopFollowsTheVelocityLoopTheClampAndTheRunState()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device["G2.27"].Update(12000);
+            Assert.Equal(12000, Device["G1.08"].Value);
+
+            Device["G1.26"].Value = 1;
+            Assert.Equal(11000, Device["G1.08"].Value);
+            Assert.Equal(11000, Device["G1.15"].Value);
+
+            Device["G1.20"].Value = 5;
+            Device["H1.17"].Update(1);
+            Assert.Equal(5, Device["G1.21"].Value);
+        }
+
+        [Fact]
+        public void ZeroDivisorsLeaveTheOutputsAsTheyAre()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device["L2.01"].Value = 4;
+            int Diameter = Device["L2.14"].Value;
+            Device["L2.09"].Value = 0;
+            Assert.Equal(Diameter, Device["L2.14"].Value);
+
+            Device["F3.04"].Value = Device["G1.20"].RegisterAddress;
+            Device["F3.13"].Value = 0;
+            Device["B8.20"].Value = Device["G1.20"].RegisterAddress;
+            Device["B8.29"].Value = 0;
+        }
+
+        [Fact]
+        public void FieldWeakeningRisesAboveTheCrossover()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device["A1.02"].Value = 1;
+            Device["G3.19"].Value = 5000;
+            Device["G2.06"].Update(7500);
+            Assert.Equal(2500, Device["G3.20"].Value);
+            Assert.Equal(7500, Device["G3.17"].Value);
+        }
+
+        [Fact]
+        public void InternalLinkLeavesAnEditOfItsDestination()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device["Q1.01"].Value = Device["L5.15"].RegisterAddress;
+            Device["Q1.02"].Value = Device["L5.07"].RegisterAddress;
+            Device["L5.15"].Value = 1234;
+            Assert.Equal(1234, Device["L5.07"].Value);
+
+            Device["L5.07"].Value = 500;
+            Assert.Equal(500, Device["L5.07"].Value);
+        }
+
+        [Fact]
+        public void SourceRegistersNamingNoParameterAreTakenAsNoSource()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            const int Z101 = (26 << 11) + (1 << 7) + 1;   // "Z1.01", which no parameter has
+            foreach (string Register in new[] { "E1.01", "Q1.01" })
+                Device[Register].Value = Z101;
+            Assert.Equal(0, Device["E1.05"].Value);
+        }
+
+        [Fact]
+        public void RampingClearsWhenTheOutputReachesTheInput()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device["H1.18"].Value = 1;
+            Device["J1.20"].Update(1000);
+            Assert.Equal(1, Device["J1.22"].Value);
+
+            Assert.True(TestDevices.PumpUntil(() => Device["J1.21"].Value == 1000));
+            Assert.Equal(0, Device["J1.22"].Value);
+        }
+
+        [Fact]
+        public void RateFeedForwardAddsToTheReferenceVelocity()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device["G2.09"].Value = 5000;
+            Device["G2.08"].Value = 2000;
+            Assert.Equal(1000, Device["G2.17"].Value);
+        }
+
+        [Fact]
+        public void TorqueModelLeavesTheDrivesReadingsOnline()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device.ChangeOnlineStateOnUiThread(true);
+            Device["L5.10"].Update(2000);
+            Assert.Equal(0, Device["L5.16"].Value);
+        }
     }
 }

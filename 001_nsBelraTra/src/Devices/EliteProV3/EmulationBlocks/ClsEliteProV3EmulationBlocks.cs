@@ -72,7 +72,10 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 if (NewValue != 0)
                 {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device.Params[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    if (_Device.IsValidTag(TargetTag))
+                    {
+                        _Device.Params[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    }
                 }
                 else
                 {
@@ -207,7 +210,10 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 if (NewValue != 0)
                 {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    if (_Device.IsValidTag(TargetTag))
+                    {
+                        _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    }
                 }
                 else
                 {
@@ -308,7 +314,10 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 if (NewValue != 0)
                 {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device.Params[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    if (_Device.IsValidTag(TargetTag))
+                    {
+                        _Device.Params[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    }
                 }
                 else
                 {
@@ -384,9 +393,9 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
 
         private void Emulate(string Tag, int NewValue)
         {
-            // float.Parse uses the current culture, so the version text must match the local
+            // The version text always has a point before its decimals, whatever the local
             // decimal separator.
-            float FirmwareVersion = float.Parse(_Device.DeviceFirmwareVersion);
+            float FirmwareVersion = float.Parse(_Device.DeviceFirmwareVersion, System.Globalization.CultureInfo.InvariantCulture);
 
             if (_Device.EmulationEnable)
             {
@@ -467,6 +476,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
     {
         clsObribexDeviceBase _Device;
         System.Windows.Forms.Timer MyTimer = new System.Windows.Forms.Timer();
+        bool WasAbove;
 
         public clsCTCW(clsObribexDeviceBase Device)
         {
@@ -499,54 +509,68 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
 
         private void EmulateDiameterTorque(string Tag, int NewValue)
         {
-            float PreCalc;
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+                float PreCalc;
 
-            // Three factors divided by 10^8 means two of them are in hundredths of a percent and
-            // the third sets the result's scale: 5000 * 10000 * 2000 / 10^8 = 1000.
-            PreCalc = (float)_Device["L4.04"].Value * (float)_Device["L2.13"].Value * (float)_Device["L5.01"].Value / 100000000;
+                // Three factors divided by 10^8 means two of them are in hundredths of a percent and
+                // the third sets the result's scale: 5000 * 10000 * 2000 / 10^8 = 1000.
+                PreCalc = (float)_Device["L4.04"].Value * (float)_Device["L2.13"].Value * (float)_Device["L5.01"].Value / 100000000;
 
-            _Device["L5.02"].Update((int)PreCalc);
+                _Device["L5.02"].Update((int)PreCalc);
+            }
         }
 
         private void EmulateFrictionTorque(string Tag, int NewValue)
         {
-            // The product is formed in int before dividing, so large values can overflow.
-            _Device["L5.09"].Update(_Device["L5.08"].Value * _Device["L2.10"].Value / 10000);
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+            {
+                // The product is formed in int before dividing, so large values can overflow.
+                _Device["L5.09"].Update(_Device["L5.08"].Value * _Device["L2.10"].Value / 10000);
+            }
         }
 
         private void EmulateTotalTorque(string Tag, int NewValue)
         {
-            int TotalTorque;
-            // Diameter, friction, L5.10 and L5.15 are limited to 10000 first; L5.07 and the pulse
-            // L5.14 are added after, allowing a total of up to 15000.
-            TotalTorque = _Device["L5.02"].Value + _Device["L5.09"].Value + _Device["L5.10"].Value + _Device["L5.15"].Value;
-            if (TotalTorque > 10000)
+            if ((!_Device.Online) && (_Device.EmulationEnable))
             {
-                TotalTorque = 10000;
-            }
+                int TotalTorque;
+                // Diameter, friction, L5.10 and L5.15 are limited to 10000 first; L5.07 and the pulse
+                // L5.14 are added after, allowing a total of up to 15000.
+                TotalTorque = _Device["L5.02"].Value + _Device["L5.09"].Value + _Device["L5.10"].Value + _Device["L5.15"].Value;
+                if (TotalTorque > 10000)
+                {
+                    TotalTorque = 10000;
+                }
 
-            TotalTorque = TotalTorque + _Device["L5.07"].Value + _Device["L5.14"].Value;
-            if (TotalTorque > 15000)
-            {
-                TotalTorque = 15000;
-            }
+                TotalTorque = TotalTorque + _Device["L5.07"].Value + _Device["L5.14"].Value;
+                if (TotalTorque > 15000)
+                {
+                    TotalTorque = 15000;
+                }
 
-            _Device["L5.16"].Update(TotalTorque);
+                _Device["L5.16"].Update(TotalTorque);
+            }
         }
 
         private void EmulatePulseTorque(string Tag, int NewValue)
         {
-            // L5.13 is in tenths of a second, converted here to timer milliseconds. A time of 0 or
-            // less never starts a pulse.
-            int PulseTime = _Device["L5.13"].Value * 100;
-            if (PulseTime > 0)
-                MyTimer.Interval = PulseTime;
-            // A pulse starts only when L3.01 goes above L5.11; while it lasts, L5.14 holds L5.12
-            // until the timer clears it.
-            if (_Device["L3.01"].Value > _Device["L5.11"].Value && PulseTime > 0)
+            if ((!_Device.Online) && (_Device.EmulationEnable))
             {
-                _Device["L5.14"].Update(_Device["L5.12"].Value);
-                MyTimer.Enabled = true;
+                // L5.13 is in tenths of a second, converted here to timer milliseconds. A time of 0 or
+                // less never starts a pulse.
+                int PulseTime = _Device["L5.13"].Value * 100;
+                if (PulseTime > 0)
+                    MyTimer.Interval = PulseTime;
+                // A pulse starts only when L3.01 goes above L5.11; while it lasts, L5.14 holds L5.12
+                // until the timer clears it.
+                bool Above = _Device["L3.01"].Value > _Device["L5.11"].Value;
+                if (Above && !WasAbove && PulseTime > 0)
+                {
+                    _Device["L5.14"].Update(_Device["L5.12"].Value);
+                    MyTimer.Enabled = true;
+                }
+                WasAbove = Above;
             }
         }
 

@@ -28,6 +28,9 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
             _Device.Params["G1.23"].ValueUpdated += Emulate;
             _Device.Params["G1.24"].ValueUpdated += Emulate;
             _Device.Params["G1.25"].ValueUpdated += Emulate;
+            _Device.Params["G1.26"].ValueUpdated += Emulate;
+            _Device.Params["G2.27"].ValueUpdated += Emulate;
+            _Device.Params["H1.17"].ValueUpdated += Emulate;
 
             // Runs once at construction so derived values and applicability match the current
             // settings before any edit arrives.

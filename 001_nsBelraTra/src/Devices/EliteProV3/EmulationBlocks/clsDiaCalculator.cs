@@ -93,8 +93,12 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                         }
                     case 4:
                         {
-                            // L2.09 of zero throws DivideByZeroException here; the result is held
-                            // within 0..10000 before it is written to L2.10.
+                            // L2.09 of zero gives no ratio, so the outputs keep their values;
+                            // otherwise the result is held within 0..10000 before it is written to L2.10.
+                            if (_Device["L2.09"].Value == 0)
+                            {
+                                return;
+                            }
                             int Speed = Math.Abs(_Device["L2.08"].Value * 10000 / _Device["L2.09"].Value);
                             if (Speed > 10000)
                             {

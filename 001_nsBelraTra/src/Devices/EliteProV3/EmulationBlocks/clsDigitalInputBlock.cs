@@ -60,7 +60,10 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 if (NewValue != 0)
                 {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += Emulate;
+                    if (_Device.IsValidTag(TargetTag))
+                    {
+                        _Device[TargetTag].ValueUpdated += Emulate;
+                    }
                 }
                 else
                 {

@@ -62,7 +62,10 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 if (NewValue != 0)
                 {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += Emulate;
+                    if (_Device.IsValidTag(TargetTag))
+                    {
+                        _Device[TargetTag].ValueUpdated += Emulate;
+                    }
                 }
                 else
                 {
@@ -91,12 +94,12 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                     _Device[CountValueLoTag].Update(_Device[ResetValueLoTag].Value);
                     _Device[CountValueHiTag].Update(_Device[ResetValueHiTag].Value);
                 }
-                if (_Device.IsValidTag(TargetTag))
+                if (_Device.IsValidTag(TargetTag) && _Device[EncoderPPR].Value != 0 && _Device[DivisorTag].Value != 0)
                 {
                     // Hi and lo words form a 32-bit count, e.g. hi 2 and lo 100 give 131172; with
                     // PPR 1024 and divisor 4 that is 32.
                     ulong Total = (ulong)_Device[CountValueHiTag].Value * 65536ul + (ulong)_Device[CountValueLoTag].Value;
-                    // A zero PPR or divisor throws DivideByZeroException.
+                    // A zero PPR or divisor leaves the target as it is.
                     Total /= (ulong)_Device[EncoderPPR].Value;
                     Total /= (ulong)_Device[DivisorTag].Value;
                     // Limited to 65535 and then to the target's maximum so the value fits the

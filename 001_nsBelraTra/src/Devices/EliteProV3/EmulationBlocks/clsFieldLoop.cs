@@ -13,11 +13,13 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
             _Device = Device;
             
             _Device.Params["A1.02"].ValueUpdated += Emulate;
+            _Device.Params["G2.06"].ValueUpdated += Emulate;
             _Device.Params["G3.02"].ValueUpdated += Emulate;
             _Device.Params["G3.05"].ValueUpdated += Emulate;
             _Device.Params["G3.15"].ValueUpdated += Emulate;
             _Device.Params["G3.16"].ValueUpdated += Emulate;
             _Device.Params["G3.17"].ValueUpdated += Emulate;
+            _Device.Params["G3.19"].ValueUpdated += Emulate;
             _Device.Params["G3.20"].ValueUpdated += Emulate;
             _Device.Params["G3.24"].ValueUpdated += Emulate;
             _Device.Params["G3.25"].ValueUpdated += Emulate;
@@ -44,12 +46,11 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                     else
                     {
 
-                        // The interpolated result is not used; G3.20 is set to zero on both sides
-                        // of this branch.
+                        // Above the crossover G3.19 the weakening rises linearly from 0 there to
+                        // G3.15 less G3.16 at 10000.
                         clsLinearInterpolation L = new clsLinearInterpolation();
-                        _Device.Params["G3.20"].Update(0);
-                        L.LinearInterpolation(_Device.Params["G2.06"].Value - _Device.Params["G3.19"].Value,
-                            _Device.Params["G3.19"].Value, 10000, 0, _Device.Params["G3.15"].Value - _Device.Params["G3.16"].Value);
+                        _Device.Params["G3.20"].Update((int)L.LinearInterpolation(_Device.Params["G2.06"].Value,
+                            _Device.Params["G3.19"].Value, 10000, 0, _Device.Params["G3.15"].Value - _Device.Params["G3.16"].Value));
                     }
                 }
                 else

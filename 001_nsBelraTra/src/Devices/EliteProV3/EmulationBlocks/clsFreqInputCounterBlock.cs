@@ -53,7 +53,10 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 if (NewValue != 0)
                 {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    if (_Device.IsValidTag(TargetTag))
+                    {
+                        _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    }
                 }
                 else
                 {
@@ -74,13 +77,13 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                     _Device[CountValueLoTag].Update(_Device[ResetValueLoTag].Value);
                     _Device[CountValueHiTag].Update(_Device[ResetValueHiTag].Value);
                 }
-                if (_Device.IsValidTag(TargetTag))
+                if (_Device.IsValidTag(TargetTag) && _Device[DivisorTag].Value != 0)
                 {
                     // For example hi 2 and lo 100 give 2 * 65536 + 100 = 131172; a divisor of 4
                     // gives 32793. The result is clamped to 16 bits and then to the target's
                     // maximum. The cast to ulong turns a negative word into a very large value.
                     ulong Count = (ulong)_Device[CountValueHiTag].Value * 65536ul + (ulong)_Device[CountValueLoTag].Value;
-                    // A divisor of zero throws DivideByZeroException.
+                    // A divisor of zero leaves the target as it is.
                     Count /= (ulong)_Device[DivisorTag].Value;
                     if (Count > 65535ul)
                     {

@@ -60,7 +60,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks {
                 if (_Device.IsValidTag(SrcTargetTag)) _Device[SrcTargetTag].ValueUpdated -= Emulate;
                 if (NewValue != 0) {
                     SrcTargetTag = _Device.CalculateTag(NewValue);
-                    _Device[SrcTargetTag].ValueUpdated += Emulate;
+                    if (_Device.IsValidTag(SrcTargetTag)) _Device[SrcTargetTag].ValueUpdated += Emulate;
                 }
                 else {
                     // Zero means the link is unassigned. "None" fails IsValidTag, so the copy
@@ -68,12 +68,11 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks {
                     SrcTargetTag = "None";
                 }
             } else if (Tag == DestTag) {
-                // The destination target is never subscribed at construction, so this unsubscribe
-                // relies on -= with an absent handler being a no-op.
+                // The destination target is never subscribed, here or at construction, so this
+                // unsubscribe relies on -= with an absent handler being a no-op.
                 if (_Device.IsValidTag(DestTargetTag)) _Device[DestTargetTag].ValueUpdated -= Emulate;
                 if (NewValue != 0) {
                     DestTargetTag = _Device.CalculateTag(NewValue);
-                    _Device[DestTargetTag].ValueUpdated += Emulate;
                 } else {
                     DestTargetTag = "None";
                 }

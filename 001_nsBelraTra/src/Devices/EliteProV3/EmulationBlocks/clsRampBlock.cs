@@ -76,6 +76,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks {
             _Device.Params[RampThresholdTag].ValueUpdated += Emulate;
             _Device.Params[RampInputTag].ValueUpdated += Emulate;
             _Device.Params[RampEnableTag].ValueUpdated += Emulate;
+            _Device.Params[RampOutputTag].ValueUpdated += Emulate;
 
             MyTimer.Tick += new EventHandler(OnTimerTickEvent);
             Emulate("", 0);

@@ -43,7 +43,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks {
                 if (_Device.IsValidTag(TargetTag)) _Device[TargetTag].ValueUpdated -= Emulate;
                 if (NewValue != 0) {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += Emulate;
+                    if (_Device.IsValidTag(TargetTag)) _Device[TargetTag].ValueUpdated += Emulate;
                 }
                 else {
                     TargetTag = "None";

@@ -94,9 +94,8 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 }
                 if (_Device.Params["G2.15"].Value == 0)
                 {
-                    // G1.08 is read but not subscribed, so a change to it alone does not recompute
-                    // this term.
-                    Temp1 = (int)(_Device.Params["G1.08"].Value * _Device.Params["G2.09"].Value / 10000.0);
+                    // The rate feed forward G2.08 scaled by its gain G2.09.
+                    Temp1 = (int)(_Device.Params["G2.08"].Value * _Device.Params["G2.09"].Value / 10000.0);
                     _Device.Params["G2.17"].Update(_Device.Params["G2.06"].Value + _Device.Params["G2.16"].Value + Temp1);
                 }
                 else if (_Device.Params["G2.15"].Value == 1)
