@@ -149,7 +149,7 @@ namespace BelraTra.Tests
         {
             clsEliteProV3 Device = TestDevices.EliteProV3();
             const int Z101 = (26 << 11) + (1 << 7) + 1;   // "Z1.01", which no parameter has
-            foreach (string Register in new[] { "E1.01", "Q1.01" })
+            foreach (string Register in new[] { "E1.01", "Q1.01", "D1.01", "B1.01" })
                 Device[Register].Value = Z101;
             Assert.Equal(0, Device["E1.05"].Value);
         }
