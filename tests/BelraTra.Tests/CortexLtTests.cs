@@ -105,6 +105,70 @@ namespace BelraTra.Tests
         }
 
         [Fact]
+        public void InvertedDigitalOutputsHoldBetweenTheLevels()
+        {
+            clsCortexLtV2 Device = TestDevices.CortexLtV2();
+            foreach (string[] Tags in new[] { new[] { "00113", "00111", "00117", "00119", "00121", "00123" }, new[] { "00114", "00112", "00118", "00120", "00122", "00124" } })
+            {
+                Device[Tags[0]].Value = Device["00209"].RegisterAddress;
+                Device[Tags[1]].Value = 1;
+                Device[Tags[2]].Value = 100;
+                Device[Tags[3]].Value = 50;
+                Device[Tags[4]].Value = 1;
+                Device["00209"].Value = 200;
+                Assert.Equal(0, Device[Tags[5]].Value);
+
+                Device["00209"].Value = 75;
+                Assert.Equal(0, Device[Tags[5]].Value);
+                Device["00209"].Value = 76;
+                Assert.Equal(0, Device[Tags[5]].Value);
+            }
+        }
+
+        [Fact]
+        public void ASourceNumberNoParameterHasLinksNothing()
+        {
+            clsCortexLtV2 Device = TestDevices.CortexLtV2();
+            Device["00101"].Value = 100;
+            Device["00127"].Value = 100;
+            Device["00139"].Value = 100;
+
+            Assert.Equal(0, Device["00109"].Value);
+            Assert.Equal(0, Device["00132"].Value);
+        }
+
+        [Fact]
+        public void AZeroRampTimeOrCounterDivisorKeepsTheLastStep()
+        {
+            clsCortexLtV2 Device = TestDevices.CortexLtV2();
+            Device["00257"].Value = 0;
+            Device["00247"].Value = 500;
+            Assert.True(TestDevices.PumpUntil(() => Device["00249"].Value == 500));
+
+            Device["00555"].Value = Device["00209"].RegisterAddress;
+            Device["00560"].Value = 40;
+            Device["00559"].Value = 1;
+            Device["00564"].Value = 0;
+            Assert.Equal(40, Device["00209"].Value);
+        }
+
+        [Fact]
+        public void WithEmulationDisabledStartStopAndTorqueWriteNothing()
+        {
+            clsCortexLtV2 Device = TestDevices.CortexLtV2();
+            Device.EmulationEnable = false;
+            Device["00654"].Value = 1;
+            Device["00655"].Value = 1;
+            Device["00656"].Value = 1;
+            Device["00660"].Value = 500;
+            Device["00518"].Value = 3000;
+
+            Assert.Equal(0, Device["00661"].Value);
+            Assert.Equal(0, Device["00663"].Value);
+            Assert.Equal(0, Device["00517"].Value);
+        }
+
+        [Fact]
         public void ALegacyFileIsRefused()
         {
             string Legacy = TestDevices.TempFile("CLT");

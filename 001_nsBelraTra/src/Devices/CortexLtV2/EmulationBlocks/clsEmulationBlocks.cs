@@ -66,7 +66,9 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
 
                 if (NewValue != 0) {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device.Params[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    if (_Device.IsValidTag(TargetTag)) {
+                        _Device.Params[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    }
                 } else {
                     // "None" is used as a sentinel and is expected to fail IsValidTag, which turns
                     // off all later writes to a target.
@@ -192,7 +194,9 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
 
                 if (NewValue != 0) {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    if (_Device.IsValidTag(TargetTag)) {
+                        _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    }
                 } else {
                     TargetTag = "None";
                 }
@@ -307,6 +311,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
         private string FreqOut1StatusTag, InvertOut1Tag;
         private string TargetTag;
         private const int MAX_FREQ_OUT = 32767;
+        // The hysteresis state before the invert, held while the input sits between the levels.
+        private bool DigitalState;
 
         public clsFreqDigOutput2Block(clsCortexLtV2 Device) {
 
@@ -358,7 +364,9 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
 
                 if (NewValue != 0) {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    if (_Device.IsValidTag(TargetTag)) {
+                        _Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+                    }
                 } else {
                     TargetTag = "None";
                 }
@@ -399,15 +407,10 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
                 } else {
                     // Digital output
                     if (_Device.IsValidTag(TargetTag)) {
-                        var b = false;
-                        // The state starts from the current status, so when the input sits between
-                        // the two thresholds the previous state is held. That is how the
-                        // hysteresis works.
-                        if (_Device[StatusTag].Value != 0) {
-                            b = true;
-                        } else {
-                            b = false;
-                        }
+                        // The state starts from the last state before the invert, so when the
+                        // input sits between the two thresholds the previous state is held. That
+                        // is how the hysteresis works.
+                        var b = DigitalState;
 
                         var i = _Device[TargetTag].Value;
 
@@ -429,6 +432,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
                                 b = true;
                             }
                         }
+
+                        DigitalState = b;
 
                         // Invert?
                         if (_Device[InvertTag].Value != 0) {
@@ -474,8 +479,9 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
             // not mirroring output 1.
             isOut2 = s && _Device[InvertOut1Tag].Value == 0; 
 
-            // The source is hidden while output 1 is mirrored, because its value is then ignored.
-            _Device[SrcTag].Applicable = _Device[InvertOut1Tag].Value == 0;
+            // The source is hidden while output 1 is mirrored in frequency mode, because its value
+            // is then ignored.
+            _Device[SrcTag].Applicable = _Device[InvertOut1Tag].Value == 0 || _Device[ModeTag].Value != 0;
             _Device[AbsValueTag].Applicable = (digi | isOut2);
             _Device[OnValueTag].Applicable = digi;
             _Device[OffValueTag].Applicable = digi;
@@ -689,27 +695,32 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
         }
 
         private void EmulateDiameterTorque(string Tag, int NewValue) {
-            // Three factors, each scaled by 10000, are multiplied and divided by 10^8 to give a
-            // result in the same 10000-scaled units. The float is used so the triple product
-            // cannot overflow an int. For example, 10000 × 5000 × 10000 / 10^8 gives 5000.
-            float temp = (float)_Device[TensionDemandTag].Value * (float)_Device[DiaMaxRatioTag].Value * (float)_Device[DiaTorqueGainTag].Value / 100000000.0f;
-            _Device[DiaTorqueTag].Update((int)temp);
+            if (!_Device.Online && _Device.EmulationEnable) {
+                // Three factors, each scaled by 10000, are multiplied and divided by 10^8 to give a
+                // result in the same 10000-scaled units. The float is used so the triple product
+                // cannot overflow an int. For example, 10000 × 5000 × 10000 / 10^8 gives 5000.
+                float temp = (float)_Device[TensionDemandTag].Value * (float)_Device[DiaMaxRatioTag].Value * (float)_Device[DiaTorqueGainTag].Value / 100000000.0f;
+                _Device[DiaTorqueTag].Update((int)temp);
+            }
         }
         private void EmulateFrictionTorque(string Tag, int NewValue) {
             // Friction grows with the absolute roll speed, so it is never negative in the reverse
             // direction.
-            _Device[FrictionTorqueTag].Update((int)(_Device[FricCompTag].Value * Math.Abs(_Device[RollSpeedTag].Value) / 10000));
+            if (!_Device.Online && _Device.EmulationEnable)
+                _Device[FrictionTorqueTag].Update((int)(_Device[FricCompTag].Value * Math.Abs(_Device[RollSpeedTag].Value) / 10000));
         }
         private void EmulateTotalTorque(string Tag, int NewValue) {
-            // The steady terms are capped at 10000 before inertia and pulse torque are added. The
-            // total is capped at 15000, so transients can take it to 150% of the range.
-            var Temp = _Device[DiaTorqueTag].Value + _Device[FrictionTorqueTag].Value + _Device[StaticFrictionTag].Value + _Device[TorqueSumTag].Value;
-            if (Temp > 10000)
-                Temp = 10000;
-            Temp = Temp + _Device[InertiaTorqueTag].Value + _Device[PulseTorqueTag].Value;
-            if (Temp > 15000)
-                Temp = 15000;
-            _Device[TotalTorqueTag].Update(Temp); 
+            if (!_Device.Online && _Device.EmulationEnable) {
+                // The steady terms are capped at 10000 before inertia and pulse torque are added. The
+                // total is capped at 15000, so transients can take it to 150% of the range.
+                var Temp = _Device[DiaTorqueTag].Value + _Device[FrictionTorqueTag].Value + _Device[StaticFrictionTag].Value + _Device[TorqueSumTag].Value;
+                if (Temp > 10000)
+                    Temp = 10000;
+                Temp = Temp + _Device[InertiaTorqueTag].Value + _Device[PulseTorqueTag].Value;
+                if (Temp > 15000)
+                    Temp = 15000;
+                _Device[TotalTorqueTag].Update(Temp); 
+            }
         }
         private void EmulatePulseTorque(string Tag, int NewValue) {
             // The pulse time is in tenths of a second, converted here to timer milliseconds. A
@@ -719,8 +730,9 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
                 MyTimer.Interval = Temp;
             // Each update above the threshold restarts the pulse. The timer clears it after the
             // interval.
-            if (_Device[LineSpeedTag].Value > _Device[PulseThresholdTag].Value && Temp > 0) {
+            if (!_Device.Online && _Device.EmulationEnable && _Device[LineSpeedTag].Value > _Device[PulseThresholdTag].Value && Temp > 0) {
                 _Device[PulseTorqueTag].Update(_Device[PulseLevelTag].Value);
+                MyTimer.Stop();
                 MyTimer.Enabled = true;
             }
         }
@@ -840,10 +852,11 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
                     _Device[DiaTag].Update(Dia);
                 }
 
-                // Ratios are scaled by 10000. A diameter of 0 gives an infinite float here, which
-                // is then cast to int.
+                // Ratios are scaled by 10000. A diameter of 0 gives an infinite float here, so the
+                // ratio then keeps its last value.
                 var Ratio = _Device[CoreDiaTag].Value / (float)_Device[DiaTag].Value * 10000f;
-                _Device[CoreDiaRatioTag].Update((int)Ratio);
+                if (_Device[DiaTag].Value != 0)
+                    _Device[CoreDiaRatioTag].Update((int)Ratio);
 
                 Ratio = (float)_Device[DiaTag].Value / (float)_Device[MaxDiaTag].Value * 10000f;
                 // Writing DiaMaxRatio fires the torque block's subscription, which recalculates

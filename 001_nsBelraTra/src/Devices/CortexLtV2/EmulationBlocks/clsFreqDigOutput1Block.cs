@@ -25,6 +25,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
         private string BiasTag;
         private string MaxLevelTag;
         private string TargetTag;
+        // The hysteresis state before the invert, held while the input sits between the levels.
+        private bool DigitalState;
 
         // Constructor
         public clsFreqDigOutput1Block(clsCortexLtV2 Device)
@@ -74,7 +76,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                 if(NewValue != 0)
                 {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += Emulate;
+                    if (_Device.IsValidTag(TargetTag))
+                        _Device[TargetTag].ValueUpdated += Emulate;
                 }
                 else
                     TargetTag = "None";
@@ -114,12 +117,9 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                         bool bDigitalValue;
                         int iThresholdValue;
 
-                        // Starting from the current status keeps the output unchanged when the
-                        // input sits between the on and off levels.
-                        if (_Device[StatusTag].Value != 0)
-                            bDigitalValue = true;
-                        else
-                            bDigitalValue = false;
+                        // Starting from the last state before the invert keeps the output
+                        // unchanged when the input sits between the on and off levels.
+                        bDigitalValue = DigitalState;
 
                         iThresholdValue = _Device[TargetTag].Value;
 
@@ -144,6 +144,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                             else if (iThresholdValue <= _Device[OnValueTag].Value)      //Output needs to be active
                                 bDigitalValue = true;
                         }
+
+                        DigitalState = bDigitalValue;
 
                         if (_Device[InvertTag].Value != 0)  //inverting output
                         {

@@ -81,7 +81,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                 if (NewValue != 0)
                 {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += Emulate;
+                    if (_Device.IsValidTag(TargetTag))
+                        _Device[TargetTag].ValueUpdated += Emulate;
                 }
                 else
                     TargetTag = "None";

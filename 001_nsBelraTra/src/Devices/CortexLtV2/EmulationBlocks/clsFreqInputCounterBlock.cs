@@ -85,7 +85,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                 if (NewValue != 0)
                 {
                     TargetTag = _Device.CalculateTag(NewValue);
-                    _Device[TargetTag].ValueUpdated += Emulate;
+                    if (_Device.IsValidTag(TargetTag))
+                        _Device[TargetTag].ValueUpdated += Emulate;
                 }
                 else
                     TargetTag = "None";
@@ -111,12 +112,12 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                     _Device[CountValueHiTag].Update(_Device[ResetValueHiTag].Value);
                 }
 
-                if(_Device.IsValidTag(TargetTag))
+                // A divisor of zero leaves the destination at its last value.
+                if(_Device.IsValidTag(TargetTag) && _Device[DivisorTag].Value != 0)
                 {
                     ulong NewOutValue;
                     // Hi and Lo are 16-bit halves. Example Hi 1, Lo 500 gives 65536+500 = 66036.
                     NewOutValue = ((ulong)_Device[CountValueHiTag].Value * 65536) + (ulong)_Device[CountValueLoTag].Value;
-                    // A divisor of zero throws DivideByZeroException here.
                     NewOutValue = NewOutValue / ((ulong)_Device[DivisorTag].Value);
                     // The result is capped at 65535 and then at the target's Max, so the int cast
                     // cannot overflow.

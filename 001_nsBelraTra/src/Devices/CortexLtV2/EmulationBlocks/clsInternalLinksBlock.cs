@@ -65,7 +65,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                 if (NewValue != 0)
                 {
                     SrcTargetTag = _Device.CalculateTag(NewValue);
-                    _Device[SrcTargetTag].ValueUpdated += Emulate;
+                    if (_Device.IsValidTag(SrcTargetTag))
+                        _Device[SrcTargetTag].ValueUpdated += Emulate;
                 }
                 else
                     SrcTargetTag = "None";
@@ -77,7 +78,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                 if (NewValue != 0)
                 {
                     DestTargetTag = _Device.CalculateTag(NewValue);
-                    _Device[DestTargetTag].ValueUpdated += Emulate;
+                    if (_Device.IsValidTag(DestTargetTag))
+                        _Device[DestTargetTag].ValueUpdated += Emulate;
                 }
                 else
                     DestTargetTag = "None";

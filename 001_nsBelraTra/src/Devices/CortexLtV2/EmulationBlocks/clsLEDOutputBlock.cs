@@ -62,7 +62,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                     if (NewValue != 0)
                     {
                         TargetTag[i] = _Device.CalculateTag(NewValue);
-                        _Device.Params[TargetTag[i]].ValueUpdated += Emulate;
+                        if (_Device.IsValidTag(TargetTag[i]))
+                            _Device.Params[TargetTag[i]].ValueUpdated += Emulate;
                     }
                     else
                         TargetTag[i] = "None";

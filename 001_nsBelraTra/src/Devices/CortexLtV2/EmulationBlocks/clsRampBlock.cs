@@ -150,9 +150,11 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
         {
 				// The step per tick is 10000 scaled by the tick interval over the ramp time; a
 				// time of 100 gives 10000*100/100/100 = 100 per tick. Integer division drops the
-				// remainder, and a time of zero throws a divide-by-zero exception.
-				AccelDelta = 10000*MyTimer.Interval/100/_Device.Params[AccelTimeTag].Value;
-				DecelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[DecelTimeTag].Value;
+				// remainder, and a time of zero keeps the last step.
+				if (_Device.Params[AccelTimeTag].Value != 0)
+					AccelDelta = 10000*MyTimer.Interval/100/_Device.Params[AccelTimeTag].Value;
+				if (_Device.Params[DecelTimeTag].Value != 0)
+					DecelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[DecelTimeTag].Value;
 
         }
 		#endregion

@@ -87,7 +87,9 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 				// A source of zero means no target: nothing is subscribed and the status goes off.
 				if (NewValue != 0) {
 					TargetTag = _Device.CalculateTag(NewValue);
-					_Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+					if (_Device.IsValidTag(TargetTag)) {
+						_Device[TargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+					}
                 } else TargetTag = "None";
                 
                 bool HasTarget = NewValue != 0;

@@ -67,98 +67,99 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 		
 		#region Event Handlers
 		private void Emulate(string Tag, int NewValue) {
-			// Unlike the other blocks, this one runs even when online or with emulation disabled.
-			if (_Device[EnableTag].Value == 0) {
-				Mode = ssMode.STOP;
-			} else {
-				// On the rising edge of enable, a run command that is already held forces SAFETY.
-				// The drive then will not start until the commands are released.
-				if (!PrevSslEnable) {
-					if (_Device[LogicSelectTag].Value == 0) {
-						if ((_Device[RunCmdTag].Value != 0) && (_Device[StopCmdTag].Value != 0)) {
-							Mode = ssMode.SAFETY;
-						}
-					} else {
-						if (_Device[RunCmdTag].Value != 0) {
-							Mode = ssMode.SAFETY;
-						}
-					}
-				}
-			}
-
-			// Each case sets the next mode but writes outputs for the current one, so a change
-			// only shows up in the outputs on the next call.
-			switch (Mode) {
-			case ssMode.SAFETY:
-				if (_Device[LogicSelectTag].Value == 0) {
-					if ((_Device[RunCmdTag].Value == 0) || (_Device[StopCmdTag].Value == 0)) {
-						Mode = ssMode.STOP;
-					}
-				} else {
-					if (_Device[RunCmdTag].Value == 0) {
-						Mode = ssMode.STOP;
-					}
-				}
-				_Device[RunStatusTag].Update(0);
-				_Device[RefEnableTag].Update(0);
-				break;
-			case ssMode.RUN:
-				if (_Device[LogicSelectTag].Value == 0) {
-					if (_Device[StopCmdTag].Value == 0) {
-						Mode = ssMode.ZERO_SPEED;
-					}
-				} else {
-					if (_Device[RunCmdTag].Value == 0) {
-						Mode = ssMode.ZERO_SPEED;
-					}
-				}
-				_Device[RunStatusTag].Update(1);
-				_Device[RefEnableTag].Update(1);
-				break;
-			case ssMode.ZERO_SPEED:
-				// In ZERO_SPEED, the block stays running with the reference disabled until the
-				// feedback falls to the zero-speed level or below. A new run command in that time
-				// goes straight back to RUN.
-				if (_Device[SpeedFeedbackTag].Value <= _Device[ZeroSpeedLevelTag].Value) {
+			if (!_Device.Online && _Device.EmulationEnable) {
+				if (_Device[EnableTag].Value == 0) {
 					Mode = ssMode.STOP;
 				} else {
-					if (_Device[LogicSelectTag].Value == 0) {
-						if ((_Device[RunCmdTag].Value != 0) && (_Device[StopCmdTag].Value != 0)) {
-							Mode = ssMode.RUN;
-						}
-					} else {
-						if (_Device[RunCmdTag].Value != 0) {
-							Mode = ssMode.RUN;
-						}
-					}
-				}
-				_Device[RunStatusTag].Update(1);
-				_Device[RefEnableTag].Update(0);
-				break;
-			default:
-				if (_Device[EnableTag].Value != 0 ) {
-					if (_Device[LogicSelectTag].Value == 0) {
-						if ((_Device[RunCmdTag].Value != 0) && (_Device[StopCmdTag].Value != 0)) {
-							Mode = ssMode.RUN;
-						}
-					} else {
-						if (_Device[RunCmdTag].Value != 0) {
-							Mode = ssMode.RUN;
+					// On the rising edge of enable, a run command that is already held forces SAFETY.
+					// The drive then will not start until the commands are released.
+					if (!PrevSslEnable) {
+						if (_Device[LogicSelectTag].Value == 0) {
+							if ((_Device[RunCmdTag].Value != 0) && (_Device[StopCmdTag].Value != 0)) {
+								Mode = ssMode.SAFETY;
+							}
+						} else {
+							if (_Device[RunCmdTag].Value != 0) {
+								Mode = ssMode.SAFETY;
+							}
 						}
 					}
 				}
-				_Device[RunStatusTag].Update(0);
-				_Device[RefEnableTag].Update(0);
-				break;
-			} //end switch
+
+				// Each case sets the next mode but writes outputs for the current one, so a change
+				// only shows up in the outputs on the next call.
+				switch (Mode) {
+				case ssMode.SAFETY:
+					if (_Device[LogicSelectTag].Value == 0) {
+						if ((_Device[RunCmdTag].Value == 0) || (_Device[StopCmdTag].Value == 0)) {
+							Mode = ssMode.STOP;
+						}
+					} else {
+						if (_Device[RunCmdTag].Value == 0) {
+							Mode = ssMode.STOP;
+						}
+					}
+					_Device[RunStatusTag].Update(0);
+					_Device[RefEnableTag].Update(0);
+					break;
+				case ssMode.RUN:
+					if (_Device[LogicSelectTag].Value == 0) {
+						if (_Device[StopCmdTag].Value == 0) {
+							Mode = ssMode.ZERO_SPEED;
+						}
+					} else {
+						if (_Device[RunCmdTag].Value == 0) {
+							Mode = ssMode.ZERO_SPEED;
+						}
+					}
+					_Device[RunStatusTag].Update(1);
+					_Device[RefEnableTag].Update(1);
+					break;
+				case ssMode.ZERO_SPEED:
+					// In ZERO_SPEED, the block stays running with the reference disabled until the
+					// feedback falls to the zero-speed level or below. A new run command in that time
+					// goes straight back to RUN.
+					if (_Device[SpeedFeedbackTag].Value <= _Device[ZeroSpeedLevelTag].Value) {
+						Mode = ssMode.STOP;
+					} else {
+						if (_Device[LogicSelectTag].Value == 0) {
+							if ((_Device[RunCmdTag].Value != 0) && (_Device[StopCmdTag].Value != 0)) {
+								Mode = ssMode.RUN;
+							}
+						} else {
+							if (_Device[RunCmdTag].Value != 0) {
+								Mode = ssMode.RUN;
+							}
+						}
+					}
+					_Device[RunStatusTag].Update(1);
+					_Device[RefEnableTag].Update(0);
+					break;
+				default:
+					if (_Device[EnableTag].Value != 0 ) {
+						if (_Device[LogicSelectTag].Value == 0) {
+							if ((_Device[RunCmdTag].Value != 0) && (_Device[StopCmdTag].Value != 0)) {
+								Mode = ssMode.RUN;
+							}
+						} else {
+							if (_Device[RunCmdTag].Value != 0) {
+								Mode = ssMode.RUN;
+							}
+						}
+					}
+					_Device[RunStatusTag].Update(0);
+					_Device[RefEnableTag].Update(0);
+					break;
+				} //end switch
 			
-			if (_Device[RefEnableTag].Value != 0) {
-					_Device[RefOutTag].Update(_Device[RefTag].Value);
-			} else {
-				_Device[RefOutTag].Update(0);
+				if (_Device[RefEnableTag].Value != 0) {
+						_Device[RefOutTag].Update(_Device[RefTag].Value);
+				} else {
+					_Device[RefOutTag].Update(0);
+				}
+				// The enable state is stored after the switch so the next call can spot a rising edge.
+				PrevSslEnable = (_Device[EnableTag].Value != 0);
 			}
-			// The enable state is stored after the switch so the next call can spot a rising edge.
-			PrevSslEnable = (_Device[EnableTag].Value != 0);
 
 			// The stop command applies only in two-wire mode.
 			_Device[StopCmdTag].Applicable = (_Device[LogicSelectTag].Value <= 0);
