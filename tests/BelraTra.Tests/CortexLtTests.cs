@@ -129,9 +129,8 @@ namespace BelraTra.Tests
         public void ASourceNumberNoParameterHasLinksNothing()
         {
             clsCortexLtV2 Device = TestDevices.CortexLtV2();
-            Device["00101"].Value = 100;
-            Device["00127"].Value = 100;
-            Device["00139"].Value = 100;
+            foreach (string Register in new[] { "00101", "00127", "00139", "00090", "00113", "00067", "00555" })
+                Device[Register].Value = 100;
 
             Assert.Equal(0, Device["00109"].Value);
             Assert.Equal(0, Device["00132"].Value);
