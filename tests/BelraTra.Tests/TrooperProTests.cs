@@ -88,6 +88,87 @@ namespace BelraTra.Tests
         }
 
         [Fact]
+        public void InternalLinkLeavesAnOutsideWriteToItsDestination()
+        {
+            clsTrooperPro Device = TestDevices.TrooperPro();
+            Device["Q1.01"].Value = Device["M1.05"].RegisterAddress;
+            Device["Q1.02"].Value = Device["M2.05"].RegisterAddress;
+            Device["M1.05"].Value = 42;
+            Assert.Equal(42, Device["M2.05"].Value);
+
+            Device["M2.05"].Value = 7;
+            Assert.Equal(7, Device["M2.05"].Value);
+        }
+
+        [Fact]
+        public void ZeroDivisorsReadFromADriveAreTakenAsOne()
+        {
+            clsTrooperPro Device = TestDevices.TrooperPro();
+
+            Device["L2.01"].Value = 4;
+            Device["L2.09"].Update(0);
+            Device["L2.08"].Value = 5000;
+            Assert.Equal(10000, Device["L2.10"].Value);
+
+            Device["B6.25"].Value = 300;
+            Device["B6.24"].Value = 1;
+            Device["B6.20"].Value = Device["M1.05"].RegisterAddress;
+            Device["B6.29"].Update(0);
+            Device["B6.25"].Value = 400;
+            Assert.Equal(400, Device["M1.05"].Value);
+        }
+
+        [Fact]
+        public void RampWithAZeroTimeReachesItsInputAndClearsItsStatus()
+        {
+            clsTrooperPro Device = TestDevices.TrooperPro();
+            Device["J2.23"].Value = 1;
+            Device["J2.01"].Update(0);
+
+            Device["J2.20"].Value = 5000;
+            Assert.Equal(1, Device["J2.22"].Value);
+            Assert.True(TestDevices.PumpUntil(() => Device["J2.21"].Value == 5000 && Device["J2.22"].Value == 0));
+        }
+
+        [Fact]
+        public void CurrentLoopFollowsTheClampAndRunActive()
+        {
+            clsTrooperPro Device = TestDevices.TrooperPro();
+            Device["G1.05"].Value = 15000;
+            Device["G1.04"].Value = 12000;
+            Assert.Equal(12000, Device["G1.08"].Value);
+            Device["G1.26"].Value = 1;
+            Assert.Equal(11000, Device["G1.08"].Value);
+
+            Device["G1.20"].Value = 500;
+            Device["H1.17"].Update(1);
+            Assert.Equal(500, Device["G1.21"].Value);
+        }
+
+        [Fact]
+        public void OnlineTheBlocksLeaveTheDrivesValuesAndOfflineTheTimersResume()
+        {
+            clsTrooperPro Device = TestDevices.TrooperPro();
+            Device["N1.03"].Value = 100;
+            Device["N1.02"].Value = 1;
+            Device["J2.23"].Value = 1;
+            Device["J2.20"].Value = 5000;
+            Assert.True(TestDevices.PumpUntil(() => Device["N1.08"].Value > 0 && Device["J2.21"].Value > 0));
+
+            Device.ChangeOnlineStateOnUiThread(true);
+            int Count = Device["N1.08"].Value;
+            int Output = Device["J2.21"].Value;
+            Device["I1.04"].Update(3000);
+            TestDevices.PumpUntil(() => false, 400);
+            Assert.Equal(Count, Device["N1.08"].Value);
+            Assert.Equal(Output, Device["J2.21"].Value);
+            Assert.Equal(0, Device["I1.10"].Value);
+
+            Device.ChangeOnlineStateOnUiThread(false);
+            Assert.True(TestDevices.PumpUntil(() => Device["N1.08"].Value > Count && Device["J2.21"].Value > Output));
+        }
+
+        [Fact]
         public void OpenRefusesAnotherDevicesFileAnUnknownTagAndAnOutOfRangeValue()
         {
             clsTrooperPro Device = TestDevices.TrooperPro();

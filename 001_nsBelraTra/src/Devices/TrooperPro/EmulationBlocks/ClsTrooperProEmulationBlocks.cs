@@ -16,6 +16,7 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
 
             _Device.Params["A1.02"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["F1.07"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device.Params["F1.08"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["G2.01"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["G2.02"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["G2.03"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);

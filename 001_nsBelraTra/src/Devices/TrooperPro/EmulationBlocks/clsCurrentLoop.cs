@@ -30,6 +30,10 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             _Device.Params["G1.23"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["G1.24"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["G1.25"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device.Params["G1.26"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device.Params["G1.12"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device.Params["G2.27"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device.Params["H1.17"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             Emulate("", 0);
         }
 

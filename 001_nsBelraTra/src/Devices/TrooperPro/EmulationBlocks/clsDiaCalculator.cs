@@ -99,9 +99,9 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                             break;
                         }
                     case 4: //Dia. (MATH 3).
-                        // L2.09 of zero throws a divide by zero here. The ratio is clamped to 0 to
-                        // 10000 and published in L2.10.
-                        Percent = Math.Abs(_Device["L2.08"].Value * 10000 / _Device["L2.09"].Value);
+                        // L2.09 of zero is treated as 1. The ratio is clamped to 0 to 10000 and
+                        // published in L2.10.
+                        Percent = Math.Abs(_Device["L2.08"].Value * 10000 / (_Device["L2.09"].Value != 0 ? _Device["L2.09"].Value : 1));
                         if (Percent > 10000)
                         {
                             Percent = 10000;
@@ -151,12 +151,18 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                     _Device["L2.14"].Update(Core);
                 }
 
-                // L2.14 or L2.03 of zero divides a float by zero, giving infinity or NaN before
-                // the cast to int.
+                // L2.14 or L2.03 of zero divides a float by zero, giving infinity or NaN, so that
+                // ratio keeps its value.
                 Percent = ((float)_Device["L2.02"].Value / (float)_Device["L2.14"].Value * 10000.0f);
-                _Device["L2.12"].Update((int)Percent);
+                if (_Device["L2.14"].Value != 0)
+                {
+                    _Device["L2.12"].Update((int)Percent);
+                }
                 Percent = ((float)_Device["L2.14"].Value / (float)_Device["L2.03"].Value * 10000.0f);
-                _Device["L2.13"].Update((int)Percent);
+                if (_Device["L2.03"].Value != 0)
+                {
+                    _Device["L2.13"].Update((int)Percent);
+                }
             }
         }
     }

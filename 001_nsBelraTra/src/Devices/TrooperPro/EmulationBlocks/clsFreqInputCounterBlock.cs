@@ -96,8 +96,8 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                         // The count is the high word times 65536 plus the low word; high 2, low
                         // 100 gives 131172.
                         Value = (UInt64)_Device[CountValueHiTag].Value * 65536 + (UInt64)_Device[CountValueLoTag].Value;
-                        // A divisor of zero throws a divide by zero.
-                        Value /= (UInt64)_Device[DivisorTag].Value;
+                        // A divisor of zero is treated as 1.
+                        Value /= (UInt64)(_Device[DivisorTag].Value != 0 ? _Device[DivisorTag].Value : 1);
                         // The result is capped at 65535 and then at the target's Max before the
                         // cast to int.
                         if (Value > 65535)

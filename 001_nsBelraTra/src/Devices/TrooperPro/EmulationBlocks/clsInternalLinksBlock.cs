@@ -94,15 +94,9 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             {
                 if (Tag == DestTag)
                 {
-                    if (_Device.IsValidTag(DestTargetTag))
-                    {
-                        _Device[DestTargetTag].ValueUpdated -= new ValueUpdatedEventHandler(Emulate);
-                    }
-
                     if (NewValue != 0)
                     {
                         DestTargetTag = _Device.CalculateTag(NewValue);
-                        _Device[DestTargetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
                     }
                     else
                     {

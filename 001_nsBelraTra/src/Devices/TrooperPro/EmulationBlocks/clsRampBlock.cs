@@ -85,6 +85,10 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             _Device.Params[RampThresholdTag].ValueUpdated += Emulate;
             _Device.Params[RampInputTag].ValueUpdated += Emulate;
             _Device.Params[RampEnableTag].ValueUpdated += Emulate;
+            // The ticks change the output, so the ramping status follows it.
+            _Device.Params[RampOutputTag].ValueUpdated += Emulate;
+            // Going online stops the ramp, and going offline again resumes it.
+            _Device.OnlineStatusChanged += (NewState) => Emulate("", 0);
             MyTimer.Tick += OnTimerTickEvent;
 
             // Emulate runs before the constants are computed, so a timer it enables relies on the
@@ -144,20 +148,19 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             if (_Device.Params[RampSelectTag].Value == 0)   // Ramp A
             {
                 // With a 100 ms interval this is 10000 / time. A time of 50 gives 200 counts per
-                // tick, which reaches 10000 in 50 ticks (5 s). A time of 0 throws
-                // DivideByZeroException, and integer division truncates, so times above 10000 give
-                // a step of 0.
-                FwdAccelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[FwdAccelATag].Value;
-                FwdDecelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[FwdDecelATag].Value;
-                RevAccelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[RevAccelATag].Value;
-                RevDecelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[RevDecelATag].Value;
+                // tick, which reaches 10000 in 50 ticks (5 s). A time of 0 is treated as 1, and
+                // integer division truncates, so times above 10000 give a step of 0.
+                FwdAccelDelta = 10000 * MyTimer.Interval / 100 / (_Device.Params[FwdAccelATag].Value != 0 ? _Device.Params[FwdAccelATag].Value : 1);
+                FwdDecelDelta = 10000 * MyTimer.Interval / 100 / (_Device.Params[FwdDecelATag].Value != 0 ? _Device.Params[FwdDecelATag].Value : 1);
+                RevAccelDelta = 10000 * MyTimer.Interval / 100 / (_Device.Params[RevAccelATag].Value != 0 ? _Device.Params[RevAccelATag].Value : 1);
+                RevDecelDelta = 10000 * MyTimer.Interval / 100 / (_Device.Params[RevDecelATag].Value != 0 ? _Device.Params[RevDecelATag].Value : 1);
             }
             else    // Ramp B
             {
-                FwdAccelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[FwdAccelBTag].Value;
-                FwdDecelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[FwdDecelBTag].Value;
-                RevAccelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[RevAccelBTag].Value;
-                RevDecelDelta = 10000 * MyTimer.Interval / 100 / _Device.Params[RevDecelBTag].Value;
+                FwdAccelDelta = 10000 * MyTimer.Interval / 100 / (_Device.Params[FwdAccelBTag].Value != 0 ? _Device.Params[FwdAccelBTag].Value : 1);
+                FwdDecelDelta = 10000 * MyTimer.Interval / 100 / (_Device.Params[FwdDecelBTag].Value != 0 ? _Device.Params[FwdDecelBTag].Value : 1);
+                RevAccelDelta = 10000 * MyTimer.Interval / 100 / (_Device.Params[RevAccelBTag].Value != 0 ? _Device.Params[RevAccelBTag].Value : 1);
+                RevDecelDelta = 10000 * MyTimer.Interval / 100 / (_Device.Params[RevDecelBTag].Value != 0 ? _Device.Params[RevDecelBTag].Value : 1);
             }
         }
         /// <summary>

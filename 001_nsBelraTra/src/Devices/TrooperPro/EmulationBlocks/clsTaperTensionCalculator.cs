@@ -44,11 +44,12 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                     // Example: a start of 2000, a maximum of 10000 and a current value of 6000
                     // give Percent 0.5. With a taper of 4000, Scale = L4.01 * 0.8. If L2.03 equals
                     // L4.02, the division is by zero in float and gives infinity instead of
-                    // throwing.
+                    // throwing, so L4.04 keeps its value.
                     Single Percent = ((Single)_Device["L2.14"].Value - (Single)_Device["L4.02"].Value) /
                                           ((Single)_Device["L2.03"].Value - (Single)_Device["L4.02"].Value);
                     Single Scale = _Device["L4.01"].Value * (1 - (_Device["L4.03"].Value / 10000.0f) * Percent);
-                    _Device["L4.04"].Update((Int32)Scale);
+                    if (_Device["L2.03"].Value != _Device["L4.02"].Value)
+                        _Device["L4.04"].Update((Int32)Scale);
                 }
                 else
                     _Device["L4.04"].Update(_Device["L4.01"].Value);

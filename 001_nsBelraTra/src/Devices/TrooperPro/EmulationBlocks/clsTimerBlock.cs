@@ -53,9 +53,11 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             // The output is recomputed whenever OutputStatus changes, including writes made by the
             // tick handler.
             _Device.Params[OutputStatusTag].ValueUpdated += EmulateOutput;
-            // The timer runs exactly while TimerStatus is nonzero, so the timer is started and
-            // stopped only by writing that parameter.
+            // Offline, the timer runs exactly while TimerStatus is nonzero, so the timer is started
+            // and stopped by writing that parameter; going online stops it, and going offline
+            // again resumes it.
             _Device.Params[TimerStatusTag].ValueUpdated += EmulateTimer;
+            _Device.OnlineStatusChanged += (NewState) => EmulateTimer("", 0);
             MyTimer.Tick += OnTimerElapsedEvent;
 
             // Input is evaluated first so that the status values it sets are in place when the
@@ -167,14 +169,15 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                 else
                     MyTimer.Enabled = false;
             }
+            else
+                MyTimer.Enabled = false;
         }
         /// <summary>
         /// Timer event handler.
         /// </summary>
         private void OnTimerElapsedEvent(Object source, EventArgs e)
         {
-            // Ticks that arrive while offline emulation is disabled still run this handler,
-            // because only EmulateTimer checks Online.
+            // EmulateTimer stops the timer when the device goes online, so ticks run only offline.
             Int32 TimerValue;
             switch (_Device[ModeTag].Value)
             {
