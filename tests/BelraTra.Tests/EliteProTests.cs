@@ -167,6 +167,44 @@ namespace BelraTra.Tests
         }
 
         [Fact]
+        public void RampWithAZeroTimeReadFromADriveReachesItsInput()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device["H1.18"].Value = 1;
+            Device["J1.01"].Update(0);
+            Device["J1.20"].Update(5000);
+            Assert.True(TestDevices.PumpUntil(() => Device["J1.21"].Value == 5000));
+        }
+
+        [Fact]
+        public void OnlineTheBlocksLeaveTheDrivesValuesAndOfflineTheTimersResume()
+        {
+            clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device["N1.03"].Value = 100;
+            Device["N1.02"].Value = 1;
+            Device["H1.18"].Value = 1;
+            Device["J1.20"].Update(5000);
+            Assert.True(TestDevices.PumpUntil(() => Device["N1.08"].Value > 0 && Device["J1.21"].Value > 0));
+            Device["M7.03"].Value = 100;
+            Device["M7.05"].Value = 3;
+            Device["M7.01"].Value = 1;
+            Device["M7.02"].Value = 500;
+
+            Device.ChangeOnlineStateOnUiThread(true);
+            int Count = Device["N1.08"].Value;
+            int Output = Device["J1.21"].Value;
+            Device["I1.04"].Update(3000);
+            TestDevices.PumpUntil(() => false, 500);
+            Assert.Equal(Count, Device["N1.08"].Value);
+            Assert.Equal(Output, Device["J1.21"].Value);
+            Assert.Equal(0, Device["I1.10"].Value);
+            Assert.Equal(0, Device["M7.08"].Value);
+
+            Device.ChangeOnlineStateOnUiThread(false);
+            Assert.True(TestDevices.PumpUntil(() => Device["N1.08"].Value > Count && Device["J1.21"].Value > Output && Device["M7.08"].Value == 1));
+        }
+
+        [Fact]
         public void RateFeedForwardAddsToTheReferenceVelocity()
         {
             clsEliteProV3 Device = TestDevices.EliteProV3();

@@ -29,6 +29,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
             _Device.Params["G1.24"].ValueUpdated += Emulate;
             _Device.Params["G1.25"].ValueUpdated += Emulate;
             _Device.Params["G1.26"].ValueUpdated += Emulate;
+            _Device.Params["G1.12"].ValueUpdated += Emulate;
             _Device.Params["G2.27"].ValueUpdated += Emulate;
             _Device.Params["H1.17"].ValueUpdated += Emulate;
 

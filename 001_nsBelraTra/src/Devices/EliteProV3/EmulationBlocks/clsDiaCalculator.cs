@@ -144,11 +144,18 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 {
                     _Device["L2.14"].Update(Dia);
                 }
-                // Ratios are scaled to 10000, e.g. L2.02 = 200 and L2.14 = 800 give 2500.
+                // Ratios are scaled to 10000, e.g. L2.02 = 200 and L2.14 = 800 give 2500. A ratio
+                // whose divisor L2.14 or L2.03 is 0 keeps its value.
                 float WW = ((float)_Device["L2.02"].Value / (float)_Device["L2.14"].Value) * 10000.0f;
-                _Device["L2.12"].Update((int)WW);
+                if (_Device["L2.14"].Value != 0)
+                {
+                    _Device["L2.12"].Update((int)WW);
+                }
                 WW = ((float)_Device["L2.14"].Value / (float)_Device["L2.03"].Value) * 10000.0f;
-                _Device["L2.13"].Update((int)WW);
+                if (_Device["L2.03"].Value != 0)
+                {
+                    _Device["L2.13"].Update((int)WW);
+                }
             }
         }
         

@@ -77,6 +77,8 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks {
             _Device.Params[RampInputTag].ValueUpdated += Emulate;
             _Device.Params[RampEnableTag].ValueUpdated += Emulate;
             _Device.Params[RampOutputTag].ValueUpdated += Emulate;
+            // Going online stops the ramp, and going offline again resumes it.
+            _Device.OnlineStatusChanged += (NewState) => Emulate("", 0);
 
             MyTimer.Tick += new EventHandler(OnTimerTickEvent);
             Emulate("", 0);
@@ -126,16 +128,16 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks {
             if (_Device.Params[RampSelectTag].Value == 0) {
                 // Step per tick is 10000 * tick ms / 100 / time in 100 ms units. Example: a time
                 // of 50 (5 s) with 100 ms ticks gives 200 per tick, so full scale takes 50 ticks.
-                // Integer division truncates, and a time of 0 throws.
-                FwdAccelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / _Device.Params[FwdAccelATag].Value;
-                FwdDecelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / _Device.Params[FwdDecelATag].Value;
-                RevAccelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / _Device.Params[RevAccelATag].Value;
-                RevDecelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / _Device.Params[RevDecelATag].Value;
+                // Integer division truncates, and a time of 0 is treated as 1.
+                FwdAccelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / (_Device.Params[FwdAccelATag].Value != 0 ? _Device.Params[FwdAccelATag].Value : 1);
+                FwdDecelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / (_Device.Params[FwdDecelATag].Value != 0 ? _Device.Params[FwdDecelATag].Value : 1);
+                RevAccelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / (_Device.Params[RevAccelATag].Value != 0 ? _Device.Params[RevAccelATag].Value : 1);
+                RevDecelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / (_Device.Params[RevDecelATag].Value != 0 ? _Device.Params[RevDecelATag].Value : 1);
             } else {
-                FwdAccelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / _Device.Params[FwdAccelBTag].Value;
-                FwdDecelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / _Device.Params[FwdDecelBTag].Value;
-                RevAccelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / _Device.Params[RevAccelBTag].Value;
-                RevDecelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / _Device.Params[RevDecelBTag].Value;
+                FwdAccelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / (_Device.Params[FwdAccelBTag].Value != 0 ? _Device.Params[FwdAccelBTag].Value : 1);
+                FwdDecelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / (_Device.Params[FwdDecelBTag].Value != 0 ? _Device.Params[FwdDecelBTag].Value : 1);
+                RevAccelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / (_Device.Params[RevAccelBTag].Value != 0 ? _Device.Params[RevAccelBTag].Value : 1);
+                RevDecelDelta = SCALING_FACTOR * MyTimer.Interval / RAMP_TIME_UNITS_MS / (_Device.Params[RevDecelBTag].Value != 0 ? _Device.Params[RevDecelBTag].Value : 1);
             }
         }
 

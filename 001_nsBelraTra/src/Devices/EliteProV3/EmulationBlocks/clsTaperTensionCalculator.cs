@@ -21,13 +21,15 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks {
             if (_Device.Online == false && _Device.EmulationEnable == true) {
                 if (_Device["L2.14"].Value > _Device["L4.02"].Value && _Device["L4.03"].Value != 0) {
                     // Float division, so if L2.03 equals L4.02 the result is infinite rather than
-                    // an exception.
+                    // an exception, and L4.04 keeps its value.
                     float Factor = ((float)_Device["L2.14"].Value - (float)_Device["L4.02"].Value) / ((float)_Device["L2.03"].Value - (float)_Device["L4.02"].Value);
                     // Example: tension 8000, taper 2500 and a factor of 0.5 give 8000 * (1 -
                     // 0.125) = 7000.
                     float OutTension = (float)_Device["L4.01"].Value * (1 - (float)_Device["L4.03"].Value / 10000 * Factor);
 
-                    _Device["L4.04"].Update((int)OutTension);
+                    if (_Device["L2.03"].Value != _Device["L4.02"].Value) {
+                        _Device["L4.04"].Update((int)OutTension);
+                    }
                 } else {
                     _Device["L4.04"].Update(_Device["L4.01"].Value);
                 }

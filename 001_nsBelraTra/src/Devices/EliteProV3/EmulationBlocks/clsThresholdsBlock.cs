@@ -159,6 +159,8 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
             _Device.Params[DelayTimeTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params[ResetModeTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params[ManualResetTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            // Going online stops the delay timer, and going offline again restarts it.
+            _Device.OnlineStatusChanged += (NewState) => Emulate("", 0);
             // Initialize
             Emulate("", 0);
         }
@@ -226,12 +228,16 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                     _Device[LimitExceededTag].Update(0);
                 }
             }
+            else
+            {
+                MyTimer.Enabled = false;
+            }
         }
 
         /// <summary>
         /// Fires once per delay: the timer is stopped first, then the limits are re-checked so a
-        /// short excursion that has already ended sets nothing. This handler does not check online
-        /// or emulation state.
+        /// short excursion that has already ended sets nothing. Emulate stops the timer when the
+        /// device goes online, so this runs only offline.
         /// </summary>
         private void OnTimerElapsedEvent(object source, EventArgs e)
         {
@@ -303,6 +309,8 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
             _Device.Params[OffValueTag].ValueUpdated += new ValueUpdatedEventHandler(EmulateOutput);
             _Device.Params[OutputStatusTag].ValueUpdated += new ValueUpdatedEventHandler(EmulateOutput);
             _Device.Params[TimerStatusTag].ValueUpdated += new ValueUpdatedEventHandler(EmulateTimer);
+            // Going online stops the timer, and going offline again resumes it.
+            _Device.OnlineStatusChanged += (NewState) => EmulateTimer("", 0);
             // Initialize
             EmulateInput("", 0);
             EmulateOutput("", 0);
@@ -416,6 +424,10 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 {
                     MyTimer.Enabled = false;
                 }
+            }
+            else
+            {
+                MyTimer.Enabled = false;
             }
         }
 
