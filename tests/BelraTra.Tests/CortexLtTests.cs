@@ -105,6 +105,19 @@ namespace BelraTra.Tests
         }
 
         [Fact]
+        public void InternalLinkLeavesAnEditOfItsDestination()
+        {
+            clsCortexLtV2 Device = TestDevices.CortexLtV2();
+            Device["00139"].Value = Device["00209"].RegisterAddress;
+            Device["00140"].Value = Device["00210"].RegisterAddress;
+            Device["00209"].Value = 77;
+            Assert.Equal(77, Device["00210"].Value);
+
+            Device["00210"].Value = 7;
+            Assert.Equal(7, Device["00210"].Value);
+        }
+
+        [Fact]
         public void InvertedDigitalOutputsHoldBetweenTheLevels()
         {
             clsCortexLtV2 Device = TestDevices.CortexLtV2();
@@ -165,6 +178,30 @@ namespace BelraTra.Tests
             Assert.Equal(0, Device["00661"].Value);
             Assert.Equal(0, Device["00663"].Value);
             Assert.Equal(0, Device["00517"].Value);
+        }
+
+        [Fact]
+        public void OnlineTheTimersLeaveTheDrivesValuesAndOfflineTheyResume()
+        {
+            clsCortexLtV2 Device = TestDevices.CortexLtV2();
+            Device["00321"].Value = 100;
+            Device["00329"].Value = 1;
+            Device["00247"].Value = 5000;
+            Assert.True(TestDevices.PumpUntil(() => Device["00337"].Value > 0 && Device["00249"].Value > 0));
+            Device["00511"].Value = 3;
+            Device["00510"].Value = 1000;
+            Device["00190"].Value = 500;
+
+            Device.ChangeOnlineStateOnUiThread(true);
+            int Count = Device["00337"].Value;
+            int Output = Device["00249"].Value;
+            TestDevices.PumpUntil(() => false, 400);
+            Assert.Equal(Count, Device["00337"].Value);
+            Assert.Equal(Output, Device["00249"].Value);
+            Assert.Equal(1000, Device["00516"].Value);
+
+            Device.ChangeOnlineStateOnUiThread(false);
+            Assert.True(TestDevices.PumpUntil(() => Device["00337"].Value > Count && Device["00249"].Value > Output));
         }
 
         [Fact]

@@ -146,6 +146,15 @@ namespace BelraTra.Tests
         }
 
         [Fact]
+        public void IrCompensationFollowsTheCurrentSetpoint()
+        {
+            clsTrooperPro Device = TestDevices.TrooperPro();
+            Device["G2.09"].Value = 5000;
+            Device["G1.04"].Value = 2000;
+            Assert.Equal(1000, Device["G2.17"].Value);
+        }
+
+        [Fact]
         public void OnlineTheBlocksLeaveTheDrivesValuesAndOfflineTheTimersResume()
         {
             clsTrooperPro Device = TestDevices.TrooperPro();

@@ -738,7 +738,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
         }
         private void OnTimerElapsedEvent(Object source, EventArgs e) {
             MyTimer.Enabled = false;
-            _Device[PulseTorqueTag].Update(0); 
+            if (!_Device.Online && _Device.EmulationEnable)
+                _Device[PulseTorqueTag].Update(0); 
         }
     }
 

@@ -73,13 +73,9 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
             }
             else if(Tag == DestTag) //Reset the destination
             {
-                if (_Device.IsValidTag(DestTargetTag))
-                    _Device[DestTargetTag].ValueUpdated -= Emulate;
                 if (NewValue != 0)
                 {
                     DestTargetTag = _Device.CalculateTag(NewValue);
-                    if (_Device.IsValidTag(DestTargetTag))
-                        _Device[DestTargetTag].ValueUpdated += Emulate;
                 }
                 else
                     DestTargetTag = "None";

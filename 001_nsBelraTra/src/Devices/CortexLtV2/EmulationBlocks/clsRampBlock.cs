@@ -72,6 +72,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 			// The output tag is watched too, so an external write to the output re-arms the timer
 			// and refreshes the ramping status.
 			_Device.Params[RampOutputTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+			// Going online stops the ramp, and going offline again resumes it.
+			_Device.OnlineStatusChanged += (NewState) => Emulate("", 0);
             MyTimer.Tick += new System.EventHandler(OnTimerTickEvent);
 
 			// Emulate runs before the deltas are computed, so if it starts the timer, the first

@@ -57,6 +57,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 			_Device.Params[OffValueTag].ValueUpdated += new ValueUpdatedEventHandler(EmulateOutput);
 			_Device.Params[OutputStatusTag].ValueUpdated += new ValueUpdatedEventHandler(EmulateOutput);
 			_Device.Params[TimerStatusTag].ValueUpdated += new ValueUpdatedEventHandler(EmulateTimer);
+			// Going online stops the timer, and going offline again resumes it.
+			_Device.OnlineStatusChanged += (NewState) => EmulateTimer("", 0);
 			MyTimer.Tick += new EventHandler(OnTimerElapsedEvent);
 			// Runs each handler once so outputs, timer state and DelayTime2 applicability match
 			// the current parameters before any change arrives.
@@ -169,11 +171,13 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 				else
 					MyTimer.Enabled = false;
 			}
+			else
+				MyTimer.Enabled = false;
 		}
 
 		/// <summary>
-		/// Not guarded by Online or EmulationEnable; it depends on the timer having been enabled
-		/// only in emulation.
+		/// Not guarded by Online or EmulationEnable; EmulateTimer stops the timer when the device
+		/// goes online, so ticks run only offline.
 		/// </summary>
 		private void OnTimerElapsedEvent(Object source, EventArgs e)
 		{

@@ -17,6 +17,7 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             _Device.Params["A1.02"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["F1.07"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["F1.08"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device.Params["G1.08"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["G2.01"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["G2.02"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device.Params["G2.03"].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
@@ -83,8 +84,7 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                 {
                     int Value;
 
-                    // G1.08 is read but not subscribed, so changing it alone does not trigger a
-                    // recalculation.
+                    // The IR compensation: the current setpoint G1.08 scaled by G2.09.
                     Value = (int)(_Device.Params["G1.08"].Value * _Device.Params["G2.09"].Value / 10000.0);
 
                     _Device.Params["G2.17"].Update((_Device.Params["G2.06"].Value) + (_Device.Params["G2.16"].Value) + (Value));
