@@ -142,6 +142,12 @@ namespace BelraTra.Tests
 
             Device["L5.07"].Value = 500;
             Assert.Equal(500, Device["L5.07"].Value);
+
+            // A destination moved off the source's own parameter leaves the source watched.
+            Device["Q1.02"].Value = Device["L5.15"].RegisterAddress;
+            Device["Q1.02"].Value = Device["L5.07"].RegisterAddress;
+            Device["L5.15"].Value = 99;
+            Assert.Equal(99, Device["L5.07"].Value);
         }
 
         [Fact]
@@ -217,9 +223,17 @@ namespace BelraTra.Tests
         public void TorqueModelLeavesTheDrivesReadingsOnline()
         {
             clsEliteProV3 Device = TestDevices.EliteProV3();
+            Device["L5.13"].Value = 3;
+            Device["L5.12"].Value = 1000;
+            Device["L3.01"].Update(Device["L5.11"].Value + 1);
+            Assert.Equal(1000, Device["L5.14"].Value);
+
+            int Total = Device["L5.16"].Value;
             Device.ChangeOnlineStateOnUiThread(true);
             Device["L5.10"].Update(2000);
-            Assert.Equal(0, Device["L5.16"].Value);
+            Assert.Equal(Total, Device["L5.16"].Value);
+            TestDevices.PumpUntil(() => false, 400);
+            Assert.Equal(1000, Device["L5.14"].Value);
         }
     }
 }

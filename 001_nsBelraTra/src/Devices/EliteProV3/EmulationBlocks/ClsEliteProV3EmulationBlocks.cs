@@ -577,7 +577,8 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
         private void OnTimerElapsedEvent(Object source, EventArgs e)
         {
             MyTimer.Enabled = false;
-            _Device["L5.14"].Update(0);
+            if ((!_Device.Online) && (_Device.EmulationEnable))
+                _Device["L5.14"].Update(0);
         }
     }
 }

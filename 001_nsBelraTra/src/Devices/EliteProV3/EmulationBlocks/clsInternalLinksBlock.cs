@@ -68,9 +68,8 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks {
                     SrcTargetTag = "None";
                 }
             } else if (Tag == DestTag) {
-                // The destination target is never subscribed, here or at construction, so this
-                // unsubscribe relies on -= with an absent handler being a no-op.
-                if (_Device.IsValidTag(DestTargetTag)) _Device[DestTargetTag].ValueUpdated -= Emulate;
+                // The destination target is never subscribed, here or at construction, so nothing
+                // is unsubscribed: a source that is also the old destination keeps its handler.
                 if (NewValue != 0) {
                     DestTargetTag = _Device.CalculateTag(NewValue);
                 } else {
