@@ -161,25 +161,16 @@ namespace BelraTra.Tests
         }
 
         [Fact]
-        public void RampingClearsWhenTheOutputReachesTheInput()
-        {
-            clsEliteProV3 Device = TestDevices.EliteProV3();
-            Device["H1.18"].Value = 1;
-            Device["J1.20"].Update(1000);
-            Assert.Equal(1, Device["J1.22"].Value);
-
-            Assert.True(TestDevices.PumpUntil(() => Device["J1.21"].Value == 1000));
-            Assert.Equal(0, Device["J1.22"].Value);
-        }
-
-        [Fact]
-        public void RampWithAZeroTimeReadFromADriveReachesItsInput()
+        public void RampWithAZeroTimeReachesItsInputAndClearsItsStatus()
         {
             clsEliteProV3 Device = TestDevices.EliteProV3();
             Device["H1.18"].Value = 1;
             Device["J1.01"].Update(0);
             Device["J1.20"].Update(5000);
+            Assert.Equal(1, Device["J1.22"].Value);
+
             Assert.True(TestDevices.PumpUntil(() => Device["J1.21"].Value == 5000));
+            Assert.Equal(0, Device["J1.22"].Value);
         }
 
         [Fact]
