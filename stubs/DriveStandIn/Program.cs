@@ -8,7 +8,7 @@
 //                [--definition FILE]
 //
 // --definition loads the drive's parameter values from the presets of a definition file the
-// program ships (e.g. 001_nsBelraTra/TrooperPro/V1.00/TPR902-000.xml), so the drive holds values
+// program ships (e.g. nsBelraTra/TrooperPro/V1.00/TPR902-000.xml), so the drive holds values
 // within their ranges; without it every register reads 0.
 // RAW is the firmware register value ("1.00" -> 100, "3.30" -> 330, "2.0.4" -> 204). --fault
 // presets the fault word K2.03 (TP and EP only). One line is printed per request but the

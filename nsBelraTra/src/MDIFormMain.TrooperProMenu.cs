@@ -6,11 +6,11 @@ namespace nsBelraTra
     public partial class MDIFormMain : System.Windows.Forms.Form
     {
         //==================================================================================
-        // Trooper Pro - Open Forms (C to U; A and B are in MDIFormMain.4.cs)
+        // Trooper Pro - Open Forms (C to U; A and B are in MDIFormMain.CortexLtMenu.cs)
         //==================================================================================
         // The menu items that share a handler are told apart by their Tag (1, 2...). Each opener
         // ignores a number outside its own range, so OpenAppropriateDeviceForm may pass any block
-        // number. The form names are qualified, as in MDIFormMain.4.cs, because the families share
+        // number. The form names are qualified, as in MDIFormMain.CortexLtMenu.cs, because the families share
         // form names.
 
         private void tpCAnalogInputToolStripMenuItem_Click(object sender, System.EventArgs e)
