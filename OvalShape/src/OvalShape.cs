@@ -27,8 +27,6 @@ namespace OvalShape
           int pHeight;   
           int x;   
           int y;   
-          pWidth = this.Width;
-          pHeight = this.Height;
           // The pen straddles the outline, so the ellipse is inset by half the border and shrunk
           // by the whole border to keep the stroke inside the control. Example: Width 100, border
           // 4 gives x 2 and width 96, so the stroke covers 0 to 100.
@@ -43,7 +41,7 @@ namespace OvalShape
           using (SolidBrush FillBrush = new SolidBrush(_FillColor))
              e.Graphics.FillEllipse(FillBrush, x, y, pWidth, pHeight);           
          }
-         using (Pen BorderPen = new Pen(_BorderColor, (float)_BorderWidth))
+         using (Pen BorderPen = new Pen(_BorderColor, _BorderWidth))
             e.Graphics.DrawEllipse(BorderPen, x, y, pWidth, pHeight);           
          
       }
