@@ -128,13 +128,13 @@ namespace nsBelraTra {
             this.LtEAllToolStripMenuItem.Text = "E: &All";
             this.LtEAllToolStripMenuItem.Click += new System.EventHandler(this.LtEAllToolStripMenuItem_Click);
             // 
-            // LtHStartStopLoicToolStripMenuItem
+            // LtHStartStopLogicToolStripMenuItem
             // 
-            this.LtHStartStopLoicToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.LtHStartStopLogicToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.LtH1StartStopLogicToolStripMenuItem});
-            this.LtHStartStopLoicToolStripMenuItem.Name = "LtHStartStopLoicToolStripMenuItem";
-            this.LtHStartStopLoicToolStripMenuItem.Size = new System.Drawing.Size(204, 22);
-            this.LtHStartStopLoicToolStripMenuItem.Text = "&H: Start/Stop Loic";
+            this.LtHStartStopLogicToolStripMenuItem.Name = "LtHStartStopLogicToolStripMenuItem";
+            this.LtHStartStopLogicToolStripMenuItem.Size = new System.Drawing.Size(204, 22);
+            this.LtHStartStopLogicToolStripMenuItem.Text = "&H: Start/Stop Loic";
             // 
             // LtH1StartStopLogicToolStripMenuItem
             // 

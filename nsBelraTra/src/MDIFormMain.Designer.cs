@@ -212,7 +212,7 @@ namespace nsBelraTra {
             LtE2AnalogOutput2ToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
             toolStripSeparator33 = new global::System.Windows.Forms.ToolStripSeparator();
             LtEAllToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
-            LtHStartStopLoicToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
+            LtHStartStopLogicToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
             LtH1StartStopLogicToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
             LtJRampsToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
             LtJ1Ramp1ToolStripMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();

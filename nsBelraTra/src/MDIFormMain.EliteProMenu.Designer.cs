@@ -920,7 +920,7 @@ namespace nsBelraTra
             this.LtCAnalogInputsToolStripMenuItem,
             this.LtDDigitalOutputsToolStripMenuItem,
             this.LtEAnalogOutputsToolStripMenuItem,
-            this.LtHStartStopLoicToolStripMenuItem,
+            this.LtHStartStopLogicToolStripMenuItem,
             this.LtJRampsToolStripMenuItem,
             this.kFaultsToolStripMenuItem,
             this.LtLApplicationsToolStripMenuItem,

@@ -303,11 +303,7 @@ namespace nsBelraTra
 		private ToolStripMenuItem LtE1AnalogOutput1ToolStripMenuItem;
 		private ToolStripMenuItem LtE2AnalogOutput2ToolStripMenuItem;
 		private ToolStripMenuItem LtEAllToolStripMenuItem;
-		/// <summary>
-		/// The field name is spelled "Loic" here; because it is a designer field, it must be kept
-		/// as it stands unless every reference is renamed together.
-		/// </summary>
-		private ToolStripMenuItem LtHStartStopLoicToolStripMenuItem;
+		private ToolStripMenuItem LtHStartStopLogicToolStripMenuItem;
 		private ToolStripMenuItem LtH1StartStopLogicToolStripMenuItem;
 		private ToolStripMenuItem LtJRampsToolStripMenuItem;
 		private ToolStripMenuItem LtJ1Ramp1ToolStripMenuItem;
