@@ -16,7 +16,7 @@ namespace nsBelraTra
     {
         #region Public Declarations
 
-        #region Public Data memebers
+        #region Public Data members
         public clsModbusMaster ModbusMaster = new clsModbusMaster();
         public String FullPathFilename = "";
         #endregion
