@@ -486,7 +486,7 @@ namespace nsBelraTra
         {
             // Name, model number and version are read from the file's XML header and passed to
             // CreateDevice to pick the device type.
-            string uVersionString = "";
+            string uDeviceName = "";
             string uDeviceVersion = "";
             string uDeviceModelNumberString = "";
 
@@ -500,14 +500,14 @@ namespace nsBelraTra
             }
             else
             {
-                uVersionString = XmlHelper.DeviceName;
+                uDeviceName = XmlHelper.DeviceName;
                 uDeviceVersion = XmlHelper.DeviceVersion;
                 uDeviceModelNumberString = XmlHelper.DeviceModelNumberString;
             }
 
             //'The name looks okay, try to create a device
             nsBelraTra.clsDeviceCreationErrorCodes ret = new nsBelraTra.clsDeviceCreationErrorCodes();
-            ret = CreateDevice(uVersionString, uDeviceModelNumberString, uDeviceVersion);
+            ret = CreateDevice(uDeviceName, uDeviceModelNumberString, uDeviceVersion);
             // Anything other than SUCCESS is reported with the creation error's description and
             // the open is abandoned.
             if (ret.Value != nsBelraTra.clsDeviceCreationErrorCodes.DeviceCreationErrorCodes.NO_ERROR)
