@@ -42,7 +42,7 @@ namespace nsBelraTra
             // settings are corrected on load.
             ComPort = Settings.Default.ComPort;
             DeviceAddress = Settings.Default.DeviceAddress;
-            BaudRate = (int) Settings.Default.BaudRate;
+            BaudRate = Settings.Default.BaudRate;
             StopBits = Settings.Default.StopBits;
             Parity =  (Parity) Settings.Default.Parity;            
             

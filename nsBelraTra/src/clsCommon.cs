@@ -488,7 +488,7 @@ namespace nsBelraTra
 						}
 						else
 						{
-							_Device[Tag].Update((int) 0);
+							_Device[Tag].Update(0);
 						}
 					}
 					else
@@ -499,7 +499,7 @@ namespace nsBelraTra
 						}
 						else
 						{
-							_Device[Tag].Value = (int) 0;
+							_Device[Tag].Value = 0;
 						}
 					}
 				}
@@ -815,7 +815,7 @@ namespace nsBelraTra
                 {
                     // For tag-type parameters, a non-zero value is the link itself. With a value
                     // of 0, the link can only come from another parameter pointing at this one.
-                    if (_Device[Tag].Value != (int)0)
+                    if (_Device[Tag].Value != 0)
                     {
                         if (_Device.AllowIcrEdits() == false)
                         {
@@ -899,7 +899,7 @@ namespace nsBelraTra
                 // UpdateToolTipText.
                 if (_Device[Tag].Units == UnitsType.DEST_TAG | (_Device[Tag].Units == UnitsType.SRC_TAG))
                 {
-                    if (_Device[Tag].Value != (int)0)
+                    if (_Device[Tag].Value != 0)
                     {
                         int SrcAddress = _Device[Tag].Value;
                         string SrcTag = _Device.CalculateTag(SrcAddress);
