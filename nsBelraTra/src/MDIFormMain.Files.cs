@@ -506,8 +506,7 @@ namespace nsBelraTra
             }
 
             //'The name looks okay, try to create a device
-            nsBelraTra.clsDeviceCreationErrorCodes ret = new nsBelraTra.clsDeviceCreationErrorCodes();
-            ret = CreateDevice(uDeviceName, uDeviceModelNumberString, uDeviceVersion);
+            nsBelraTra.clsDeviceCreationErrorCodes ret = CreateDevice(uDeviceName, uDeviceModelNumberString, uDeviceVersion);
             // Anything other than SUCCESS is reported with the creation error's description and
             // the open is abandoned.
             if (ret.Value != nsBelraTra.clsDeviceCreationErrorCodes.DeviceCreationErrorCodes.NO_ERROR)
@@ -649,9 +648,7 @@ namespace nsBelraTra
         /// </summary>
         public int OpenFile(string FileName)
         {
-            clsOpenFileResult Res = new clsOpenFileResult();
-
-            Res = ObribexDevice.OpenAndAssignValuesFromFile(FileName);
+            clsOpenFileResult Res = ObribexDevice.OpenAndAssignValuesFromFile(FileName);
 
             if (Res.Code == 0)
             {
@@ -821,8 +818,7 @@ namespace nsBelraTra
             ProcessStartInfo pro = new ProcessStartInfo();
             // The installer is expected in a Drivers folder beside the executable and is started
             // with that folder as its working directory.
-            string WinPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + "Drivers";
-            pro.WorkingDirectory = WinPath;
+            pro.WorkingDirectory = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + "Drivers";
             pro.FileName = "DriverInstall.exe";
             Process.Start(pro);
         }

@@ -215,8 +215,7 @@ namespace nsBelraTra
                 string sDeviceName = f.Device;
                 string sFirmwareVersion = f.FirmwareVersion;
                 string sModelNumber = f.ModelNumber;
-                clsDeviceCreationErrorCodes sCreateDeviceErrorStatus = new clsDeviceCreationErrorCodes();
-                sCreateDeviceErrorStatus = CreateDevice(sDeviceName, sModelNumber, sFirmwareVersion);
+                clsDeviceCreationErrorCodes sCreateDeviceErrorStatus = CreateDevice(sDeviceName, sModelNumber, sFirmwareVersion);
                 if (sCreateDeviceErrorStatus.Value != clsDeviceCreationErrorCodes.DeviceCreationErrorCodes.NO_ERROR)
                 {
                     MessageBox.Show(this, sCreateDeviceErrorStatus.Description, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

@@ -92,7 +92,6 @@ namespace nsBelraTra
                     // text and the text box menu instead.
                     if (ctrl is LabelParam)
                     {
-                        LabelParam lbl = (LabelParam)ctrl;
                         ctrl.AllowDrop = true;
                         ctrl.ContextMenuStrip = _LabelMenuStrip;
 
@@ -101,7 +100,6 @@ namespace nsBelraTra
                     }
                     else if (ctrl is TextBoxParam)
                     {
-                        TextBoxParam tb = (TextBoxParam)ctrl;
                         ctrl.ContextMenuStrip = _TextboxMenuStrip;
 
                         UpdateToolTipText(ctrl, ctrlTag);
@@ -151,7 +149,6 @@ namespace nsBelraTra
         public List<string> GetListOfParametersOnForm()
         {
             List<string> ParamList = new List<string>();
-            List<Control> controlList = new List<Control>();
             foreach (Control c in GetAllControls(_Frm))
             {
                 string RawTag = (string)c.Tag;
