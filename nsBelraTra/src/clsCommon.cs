@@ -92,7 +92,6 @@ namespace nsBelraTra
                     // text and the text box menu instead.
                     if (ctrl is LabelParam)
                     {
-                        LabelParam lbl = (LabelParam)ctrl;
                         ctrl.AllowDrop = true;
                         ctrl.ContextMenuStrip = _LabelMenuStrip;
 
@@ -101,7 +100,6 @@ namespace nsBelraTra
                     }
                     else if (ctrl is TextBoxParam)
                     {
-                        TextBoxParam tb = (TextBoxParam)ctrl;
                         ctrl.ContextMenuStrip = _TextboxMenuStrip;
 
                         UpdateToolTipText(ctrl, ctrlTag);
@@ -151,7 +149,6 @@ namespace nsBelraTra
         public List<string> GetListOfParametersOnForm()
         {
             List<string> ParamList = new List<string>();
-            List<Control> controlList = new List<Control>();
             foreach (Control c in GetAllControls(_Frm))
             {
                 string RawTag = (string)c.Tag;
@@ -488,7 +485,7 @@ namespace nsBelraTra
 						}
 						else
 						{
-							_Device[Tag].Update((int) 0);
+							_Device[Tag].Update(0);
 						}
 					}
 					else
@@ -499,7 +496,7 @@ namespace nsBelraTra
 						}
 						else
 						{
-							_Device[Tag].Value = (int) 0;
+							_Device[Tag].Value = 0;
 						}
 					}
 				}
@@ -815,7 +812,7 @@ namespace nsBelraTra
                 {
                     // For tag-type parameters, a non-zero value is the link itself. With a value
                     // of 0, the link can only come from another parameter pointing at this one.
-                    if (_Device[Tag].Value != (int)0)
+                    if (_Device[Tag].Value != 0)
                     {
                         if (_Device.AllowIcrEdits() == false)
                         {
@@ -899,7 +896,7 @@ namespace nsBelraTra
                 // UpdateToolTipText.
                 if (_Device[Tag].Units == UnitsType.DEST_TAG | (_Device[Tag].Units == UnitsType.SRC_TAG))
                 {
-                    if (_Device[Tag].Value != (int)0)
+                    if (_Device[Tag].Value != 0)
                     {
                         int SrcAddress = _Device[Tag].Value;
                         string SrcTag = _Device.CalculateTag(SrcAddress);
