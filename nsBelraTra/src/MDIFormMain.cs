@@ -264,7 +264,7 @@ namespace nsBelraTra
 		private ToolStripMenuItem CortexLTV2parametersToolStripMenuItem;
 		/// <summary>
 		/// Modbus TCP control used for Ethernet connections; serial connections go through the
-		/// WSMBS library imported above.
+		/// WSMBS library.
 		/// </summary>
 		private WSMBTControl mbEthernetCtl;
 		private ToolStripMenuItem LtUAuxToolStripMenuItem;
