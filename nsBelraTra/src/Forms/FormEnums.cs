@@ -1,7 +1,7 @@
 namespace nsBelraTra.Forms
 {
     /// <summary>
-    /// Used by frmReadOrWrite
+    /// Used by FormReadWriteCancel
     /// </summary>
     public enum enumChoice
     {

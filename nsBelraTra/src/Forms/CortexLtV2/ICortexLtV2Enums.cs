@@ -3,7 +3,7 @@ using System.Text;
 namespace nsBelraTra.Forms.CortexLtV2
 {
     /// <summary>
-    /// used for frmWizard combo boxes
+    /// used for ApplicationBuilder combo boxes
     /// Each enum string value is saved in the tag for each combo box
     /// </summary>
     internal enum WizPages
