@@ -124,7 +124,7 @@ namespace nsBelraTra
         readonly string[] BrakeMode = { "E-STOP", "OFF", "STALL", "INITIAL RUN", "INITIAL AUTO RUN", "MANUAL RUN", "AUTO RUN", "STOP DELAY" };
         readonly string[] LinearClassical = { "LINEAR", "CLASSICAL" };
         readonly string[] OffResetPreset = { "OFF", "RESET", "PRESET" };
-        readonly string[] StaticDchp = { "STATIC", "DHCP" };
+        readonly string[] StaticDhcp = { "STATIC", "DHCP" };
         readonly string[] DhcpStatus = { "FAILED", "RUNNING", "ASSIGNED", "CHANGED", "LEASED", "STOPPED" };
         readonly string[] LTStopBits = { "UNDEFINED", "1 STOP BIT", "2 STOP BITS" };
 		readonly string[] LtProcOrderBlocks = { "--EMPTY--", "APPLICATION CALCULATORS", "PID 1", "LENGTH CALCULATOR", "REF SELECT 1", "REF SELECT 2",
@@ -1019,14 +1019,14 @@ namespace nsBelraTra
                         return OffResetPreset[Value];
                     }
                 case UnitsType.STATIC_DHCP:
-                    if ((Value < 0) || (Value > StaticDchp.GetUpperBound(0)))
+                    if ((Value < 0) || (Value > StaticDhcp.GetUpperBound(0)))
                     {
                         return InvalidValue[0];
                     }
                     else
                     {
 
-                        return StaticDchp[Value];
+                        return StaticDhcp[Value];
                     }
                 case UnitsType.DHCP_STATUS:
                     if ((Value < 0) || (Value > DhcpStatus.GetUpperBound(0)))
