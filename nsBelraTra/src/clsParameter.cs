@@ -194,7 +194,7 @@ namespace nsBelraTra
         public string Tag{ get { return _Tag; } }
         public string GroupBlock { get { return _GroupBlock; } }
         /// <summary>
-        /// Set by the Value setter while the device is online. A background Update2 call will not
+        /// Set by the Value setter while the device is online. A background UpdateWithoutEvent call will not
         /// overwrite _Value while this is true, so a user edit is not lost to a stale poll before
         /// the write completes.
         /// </summary>
@@ -261,7 +261,7 @@ namespace nsBelraTra
         /// </summary>
         public void Update(int value)
         {
-            if (Update2(value, false))
+            if (UpdateWithoutEvent(value, false))
             {
                 FireValueUpdatedEvent();
             }
@@ -281,7 +281,7 @@ namespace nsBelraTra
         /// storing it because a write is pending. Callers that fire events on true will then report
         /// the old _Value.
         /// </summary>
-        public bool Update2(int value, bool BackgroundThread)
+        public bool UpdateWithoutEvent(int value, bool BackgroundThread)
         {
             if (value != _Value)
             {

@@ -1252,12 +1252,12 @@ namespace nsBelraTra.Devices
                             // Cast through UInt16 so that raw values above 32767 read as 0-65535
                             // instead of negative.
                             IndexAndValue[1] = (UInt16)(RegArray[Register]);
-                            tempBool = _Params.Values[EnumeratedIndex + Register].Update2((UInt16)(RegArray[Register]), true);
+                            tempBool = _Params.Values[EnumeratedIndex + Register].UpdateWithoutEvent((UInt16)(RegArray[Register]), true);
                         }
                         else
                         {
                             IndexAndValue[1] = (Int16)(RegArray[Register]);
-                            tempBool = _Params.Values[EnumeratedIndex + Register].Update2((Int16)(RegArray[Register]), true);
+                            tempBool = _Params.Values[EnumeratedIndex + Register].UpdateWithoutEvent((Int16)(RegArray[Register]), true);
                         }
 
                         // Only send an UPDATE on UI thread if something has actually updated
