@@ -658,21 +658,21 @@ namespace nsBelraTra.Devices
 
                 string calcTag = CalculateTag(TempParam.ModbusAddress);
 
-                clsParameter MyParams = new clsParameter((IObribexDevice)this, _ParamCount, TempParam.ModbusAddress, calcTag, element < GroupBlock.Count ? GroupBlock[element].InnerText : "", TempParam.FullName,
+                clsParameter NewParam = new clsParameter((IObribexDevice)this, _ParamCount, TempParam.ModbusAddress, calcTag, element < GroupBlock.Count ? GroupBlock[element].InnerText : "", TempParam.FullName,
                     TempParam.KeypadName, TempParam.Min, TempParam.Max, TempParam.Preset, TempParam.DecimalPlaces,
                     TempParam.Access, TempParam.TreatAs, TempParam.Calibration, TempParam.Reserved,
                     TempParam.Visibility, TempParam.InhibitSrcDest, TempParam.UnitsCode, TempParam.Parent, TempParam.Child, TempParam.InhibitWrite, TempParam.ToolTipText);
 
                 // SortedList.Add throws on a duplicate tag, so two XML entries with the same
                 // tag stop construction.
-                _Params.Add(MyParams.Tag, MyParams);
+                _Params.Add(NewParam.Tag, NewParam);
 
-                _Params[MyParams.Tag].ValueUpdated += new ValueUpdatedEventHandler(OnValueUpdate);
-                _Params[MyParams.Tag].ValueChangedByUser += new ValueChangedByUserEventHandler(OnValueChangedByUser);
-                _Params[MyParams.Tag].BackTrackLinkChanged += new BackTrackLinkChangedEventHandler(OnBackTrackLinkedChanged);
+                _Params[NewParam.Tag].ValueUpdated += new ValueUpdatedEventHandler(OnValueUpdate);
+                _Params[NewParam.Tag].ValueChangedByUser += new ValueChangedByUserEventHandler(OnValueChangedByUser);
+                _Params[NewParam.Tag].BackTrackLinkChanged += new BackTrackLinkChangedEventHandler(OnBackTrackLinkedChanged);
 
-                _Params[MyParams.Tag].VisibilityChanged += new VisibilityChangedEventHandler(OnVisibilityChanged);
-                _Params[MyParams.Tag].ApplicableChanged += new ApplicableChangedEventHandler(OnApplicableChanged);
+                _Params[NewParam.Tag].VisibilityChanged += new VisibilityChangedEventHandler(OnVisibilityChanged);
+                _Params[NewParam.Tag].ApplicableChanged += new ApplicableChangedEventHandler(OnApplicableChanged);
             }
 
             // Now that all parameters have been created, it's safe to update children and 
@@ -772,7 +772,7 @@ namespace nsBelraTra.Devices
         {
             int DriveModelEnum = _Params["T1.01"].Value;
 
-            clsParameter tempParam;
+            clsParameter NewParam;
             Devices.clsObribexDeviceBase.TempParameter TempParam = new Devices.clsObribexDeviceBase.TempParameter();
 
             int LoadModelNum = _Params["T1.01"].Value;
@@ -805,19 +805,19 @@ namespace nsBelraTra.Devices
             TempParam.ToolTipText = _Params[TempParam.Tag].ToolTipText;
 
 
-            tempParam = new clsParameter((IObribexDevice)this, TempParam.Index, TempParam.ModbusAddress, TempParam.Tag,
+            NewParam = new clsParameter((IObribexDevice)this, TempParam.Index, TempParam.ModbusAddress, TempParam.Tag,
                 "", TempParam.FullName, TempParam.KeypadName, TempParam.Min, TempParam.Max, TempParam.Preset, TempParam.DecimalPlaces,
                 TempParam.Access, TempParam.TreatAs, TempParam.Calibration, TempParam.Reserved, TempParam.Visibility,
                 TempParam.InhibitSrcDest, TempParam.UnitsCode, TempParam.Parent, TempParam.Child, TempParam.InhibitWrite, TempParam.ToolTipText);
 
             // The old object is replaced outright. Its subscriptions remain attached to it, so
             // every handler must be reattached to the new one.
-            _Params[TempParam.Tag] = tempParam;
-            _Params[tempParam.Tag].ValueUpdated += new ValueUpdatedEventHandler(OnValueUpdate);
-            _Params[tempParam.Tag].ValueChangedByUser += new ValueChangedByUserEventHandler(OnValueChangedByUser);
-            _Params[tempParam.Tag].BackTrackLinkChanged += new BackTrackLinkChangedEventHandler(OnBackTrackLinkedChanged);
-            _Params[tempParam.Tag].VisibilityChanged += new VisibilityChangedEventHandler(OnVisibilityChanged);
-            _Params[tempParam.Tag].ApplicableChanged += new ApplicableChangedEventHandler(OnApplicableChanged);
+            _Params[TempParam.Tag] = NewParam;
+            _Params[NewParam.Tag].ValueUpdated += new ValueUpdatedEventHandler(OnValueUpdate);
+            _Params[NewParam.Tag].ValueChangedByUser += new ValueChangedByUserEventHandler(OnValueChangedByUser);
+            _Params[NewParam.Tag].BackTrackLinkChanged += new BackTrackLinkChangedEventHandler(OnBackTrackLinkedChanged);
+            _Params[NewParam.Tag].VisibilityChanged += new VisibilityChangedEventHandler(OnVisibilityChanged);
+            _Params[NewParam.Tag].ApplicableChanged += new ApplicableChangedEventHandler(OnApplicableChanged);
 
             // Now handle T1.02: Current Rating
             TempParam.Tag = "T1.02";
@@ -841,17 +841,17 @@ namespace nsBelraTra.Devices
             TempParam.InhibitWrite = _Params[TempParam.Tag].InhibitWrite;
             TempParam.ToolTipText = _Params[TempParam.Tag].ToolTipText;
 
-            tempParam = new clsParameter((IObribexDevice)this, TempParam.Index, TempParam.ModbusAddress, TempParam.Tag,
+            NewParam = new clsParameter((IObribexDevice)this, TempParam.Index, TempParam.ModbusAddress, TempParam.Tag,
                 "", TempParam.FullName, TempParam.KeypadName, TempParam.Min, TempParam.Max, TempParam.Preset, TempParam.DecimalPlaces,
                 TempParam.Access, TempParam.TreatAs, TempParam.Calibration, TempParam.Reserved, TempParam.Visibility,
                 TempParam.InhibitSrcDest, TempParam.UnitsCode, TempParam.Parent, TempParam.Child, TempParam.InhibitWrite, TempParam.ToolTipText);
 
-            _Params[TempParam.Tag] = tempParam;
-            _Params[tempParam.Tag].ValueUpdated += new ValueUpdatedEventHandler(OnValueUpdate);
-            _Params[tempParam.Tag].ValueChangedByUser += new ValueChangedByUserEventHandler(OnValueChangedByUser);
-            _Params[tempParam.Tag].BackTrackLinkChanged += new BackTrackLinkChangedEventHandler(OnBackTrackLinkedChanged);
-            _Params[tempParam.Tag].VisibilityChanged += new VisibilityChangedEventHandler(OnVisibilityChanged);
-            _Params[tempParam.Tag].ApplicableChanged += new ApplicableChangedEventHandler(OnApplicableChanged);
+            _Params[TempParam.Tag] = NewParam;
+            _Params[NewParam.Tag].ValueUpdated += new ValueUpdatedEventHandler(OnValueUpdate);
+            _Params[NewParam.Tag].ValueChangedByUser += new ValueChangedByUserEventHandler(OnValueChangedByUser);
+            _Params[NewParam.Tag].BackTrackLinkChanged += new BackTrackLinkChangedEventHandler(OnBackTrackLinkedChanged);
+            _Params[NewParam.Tag].VisibilityChanged += new VisibilityChangedEventHandler(OnVisibilityChanged);
+            _Params[NewParam.Tag].ApplicableChanged += new ApplicableChangedEventHandler(OnApplicableChanged);
 
             // Now handle F1.02: Max Armature Current
             TempParam.Tag = "F1.02";
@@ -876,17 +876,17 @@ namespace nsBelraTra.Devices
             TempParam.InhibitWrite = _Params[TempParam.Tag].InhibitWrite;
             TempParam.ToolTipText = _Params[TempParam.Tag].ToolTipText;
 
-            tempParam = new clsParameter((IObribexDevice)this, TempParam.Index, TempParam.ModbusAddress, TempParam.Tag,
+            NewParam = new clsParameter((IObribexDevice)this, TempParam.Index, TempParam.ModbusAddress, TempParam.Tag,
                 "", TempParam.FullName, TempParam.KeypadName, TempParam.Min, TempParam.Max, TempParam.Preset, TempParam.DecimalPlaces,
                 TempParam.Access, TempParam.TreatAs, TempParam.Calibration, TempParam.Reserved, TempParam.Visibility,
                 TempParam.InhibitSrcDest, TempParam.UnitsCode, TempParam.Parent, TempParam.Child, TempParam.InhibitWrite, TempParam.ToolTipText);
 
-            _Params[TempParam.Tag] = tempParam;
-            _Params[tempParam.Tag].ValueUpdated += new ValueUpdatedEventHandler(OnValueUpdate);
-            _Params[tempParam.Tag].ValueChangedByUser += new ValueChangedByUserEventHandler(OnValueChangedByUser);
-            _Params[tempParam.Tag].BackTrackLinkChanged += new BackTrackLinkChangedEventHandler(OnBackTrackLinkedChanged);
-            _Params[tempParam.Tag].VisibilityChanged += new VisibilityChangedEventHandler(OnVisibilityChanged);
-            _Params[tempParam.Tag].ApplicableChanged += new ApplicableChangedEventHandler(OnApplicableChanged);
+            _Params[TempParam.Tag] = NewParam;
+            _Params[NewParam.Tag].ValueUpdated += new ValueUpdatedEventHandler(OnValueUpdate);
+            _Params[NewParam.Tag].ValueChangedByUser += new ValueChangedByUserEventHandler(OnValueChangedByUser);
+            _Params[NewParam.Tag].BackTrackLinkChanged += new BackTrackLinkChangedEventHandler(OnBackTrackLinkedChanged);
+            _Params[NewParam.Tag].VisibilityChanged += new VisibilityChangedEventHandler(OnVisibilityChanged);
+            _Params[NewParam.Tag].ApplicableChanged += new ApplicableChangedEventHandler(OnApplicableChanged);
         }
 
         void OnBackTrackLinkedChanged(string Tag, string BackTrackLinkTag)
@@ -1088,7 +1088,7 @@ namespace nsBelraTra.Devices
         int ModbusWriteAllParameters()
         {
             int RetVal = (int)clsModbusMaster.RESULT.OK;
-            int ReadModel = -1;
+            int DeviceModel = -1;
             bool ExcludeMotorData = false;
 
             /* Check for the following at the following modbus addresses:  
@@ -1115,13 +1115,13 @@ namespace nsBelraTra.Devices
                 return 1;
 
             // Read the model from the controller.
-            if ((ReadModel = this.ReadModel()) == -1)
+            if ((DeviceModel = this.ReadModel()) == -1)
                 return 2;
 
             // A model mismatch lets the user include, exclude or cancel the writing of motor data.
-            if (ReadModel != _Params[_ModelNumberTag].Value)
+            if (DeviceModel != _Params[_ModelNumberTag].Value)
             {
-                MotorDataSelectionType RetValMotorData = this.WriteMotorDataPrompt(ReadModel);
+                MotorDataSelectionType RetValMotorData = this.WriteMotorDataPrompt(DeviceModel);
 
                 if (RetValMotorData == MotorDataSelectionType.EXCLUDE_MOTOR_DATA)
                     ExcludeMotorData = true;
@@ -1225,7 +1225,7 @@ namespace nsBelraTra.Devices
         {
             short[] RegArray = new short[125];
             clsModbusMaster.RESULT result;
-            bool tempBool = false;
+            bool Updated = false;
 
             // Reads NumberOfRegisters contiguous registers starting at the item's address.
             result = _mbMaster.ReadUserDefinedRegisters(_DeviceAddress, 100, (UInt16)(Item.RegisterAddress - 1), (UInt16)(Item.NumberOfRegisters), RegArray);
@@ -1252,16 +1252,16 @@ namespace nsBelraTra.Devices
                             // Cast through UInt16 so that raw values above 32767 read as 0-65535
                             // instead of negative.
                             IndexAndValue[1] = (UInt16)(RegArray[Register]);
-                            tempBool = _Params.Values[EnumeratedIndex + Register].UpdateWithoutEvent((UInt16)(RegArray[Register]), true);
+                            Updated = _Params.Values[EnumeratedIndex + Register].UpdateWithoutEvent((UInt16)(RegArray[Register]), true);
                         }
                         else
                         {
                             IndexAndValue[1] = (Int16)(RegArray[Register]);
-                            tempBool = _Params.Values[EnumeratedIndex + Register].UpdateWithoutEvent((Int16)(RegArray[Register]), true);
+                            Updated = _Params.Values[EnumeratedIndex + Register].UpdateWithoutEvent((Int16)(RegArray[Register]), true);
                         }
 
                         // Only send an UPDATE on UI thread if something has actually updated
-                        if (tempBool)
+                        if (Updated)
                             _uiContext.Post(FireValueUpdatedEventOnUiThread, IndexAndValue);
                     }
                 }
@@ -1316,14 +1316,14 @@ namespace nsBelraTra.Devices
         bool IsFirmwareVersionAMatch()
         {
             clsModbusMaster.RESULT Result;
-            short[] RetVal = new short[3];
+            short[] RegArray = new short[3];
             string Version;
 
-            Result = _mbMaster.ReadHoldingRegisters(_DeviceAddress, (UInt16)(CalculateRegisterAddress(FirmwareVersionTag) - 1), 1, RetVal);
+            Result = _mbMaster.ReadHoldingRegisters(_DeviceAddress, (UInt16)(CalculateRegisterAddress(FirmwareVersionTag) - 1), 1, RegArray);
 
             if (Result == clsModbusMaster.RESULT.OK)
             {
-                Version = FormatFirmwareVersion(RetVal[0]);
+                Version = FormatFirmwareVersion(RegArray[0]);
 
                 if (Version == SoftwareFirmwareVersion)
                     return true;
@@ -1343,14 +1343,14 @@ namespace nsBelraTra.Devices
         bool IsModelNumberAMatch()
         {
             clsModbusMaster.RESULT Result;
-            short[] RetVal = new short[3];
+            short[] RegArray = new short[3];
             string Model;
 
-            Result = _mbMaster.ReadHoldingRegisters(_DeviceAddress, (UInt16)(CalculateRegisterAddress(_ModelNumberTag) - 1), 1, RetVal);
+            Result = _mbMaster.ReadHoldingRegisters(_DeviceAddress, (UInt16)(CalculateRegisterAddress(_ModelNumberTag) - 1), 1, RegArray);
 
             if (Result == clsModbusMaster.RESULT.OK)
             {
-                Model = GetModelStringFromCode(RetVal[0]);
+                Model = GetModelStringFromCode(RegArray[0]);
 
                 if (Model == ModelNumberString)
                     return true;
@@ -1451,9 +1451,9 @@ namespace nsBelraTra.Devices
 
                     _Params[TargetTag].Value = 0;
 
-                    string PlusOneTarget = CalculateTag(_Params[TargetTag].RegisterAddress - 1);
+                    string PairSourceTag = CalculateTag(_Params[TargetTag].RegisterAddress - 1);
 
-                    _Params[PlusOneTarget].Value = 0;
+                    _Params[PairSourceTag].Value = 0;
 
                     return (int)clsModbusMaster.RESULT.OK;
                 }
