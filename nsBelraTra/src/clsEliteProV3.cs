@@ -216,7 +216,7 @@ namespace nsBelraTra
         protected override void UpdateChildren(string ParentTag)
         {
             List<string> Children = new List<string>();
-            bool WhatToDoWithChildren = false;
+            bool UpdateRanges = false;
 
             int ParentAddress = _Params[ParentTag].RegisterAddress;
 
@@ -232,14 +232,14 @@ namespace nsBelraTra
                     // Bn.03 + Bn.04: off and on values
                     Children.Add(CalculateTag(ParentAddress + 2));
                     Children.Add(CalculateTag(ParentAddress + 3));
-                    WhatToDoWithChildren = true;
+                    UpdateRanges = true;
                     break;
 
                 case "B8.01":
                     // B8.10 + B8.11: bias and gain
                     Children.Add(CalculateTag(ParentAddress + 9));
                     Children.Add(CalculateTag(ParentAddress + 10));
-                    WhatToDoWithChildren = true;
+                    UpdateRanges = true;
                     break;
 
                 case "C1.01":
@@ -250,7 +250,7 @@ namespace nsBelraTra
                     // Cn.10 + Cn.11: bias and gain
                     Children.Add(CalculateTag(ParentAddress + 9));
                     Children.Add(CalculateTag(ParentAddress + 10));
-                    WhatToDoWithChildren = true;
+                    UpdateRanges = true;
                     break;
 
                 case "D1.01":
@@ -260,21 +260,21 @@ namespace nsBelraTra
                     // Dn.03 + Dn.04: on and off values
                     Children.Add(CalculateTag(ParentAddress + 2));
                     Children.Add(CalculateTag(ParentAddress + 3));
-                    WhatToDoWithChildren = true;
+                    UpdateRanges = true;
                     break;
 
                 case "D4.01":
                     // D4.07 + D4.08: digital on and off values
                     Children.Add(CalculateTag(ParentAddress + 6));
                     Children.Add(CalculateTag(ParentAddress + 7));
-                    WhatToDoWithChildren = true;
+                    UpdateRanges = true;
                     break;
 
                 default:
                     break;
             }
 
-            if (WhatToDoWithChildren)
+            if (UpdateRanges)
                 UpdateChildrenRanges(ParentTag, Children);
         }
 

@@ -233,7 +233,7 @@ namespace nsBelraTra
         protected override void UpdateChildren(string ParentTag)
         {
             List<string> Children = new List<string>();
-            bool WhatToDoWithChildren = false;
+            bool UpdateRanges = false;
 
             int ParentAddress = _Params[ParentTag].RegisterAddress;
 
@@ -247,14 +247,14 @@ namespace nsBelraTra
                     // B1.03 + B1.04;  B2.03 + B2.04;  B3.03 + B3.04;  B4.03 + B4.04; B5.03 + B5.04;   
                     Children.Add(CalculateTag(ParentAddress + 2));
                     Children.Add(CalculateTag(ParentAddress + 3));
-                    WhatToDoWithChildren = true;
+                    UpdateRanges = true;
                     break;
 
                 case "B6.01":
                     // B6.10 + B6.11
                     Children.Add(CalculateTag(ParentAddress + 9));
                     Children.Add(CalculateTag(ParentAddress + 10));
-                    WhatToDoWithChildren = true;
+                    UpdateRanges = true;
                     break;
 
                 case "C1.01":
@@ -262,7 +262,7 @@ namespace nsBelraTra
                     // C1.10 + C1.11;  C2.10 + C2.11
                     Children.Add(CalculateTag(ParentAddress + 9));
                     Children.Add(CalculateTag(ParentAddress + 10));
-                    WhatToDoWithChildren = true;
+                    UpdateRanges = true;
                     break;
 
                 case "D1.01":
@@ -270,7 +270,7 @@ namespace nsBelraTra
                     // D1.03 + D1.04;  D2.03 + D2.04
                     Children.Add(CalculateTag(ParentAddress + 2));
                     Children.Add(CalculateTag(ParentAddress + 3));
-                    WhatToDoWithChildren = true;
+                    UpdateRanges = true;
                     break;
 
                 case "O1.01":       // Data Output 1
@@ -359,7 +359,7 @@ namespace nsBelraTra
                     break;
             }
 
-            if (WhatToDoWithChildren)
+            if (UpdateRanges)
                 UpdateChildrenRanges(ParentTag, Children);
         }
 
