@@ -1256,8 +1256,8 @@ namespace nsBelraTra.Devices
                         }
                         else
                         {
-                            IndexAndValue[1] = (Int16)(RegArray[Register]);
-                            Updated = _Params.Values[EnumeratedIndex + Register].UpdateWithoutEvent((Int16)(RegArray[Register]), true);
+                            IndexAndValue[1] = RegArray[Register];
+                            Updated = _Params.Values[EnumeratedIndex + Register].UpdateWithoutEvent(RegArray[Register], true);
                         }
 
                         // Only send an UPDATE on UI thread if something has actually updated
