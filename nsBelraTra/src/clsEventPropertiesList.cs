@@ -28,8 +28,7 @@ namespace nsBelraTra
        {
           if (!_PropList.ContainsKey(Tag))
           {
-             var Prop = new clsEventProperties(Tag);
-             _PropList.Add(Tag, Prop);
+             _PropList.Add(Tag, new clsEventProperties(Tag));
           }
        }
 

@@ -770,16 +770,13 @@ namespace nsBelraTra.Devices
         /// </summary>
         void UpdateDriveSystemParameters()
         {
-            int DriveModelEnum = _Params["T1.01"].Value;
-
             clsParameter NewParam;
             Devices.clsObribexDeviceBase.TempParameter TempParam = new Devices.clsObribexDeviceBase.TempParameter();
 
             int LoadModelNum = _Params["T1.01"].Value;
             // Indexing the model list by the T1.01 value requires that value to be a valid
             // position in _strDeviceModels.
-            string ModelNumber = _strDeviceModels[_Params["T1.01"].Value];
-            SetModelNumber(ModelNumber);
+            SetModelNumber(_strDeviceModels[_Params["T1.01"].Value]);
 
             // Setup a parameter for drive type
             TempParam.Tag = "T1.01";
@@ -952,7 +949,6 @@ namespace nsBelraTra.Devices
         /// </summary>
         public void Execute()
         {
-            short[] RegArray = new short[125];
             clsModbusMaster.RESULT Result;
             List<clsModbusReadListItem> ReadList = new List<clsModbusReadListItem>();
 
@@ -1469,7 +1465,6 @@ namespace nsBelraTra.Devices
 
         MotorDataSelectionType WriteMotorDataPrompt(int ActualModel)
         {
-            short[] RegVal = new short[1];
             int LoadModelNum = _Params[_ModelNumberTag].Value;
             string LoadDriveDesc = _Params[_ModelNumberTag].GetUnits(_Params[_ModelNumberTag].Units, LoadModelNum);
             string ActualDriveDesc = _Params[_ModelNumberTag].GetUnits(_Params[_ModelNumberTag].Units, ActualModel);
@@ -1613,8 +1608,7 @@ namespace nsBelraTra.Devices
 
         public virtual void ChangeOnlineStateOnUiThread(object state)
         {
-            bool TempOnline = (bool)state;
-            _OnlineState = TempOnline;
+            _OnlineState = (bool)state;
 
             if (this.OnlineStatusChanged != null)
                 OnlineStatusChanged(_OnlineState);
