@@ -1274,9 +1274,9 @@ namespace nsBelraTra.Devices
         {
             clsModbusMaster.RESULT mbResult;
             byte[] mbData = new byte[20];       // Arbitrary Number.  Just don't overflow boundaries
-            byte mbRunResult;
+            byte mbByteCount;
 
-            mbResult = _mbMaster.ReportSlaveID(_DeviceAddress, out mbRunResult, mbData);
+            mbResult = _mbMaster.ReportSlaveID(_DeviceAddress, out mbByteCount, mbData);
 
             _SerialStatistics.Update(mbResult, _mbMaster.GetLastErrorString());
 
