@@ -124,7 +124,7 @@ namespace nsBelraTra
         readonly string[] BrakeMode = { "E-STOP", "OFF", "STALL", "INITIAL RUN", "INITIAL AUTO RUN", "MANUAL RUN", "AUTO RUN", "STOP DELAY" };
         readonly string[] LinearClassical = { "LINEAR", "CLASSICAL" };
         readonly string[] OffResetPreset = { "OFF", "RESET", "PRESET" };
-        readonly string[] StaticDchp = { "STATIC", "DHCP" };
+        readonly string[] StaticDhcp = { "STATIC", "DHCP" };
         readonly string[] DhcpStatus = { "FAILED", "RUNNING", "ASSIGNED", "CHANGED", "LEASED", "STOPPED" };
         readonly string[] LTStopBits = { "UNDEFINED", "1 STOP BIT", "2 STOP BITS" };
 		readonly string[] LtProcOrderBlocks = { "--EMPTY--", "APPLICATION CALCULATORS", "PID 1", "LENGTH CALCULATOR", "REF SELECT 1", "REF SELECT 2",
@@ -194,7 +194,7 @@ namespace nsBelraTra
         public string Tag{ get { return _Tag; } }
         public string GroupBlock { get { return _GroupBlock; } }
         /// <summary>
-        /// Set by the Value setter while the device is online. A background Update2 call will not
+        /// Set by the Value setter while the device is online. A background UpdateWithoutEvent call will not
         /// overwrite _Value while this is true, so a user edit is not lost to a stale poll before
         /// the write completes.
         /// </summary>
@@ -261,7 +261,7 @@ namespace nsBelraTra
         /// </summary>
         public void Update(int value)
         {
-            if (Update2(value, false))
+            if (UpdateWithoutEvent(value, false))
             {
                 FireValueUpdatedEvent();
             }
@@ -281,7 +281,7 @@ namespace nsBelraTra
         /// storing it because a write is pending. Callers that fire events on true will then report
         /// the old _Value.
         /// </summary>
-        public bool Update2(int value, bool BackgroundThread)
+        public bool UpdateWithoutEvent(int value, bool BackgroundThread)
         {
             if (value != _Value)
             {
@@ -1019,14 +1019,14 @@ namespace nsBelraTra
                         return OffResetPreset[Value];
                     }
                 case UnitsType.STATIC_DHCP:
-                    if ((Value < 0) || (Value > StaticDchp.GetUpperBound(0)))
+                    if ((Value < 0) || (Value > StaticDhcp.GetUpperBound(0)))
                     {
                         return InvalidValue[0];
                     }
                     else
                     {
 
-                        return StaticDchp[Value];
+                        return StaticDhcp[Value];
                     }
                 case UnitsType.DHCP_STATUS:
                     if ((Value < 0) || (Value > DhcpStatus.GetUpperBound(0)))
