@@ -32,15 +32,15 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 		{
 			if (!_Device.Online && _Device.EmulationEnable)
 			{
-				uint NewLength1;												// new length value
+				uint NewLength;												// new length value
 
 				// Product is cast to uint and split into words, e.g. 1000 revolutions times 300
 				// gives 300000 = MSW 4, LSW 37856.
-				NewLength1 = (uint) (_Device[RevolutionsTag].Value * _Device[LengthPerRevTag].Value);
+				NewLength = (uint) (_Device[RevolutionsTag].Value * _Device[LengthPerRevTag].Value);
 				// MSW is written first, so the ratio computed from the LSW update sees the new
 				// high word.
-				_Device[LengthMswTag].Update((ushort) (NewLength1 >> 16));
-				_Device[LengthLswTag].Update((ushort) NewLength1);
+				_Device[LengthMswTag].Update((ushort) (NewLength >> 16));
+				_Device[LengthLswTag].Update((ushort) NewLength);
 			}
 		}
 

@@ -19,7 +19,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
 		private const string LineSpeedSumTag = "00191";
 		private const string RollSpeedTag = "00199";
 		private const string RollSpeedSumTag = "00200";
-		private const string Core_DiaRatioTag = "00201";
+		private const string CoreDiaRatioTag = "00201";
 		#endregion
 
 		#region Public Events, Enumerations, and Constants
@@ -39,7 +39,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
             _Device[LineSpeedSumTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             _Device[RollSpeedSumTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
             // The roll speed output tag is not watched, since this block writes it itself.
-            _Device[Core_DiaRatioTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
+            _Device[CoreDiaRatioTag].ValueUpdated += new ValueUpdatedEventHandler(Emulate);
 
             Emulate("", 0);
 		}
@@ -63,7 +63,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                 
                 // The ratio is in units of 1/10000; for example, a line sum of 5000 with a ratio
                 // of 20000 gives 10000. The division truncates toward zero.
-                int RollSpeed = (LineSpeedSum * _Device[Core_DiaRatioTag].Value) / 10000;
+                int RollSpeed = (LineSpeedSum * _Device[CoreDiaRatioTag].Value) / 10000;
 
                 RollSpeed = RollSpeed + _Device[RollSpeedSumTag].Value;
                 if (RollSpeed > 32767) {

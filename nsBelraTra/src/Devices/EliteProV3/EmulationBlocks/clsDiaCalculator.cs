@@ -82,13 +82,13 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                         }
                     case 3:
                         {
-                            double Base = _Device["L2.06"].Value / 100.0 * _Device["L2.05"].Value;
-                            double PC = _Device["L2.04"].Value / 10000.0;
-                            double SPD = 0.0;
-                            SPD = _Device["L2.02"].Value / 100.0;
+                            double Length = _Device["L2.06"].Value / 100.0 * _Device["L2.05"].Value;
+                            double Thickness = _Device["L2.04"].Value / 10000.0;
+                            double CoreDia = 0.0;
+                            CoreDia = _Device["L2.02"].Value / 100.0;
                             // Adding 0.5 before the cast rounds to the nearest whole value instead
                             // of truncating.
-                            Dia = (int)(Math.Sqrt(4.0 * Base * PC / Math.PI + Math.Pow(SPD, 2.0)) * 100 + 0.5);
+                            Dia = (int)(Math.Sqrt(4.0 * Length * Thickness / Math.PI + Math.Pow(CoreDia, 2.0)) * 100 + 0.5);
                             break;
                         }
                     case 4:
@@ -146,15 +146,15 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 }
                 // Ratios are scaled to 10000, e.g. L2.02 = 200 and L2.14 = 800 give 2500. A ratio
                 // whose divisor L2.14 or L2.03 is 0 keeps its value.
-                float WW = ((float)_Device["L2.02"].Value / (float)_Device["L2.14"].Value) * 10000.0f;
+                float Ratio = ((float)_Device["L2.02"].Value / (float)_Device["L2.14"].Value) * 10000.0f;
                 if (_Device["L2.14"].Value != 0)
                 {
-                    _Device["L2.12"].Update((int)WW);
+                    _Device["L2.12"].Update((int)Ratio);
                 }
-                WW = ((float)_Device["L2.14"].Value / (float)_Device["L2.03"].Value) * 10000.0f;
+                Ratio = ((float)_Device["L2.14"].Value / (float)_Device["L2.03"].Value) * 10000.0f;
                 if (_Device["L2.03"].Value != 0)
                 {
-                    _Device["L2.13"].Update((int)WW);
+                    _Device["L2.13"].Update((int)Ratio);
                 }
             }
         }

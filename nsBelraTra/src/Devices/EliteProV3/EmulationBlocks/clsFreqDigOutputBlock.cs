@@ -73,21 +73,21 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
             {
                 if (_Device[ModeTag].Value == 0)
                 {
-                    int DI;
+                    int SrcValue;
                     if (_Device.IsValidTag(TargetTag))
                     {
-                        DI = _Device[TargetTag].Value;
+                        SrcValue = _Device[TargetTag].Value;
                     }
                     else
                     {
-                        DI = 0;
+                        SrcValue = 0;
                     }
                     // Frequency mode always uses the magnitude of the source; D4.06 only affects
                     // digital mode.
-                    DI = Math.Abs(DI);
+                    SrcValue = Math.Abs(SrcValue);
                     // Scaled to 10000, e.g. source 5000, gain 10000 and bias 1000 give 6000, then
                     // limited to plus or minus 10000.
-                    float Status = (int)((DI / (double)MAX_OUTPUT * (_Device[GainTag].Value / (double)MAX_OUTPUT) + _Device[BiasTag].Value / (double)MAX_OUTPUT) * 10000.0);
+                    float Status = (int)((SrcValue / (double)MAX_OUTPUT * (_Device[GainTag].Value / (double)MAX_OUTPUT) + _Device[BiasTag].Value / (double)MAX_OUTPUT) * 10000.0);
                     if (Status > MAX_OUTPUT)
                     {
                         Status = MAX_OUTPUT;
@@ -102,31 +102,31 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 {
                     if (_Device.IsValidTag(TargetTag))
                     {
-                        int DI = _Device[TargetTag].Value;
+                        int SrcValue = _Device[TargetTag].Value;
                         if (_Device[AbsValueTag].Value != 0)
                         {
-                            DI = Math.Abs(DI);
+                            SrcValue = Math.Abs(SrcValue);
                         }
 
                         // Between the off and on thresholds the status is left as it was, giving
                         // hysteresis; swapping the thresholds inverts the output.
                         if (_Device[OnValueTag].Value > _Device[OffValueTag].Value)
                         {
-                            if (DI >= _Device[OnValueTag].Value)
+                            if (SrcValue >= _Device[OnValueTag].Value)
                             {
                                 _Device[DigStatusTag].Update(1);
-                            } else if (DI <= _Device[OffValueTag].Value)
+                            } else if (SrcValue <= _Device[OffValueTag].Value)
                             {
                                 _Device[DigStatusTag].Update(0);
                             }
                         }
                         else
                         {
-                            if (DI >= _Device[OffValueTag].Value)
+                            if (SrcValue >= _Device[OffValueTag].Value)
                             {
                                 _Device[DigStatusTag].Update(0);
                             }
-                            else if (DI <= _Device[OnValueTag].Value)
+                            else if (SrcValue <= _Device[OnValueTag].Value)
                             {
                                 _Device[DigStatusTag].Update(1);
                             }

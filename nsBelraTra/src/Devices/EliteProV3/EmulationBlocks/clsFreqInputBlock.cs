@@ -96,7 +96,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
 
             if (!_Device.Online && _Device.EmulationEnable && _Device.IsValidTag(TargetTag))
             {
-                int DSP;
+                int NewTargetValue;
                 clsLinearInterpolation L = new clsLinearInterpolation();
                 if (_Device[ModeTag].Value == 0)
                 {
@@ -114,13 +114,13 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
 
                     // Maps the clamped status from cal 0..cal 100 onto bias..gain, e.g. 50 on
                     // 0..100 with 0 and 10000 gives 5000.
-                    DSP = (int)L.LinearInterpolation(FStatus, _Device[FCal0Tag].Value, _Device[FCal100Tag].Value,
+                    NewTargetValue = (int)L.LinearInterpolation(FStatus, _Device[FCal0Tag].Value, _Device[FCal100Tag].Value,
                         _Device[BiasTag].Value,
                         _Device[GainTag].Value);
                     // Polarity negates the value after interpolation.
                     if (_Device[PolarityTag].Value != 0)
                     {
-                        DSP = -DSP;
+                        NewTargetValue = -NewTargetValue;
                     }
                 }
                 else
@@ -135,12 +135,12 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                         SStatus = _Device[SCal0Tag].Value;
                     }
 
-                    DSP = (int)L.LinearInterpolation(SStatus, _Device[SCal0Tag].Value, _Device[SCal100Tag].Value,
+                    NewTargetValue = (int)L.LinearInterpolation(SStatus, _Device[SCal0Tag].Value, _Device[SCal100Tag].Value,
                         _Device[BiasTag].Value,
                         _Device[GainTag].Value);
                     if (_Device[PolarityTag].Value != 0)
                     {
-                        DSP = -DSP;
+                        NewTargetValue = -NewTargetValue;
                     }
 
                     // Out of range is judged on the unclamped status against 110% of cal 100 and
@@ -158,7 +158,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                     }
                 }
 
-                _Device[TargetTag].Update(DSP);
+                _Device[TargetTag].Update(NewTargetValue);
             }
         }
     }

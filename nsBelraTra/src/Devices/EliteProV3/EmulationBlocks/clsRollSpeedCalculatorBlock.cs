@@ -21,14 +21,14 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks {
 
             if (_Device.Online == false && _Device.EmulationEnable == true) {
 
-                int TaperSpeed = _Device["L3.01"].Value + _Device["L3.02"].Value;
+                int LineSpeedSum = _Device["L3.01"].Value + _Device["L3.02"].Value;
 
-                if (TaperSpeed > 10000) TaperSpeed = 10000;
-                else if (TaperSpeed < -10000) TaperSpeed = -10000;
+                if (LineSpeedSum > 10000) LineSpeedSum = 10000;
+                else if (LineSpeedSum < -10000) LineSpeedSum = -10000;
 
-                // Example: taper 8000 and L2.12 at 5000 give 4000 before the offset is added.
+                // Example: a sum of 8000 and L2.12 at 5000 give 4000 before the offset is added.
                 // Clamping both before and after the offset keeps each stage within ±10000.
-                int RollSpeed = TaperSpeed * _Device["L2.12"].Value / 10000;
+                int RollSpeed = LineSpeedSum * _Device["L2.12"].Value / 10000;
                 RollSpeed += _Device["L3.03"].Value;
 
                 if (RollSpeed > 10000) RollSpeed = 10000;

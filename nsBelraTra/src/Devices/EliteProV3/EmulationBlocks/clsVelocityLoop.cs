@@ -68,7 +68,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
         /// </summary>
         private void Emulate(string Tag, int NewValue)
         {
-            int Temp1;
+            int RateFeedForward;
             if (!_Device.Online && _Device.EmulationEnable)
             {
                 if (_Device.Params["G2.31"].Value == 0)
@@ -95,8 +95,8 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                 if (_Device.Params["G2.15"].Value == 0)
                 {
                     // The rate feed forward G2.08 scaled by its gain G2.09.
-                    Temp1 = (int)(_Device.Params["G2.08"].Value * _Device.Params["G2.09"].Value / 10000.0);
-                    _Device.Params["G2.17"].Update(_Device.Params["G2.06"].Value + _Device.Params["G2.16"].Value + Temp1);
+                    RateFeedForward = (int)(_Device.Params["G2.08"].Value * _Device.Params["G2.09"].Value / 10000.0);
+                    _Device.Params["G2.17"].Update(_Device.Params["G2.06"].Value + _Device.Params["G2.16"].Value + RateFeedForward);
                 }
                 else if (_Device.Params["G2.15"].Value == 1)
                 {

@@ -82,12 +82,12 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                 // G2.11; any other value adds G2.13.
                 if (_Device.Params["G2.15"].Value == 0)
                 {
-                    int Value;
+                    int IrCompensation;
 
                     // The IR compensation: the current setpoint G1.08 scaled by G2.09.
-                    Value = (int)(_Device.Params["G1.08"].Value * _Device.Params["G2.09"].Value / 10000.0);
+                    IrCompensation = (int)(_Device.Params["G1.08"].Value * _Device.Params["G2.09"].Value / 10000.0);
 
-                    _Device.Params["G2.17"].Update((_Device.Params["G2.06"].Value) + (_Device.Params["G2.16"].Value) + (Value));
+                    _Device.Params["G2.17"].Update((_Device.Params["G2.06"].Value) + (_Device.Params["G2.16"].Value) + (IrCompensation));
                 }
                 else if (_Device.Params["G2.15"].Value == 1)
                 {

@@ -43,7 +43,7 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
         /// </summary>
         private void Emulate(string Tag, int NewValue)
         {
-            int Delta;
+            int Setpoint;
 
             if (!_Device.Online & _Device.EmulationEnable)
             {
@@ -74,16 +74,16 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
 
                 // The sum is clamped to G1.05 above and to minus G1.06 below. With sum 1200, G1.05
                 // 1000 and G1.06 500 the result is 1000; with sum -800 it is -500.
-                Delta = _Device.Params["G1.03"].Value + _Device.Params["G1.04"].Value;
-                if (Delta > _Device.Params["G1.05"].Value)
+                Setpoint = _Device.Params["G1.03"].Value + _Device.Params["G1.04"].Value;
+                if (Setpoint > _Device.Params["G1.05"].Value)
                 {
-                    Delta = _Device.Params["G1.05"].Value;
+                    Setpoint = _Device.Params["G1.05"].Value;
                 }
                 else
                 {
-                    if (Delta < -_Device.Params["G1.06"].Value)
+                    if (Setpoint < -_Device.Params["G1.06"].Value)
                     {
-                        Delta = -_Device.Params["G1.06"].Value;
+                        Setpoint = -_Device.Params["G1.06"].Value;
                     }
                 }
 
@@ -91,20 +91,20 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                 // the parameter limits.
                 if (_Device.Params["G1.26"].Value > 0)
                 {
-                    if (Delta > 11000)
+                    if (Setpoint > 11000)
                     {
-                        Delta = 11000;
+                        Setpoint = 11000;
                     }
                     else
                     {
-                        if (Delta < -11000)
+                        if (Setpoint < -11000)
                         {
-                            Delta = -11000;
+                            Setpoint = -11000;
                         }
                     }
                 }
-                _Device.Params["G1.08"].Update(Delta);
-                _Device.Params["G1.09"].Update(Delta);
+                _Device.Params["G1.08"].Update(Setpoint);
+                _Device.Params["G1.09"].Update(Setpoint);
                 // Reads G1.08 back after updating it, so this difference uses the clamped value.
                 _Device.Params["G1.15"].Update(_Device.Params["G1.08"].Value - _Device.Params["G1.12"].Value);
 

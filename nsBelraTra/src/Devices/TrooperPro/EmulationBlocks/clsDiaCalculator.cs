@@ -62,7 +62,7 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
         /// </summary>
         private void Emulate(string Tag, int NewValue)
         {
-            int Core;
+            int Dia;
             float Percent;
 
             if (!_Device.Online & _Device.EmulationEnable)
@@ -70,16 +70,16 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                 switch (_Device["L2.01"].Value) //Dia. select.
                 {
                     case 0: //Dia. (FIXED).
-                        Core = _Device["L2.02"].Value;
+                        Dia = _Device["L2.02"].Value;
                         break;
                     case 1: //Dia. (MAN. LUT).
                         // Maps L2.07 over 0 to 10000 onto the range L2.02 to L2.03.
-                        Core = (int)LI.LinearInterpolation(_Device["L2.07"].Value, 0, 10000, _Device["L2.02"].Value, _Device["L2.03"].Value);
+                        Dia = (int)LI.LinearInterpolation(_Device["L2.07"].Value, 0, 10000, _Device["L2.02"].Value, _Device["L2.03"].Value);
                         break;
                     case 2: //Dia. (MATH).
                         // Integer arithmetic; with L2.05 50, L2.04 300 and L2.02 1000 this gives
                         // 50*2*300/100 + 1000 = 1300.
-                        Core = (_Device["L2.05"].Value * 2 * _Device["L2.04"].Value / 100) + _Device["L2.02"].Value;
+                        Dia = (_Device["L2.05"].Value * 2 * _Device["L2.04"].Value / 100) + _Device["L2.02"].Value;
                         break;
                     case 3: //Dia. (MATH 2).
                         {
@@ -95,7 +95,7 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                             Temp1 = 4.0 * Temp1 * Temp2 / 3.141592653589793;
                             Temp2 = Math.Pow(Temp3, 2.0);
                             Temp1 = Math.Sqrt(Temp1 + Temp2);
-                            Core = (int)((Temp1 * 100.0) + 0.5);
+                            Dia = (int)((Temp1 * 100.0) + 0.5);
                             break;
                         }
                     case 4: //Dia. (MATH 3).
@@ -114,41 +114,41 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                         // While L3.01 is at or below S1.01 the diameter stays at L2.02.
                         if (_Device["L3.01"].Value <= _Device["S1.01"].Value)
                         {
-                            Core = _Device["L2.02"].Value; //don't change diameter until web is broken.
+                            Dia = _Device["L2.02"].Value; //don't change diameter until web is broken.
                         }
                         else
                         {
                             // A zero ratio would divide by zero, so L2.03 is used instead.
                             if (Percent == 0)
                             {
-                                Core = _Device["L2.03"].Value;
+                                Dia = _Device["L2.03"].Value;
                             }
                             else
                             {
-                                Core = _Device["L3.01"].Value * _Device["L2.02"].Value / (int)Percent;
+                                Dia = _Device["L3.01"].Value * _Device["L2.02"].Value / (int)Percent;
                             }
                         }
                         break;
                     default:
-                        Core = 0;
+                        Dia = 0;
                         break;
                 }
-                if (Core > _Device["L2.03"].Value)
+                if (Dia > _Device["L2.03"].Value)
                 {
-                    Core = _Device["L2.03"].Value;
+                    Dia = _Device["L2.03"].Value;
                 }
 
                 // In mode 4 with L2.11 set, L2.14 only ever grows; it is never lowered here.
                 if ((_Device["L2.01"].Value == 4) & (_Device["L2.11"].Value != 0))
                 {
-                    if (Core > _Device["L2.14"].Value)
+                    if (Dia > _Device["L2.14"].Value)
                     {
-                        _Device["L2.14"].Update(Core);
+                        _Device["L2.14"].Update(Dia);
                     }
                 }
                 else
                 {
-                    _Device["L2.14"].Update(Core);
+                    _Device["L2.14"].Update(Dia);
                 }
 
                 // L2.14 or L2.03 of zero divides a float by zero, giving infinity or NaN, so that

@@ -37,16 +37,16 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             if (!_Device.Online && _Device.EmulationEnable)
             {
                 // Calculate new catcher roll speed.
-                Int32 RdCalc = _Device["L3.01"].Value + _Device["L3.02"].Value;
-                // The reel diameter sum is clamped first, which keeps the scaling factor within
+                Int32 LineSpeedSum = _Device["L3.01"].Value + _Device["L3.02"].Value;
+                // The line speed sum is clamped first, which keeps the scaling factor within
                 // ±1.0 of SpdSet.
-                if (RdCalc > 10000)
-                    RdCalc = 10000;
-                else if (RdCalc < -10000)
-                    RdCalc = -10000;
+                if (LineSpeedSum > 10000)
+                    LineSpeedSum = 10000;
+                else if (LineSpeedSum < -10000)
+                    LineSpeedSum = -10000;
 
-                // Speed Value = (RdCalc / 10000) * SpdSet
-                Int32 SpdValue = (RdCalc * _Device["L2.12"].Value) / 10000;
+                // Speed Value = (LineSpeedSum / 10000) * SpdSet
+                Int32 SpdValue = (LineSpeedSum * _Device["L2.12"].Value) / 10000;
 
                 // Calculate Total.
                 Int32 TotalCalc = SpdValue + _Device["L3.03"].Value;
