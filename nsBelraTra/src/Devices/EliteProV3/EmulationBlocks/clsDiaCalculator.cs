@@ -84,8 +84,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                         {
                             double Length = _Device["L2.06"].Value / 100.0 * _Device["L2.05"].Value;
                             double Thickness = _Device["L2.04"].Value / 10000.0;
-                            double CoreDia = 0.0;
-                            CoreDia = _Device["L2.02"].Value / 100.0;
+                            double CoreDia = _Device["L2.02"].Value / 100.0;
                             // Adding 0.5 before the cast rounds to the nearest whole value instead
                             // of truncating.
                             Dia = (int)(Math.Sqrt(4.0 * Length * Thickness / Math.PI + Math.Pow(CoreDia, 2.0)) * 100 + 0.5);
