@@ -116,7 +116,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                         NewStatusValue,
                         _Device[Cal0Tag].Value,
                         _Device[Cal100Tag].Value,
-                        (int)_Device[BiasTag].Value,
+                        _Device[BiasTag].Value,
                         _Device[GainTag].Value));
 
                     if(_Device[ModeTag].Value != 0)

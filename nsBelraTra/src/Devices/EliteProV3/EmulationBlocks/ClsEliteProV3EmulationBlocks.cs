@@ -125,7 +125,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                     {
                         StatusValue = _Device[UCal0Tag].Value;
                     }
-                    Value = (int)LinearInterpolation.LinearInterpolation((float)StatusValue, (float)_Device[UCal0Tag].Value, (float)_Device[UCal100Tag].Value, (float)_Device[BiasTag].Value, (float)_Device[GainTag].Value);
+                    Value = (int)LinearInterpolation.LinearInterpolation(StatusValue, _Device[UCal0Tag].Value, _Device[UCal100Tag].Value, _Device[BiasTag].Value, _Device[GainTag].Value);
                 }
                 else  // Bipolar
                 {
@@ -140,7 +140,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                     // Bipolar scaling is symmetric about zero and bias is added after scaling: a
                     // reading of half of BCal100 with gain 10000 and bias 100 gives 5000 + 100 =
                     // 5100.
-                    Value = (int)LinearInterpolation.LinearInterpolation((float)StatusValue, 0, (float)_Device[BCal100Tag].Value, 0, (float)_Device[GainTag].Value) + _Device[BiasTag].Value;
+                    Value = (int)LinearInterpolation.LinearInterpolation(StatusValue, 0, _Device[BCal100Tag].Value, 0, _Device[GainTag].Value) + _Device[BiasTag].Value;
                 }
 
                 // The written value is held to plus or minus 30000.

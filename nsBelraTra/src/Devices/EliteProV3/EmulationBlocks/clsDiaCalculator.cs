@@ -120,7 +120,7 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
                             }
                             else
                             {
-                                Dia = _Device["L3.01"].Value * _Device["L2.02"].Value / (int)Speed;
+                                Dia = _Device["L3.01"].Value * _Device["L2.02"].Value / Speed;
                             }
                             break;
                         }

@@ -173,8 +173,8 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             {
                 // The band is S1.01 plus or minus 50: with S1.01 at 200 a flag clears above 200 +
                 // 50 = 250 and sets below 200 - 50 = 150, and between the two it keeps its state.
-                HighLevel = (int)(_Device.Params["S1.01"].Value + 50);
-                LowLevel = (int)(_Device.Params["S1.01"].Value - 50);
+                HighLevel = _Device.Params["S1.01"].Value + 50;
+                LowLevel = _Device.Params["S1.01"].Value - 50;
 
                 // Each flag is compared with the absolute value, so negative speeds count the same
                 // as positive ones.
