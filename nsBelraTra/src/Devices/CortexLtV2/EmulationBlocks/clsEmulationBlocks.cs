@@ -396,8 +396,8 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
                         float Value = (int)(((i / 10000d) * (_Device[GainTag].Value / 10000d) + _Device[BiasTag].Value / 10000d) * _Device[MaxLevelTag].Value);
 
                         // Clip
-                        if (Value > 32767f) {
-                            Value = 32767f;
+                        if (Value > MAX_FREQ_OUT) {
+                            Value = MAX_FREQ_OUT;
                         } else if (Value < 0f) {
                             Value = 0f;
                         }

@@ -83,10 +83,9 @@ namespace nsBelraTra.Devices.EliteProV3.EmulationBlocks
             // The out-of-range flag applies only in sonic mode with a destination set.
             _Device[OutOfRangeTag].Applicable = _Device[ModeTag].Value == 1 && _Device[DestTag].Value != 0;
 
-            // The -1 and 0 values are cast to VisibilityType; each mode shows its own status and
-            // calibration parameters and hides the other's.
-            VisibilityType FreqVis = (VisibilityType)((_Device[ModeTag].Value == 0) ? -1 : 0);
-            VisibilityType SonicVis = (VisibilityType)((_Device[ModeTag].Value == 0) ? 0 : -1);
+            // Each mode shows its own status and calibration parameters and hides the other's.
+            VisibilityType FreqVis = (_Device[ModeTag].Value == 0) ? VisibilityType.SHOW : VisibilityType.HIDE;
+            VisibilityType SonicVis = (_Device[ModeTag].Value == 0) ? VisibilityType.HIDE : VisibilityType.SHOW;
             _Device[FreqStatusTag].Visibility = FreqVis;
             _Device[FCal0Tag].Visibility = FreqVis;
             _Device[FCal100Tag].Visibility = FreqVis;

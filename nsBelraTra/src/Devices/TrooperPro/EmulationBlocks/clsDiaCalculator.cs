@@ -92,7 +92,7 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                             Temp1 = ((double)_Device["L2.06"].Value * (double)_Device["L2.05"].Value / 100.0);
                             Temp2 = _Device["L2.04"].Value / 10000.0;
                             Temp3 = _Device["L2.02"].Value / 100.0;
-                            Temp1 = 4.0 * Temp1 * Temp2 / 3.141592653589793;
+                            Temp1 = 4.0 * Temp1 * Temp2 / Math.PI;
                             Temp2 = Math.Pow(Temp3, 2.0);
                             Temp1 = Math.Sqrt(Temp1 + Temp2);
                             Dia = (int)((Temp1 * 100.0) + 0.5);
