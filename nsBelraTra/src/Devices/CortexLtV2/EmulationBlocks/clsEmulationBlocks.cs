@@ -209,17 +209,17 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
             }
 
             if (!_Device.Online && _Device.EmulationEnable) {
-                var i = 0;
+                var SrcValue = 0;
                 // With no valid source the output is computed from an input of 0, so it reflects
                 // only the bias.
                 if (_Device.IsValidTag(TargetTag)) {
-                    i = _Device[TargetTag].Value;
+                    SrcValue = _Device[TargetTag].Value;
                 }
 
                 // Source, gain and bias are fixed-point with 10000 meaning 1.0, and the result is
                 // scaled to full scale 4095. For example, a source of 5000, gain of 10000 and bias
                 // of 0 give 0.5 × 4095, which truncates to 2047.
-                float Value = (int)(((i / 10000d) * (_Device[GainTag].Value / 10000d) + _Device[BiasTag].Value / 10000d) * 4095d);
+                float Value = (int)(((SrcValue / 10000d) * (_Device[GainTag].Value / 10000d) + _Device[BiasTag].Value / 10000d) * 4095d);
 
                 // Take the absolute value if required
                 if (_Device[AbsValueTag].Value > 0) {
@@ -375,13 +375,13 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
             if (!_Device.Online && _Device.EmulationEnable) {
                 if (_Device[ModeTag].Value == 0) {
                     // Freq Output
-                    var i = 0;
+                    var SrcValue = 0;
                     if (_Device.IsValidTag(TargetTag)) {
-                        i = _Device[TargetTag].Value;
+                        SrcValue = _Device[TargetTag].Value;
                     }
 
                     if (_Device[AbsValueTag].Value != 0) {
-                        i = Math.Abs(i);
+                        SrcValue = Math.Abs(SrcValue);
                     }
 
                     // When InvertOut1 is set, this output copies the status of output 1 instead of
@@ -393,7 +393,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
                         // scale. For example, a source of 10000, gain of 5000, bias of 0 and
                         // MaxLevel of 20000 give 10000. The result is then clipped to the range 0
                         // to 32767, so a frequency is never negative.
-                        float Value = (int)(((i / 10000d) * (_Device[GainTag].Value / 10000d) + _Device[BiasTag].Value / 10000d) * _Device[MaxLevelTag].Value);
+                        float Value = (int)(((SrcValue / 10000d) * (_Device[GainTag].Value / 10000d) + _Device[BiasTag].Value / 10000d) * _Device[MaxLevelTag].Value);
 
                         // Clip
                         if (Value > MAX_FREQ_OUT) {
@@ -410,38 +410,38 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
                         // The state starts from the last state before the invert, so when the
                         // input sits between the two thresholds the previous state is held. That
                         // is how the hysteresis works.
-                        var b = DigitalState;
+                        var DigitalValue = DigitalState;
 
-                        var i = _Device[TargetTag].Value;
+                        var SrcValue = _Device[TargetTag].Value;
 
                         if (_Device[AbsValueTag].Value != 0) {
-                            i = Math.Abs(i);
+                            SrcValue = Math.Abs(SrcValue);
                         }
 
                         // Handle hysteresis
                         if (_Device[OnValueTag].Value > _Device[OffValueTag].Value) {
-                            if (i >= _Device[OnValueTag].Value) {
-                                b = true;
-                            } else if (i <= _Device[OffValueTag].Value) {
-                                b = false;
+                            if (SrcValue >= _Device[OnValueTag].Value) {
+                                DigitalValue = true;
+                            } else if (SrcValue <= _Device[OffValueTag].Value) {
+                                DigitalValue = false;
                             }
                         } else {
-                            if (i >= _Device[OffValueTag].Value) {
-                                b = false;
-                            } else if (i <= _Device[OnValueTag].Value) {
-                                b = true;
+                            if (SrcValue >= _Device[OffValueTag].Value) {
+                                DigitalValue = false;
+                            } else if (SrcValue <= _Device[OnValueTag].Value) {
+                                DigitalValue = true;
                             }
                         }
 
-                        DigitalState = b;
+                        DigitalState = DigitalValue;
 
                         // Invert?
                         if (_Device[InvertTag].Value != 0) {
-                            b = !b;
+                            DigitalValue = !DigitalValue;
                         }
 
                         // Final scaling
-                        if (b) {
+                        if (DigitalValue) {
                             _Device[StatusTag].Update(1);
                         } else {
                             _Device[StatusTag].Update(0);
@@ -458,34 +458,34 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
         }
 
         private void HandleApplicableParameters() {
-            bool s = false;
-            bool digi = false;
+            bool isModeFreq = false;
+            bool isModeDig = false;
             bool isOut2 = false;
 
             if (_Device[SrcTag].Value != 0) {
                 if (_Device[ModeTag].Value != 0) {
-                    digi = true;
-                    s = false;
+                    isModeDig = true;
+                    isModeFreq = false;
                 } else {
-                    digi = false; 
-                    s = true;
+                    isModeDig = false; 
+                    isModeFreq = true;
                 }
             } else {
-                s = false;
-                digi = false; 
+                isModeFreq = false;
+                isModeDig = false; 
             }
 
             // Gain, bias and max level only matter in frequency mode with a routed source that is
             // not mirroring output 1.
-            isOut2 = s && _Device[InvertOut1Tag].Value == 0; 
+            isOut2 = isModeFreq && _Device[InvertOut1Tag].Value == 0; 
 
             // The source is hidden while output 1 is mirrored in frequency mode, because its value
             // is then ignored.
             _Device[SrcTag].Applicable = _Device[InvertOut1Tag].Value == 0 || _Device[ModeTag].Value != 0;
-            _Device[AbsValueTag].Applicable = (digi | isOut2);
-            _Device[OnValueTag].Applicable = digi;
-            _Device[OffValueTag].Applicable = digi;
-            _Device[InvertTag].Applicable = digi;
+            _Device[AbsValueTag].Applicable = (isModeDig | isOut2);
+            _Device[OnValueTag].Applicable = isModeDig;
+            _Device[OffValueTag].Applicable = isModeDig;
+            _Device[InvertTag].Applicable = isModeDig;
             _Device[InvertOut1Tag].Applicable = _Device[ModeTag].Value == 0;
             _Device[GainTag].Applicable = isOut2;
             _Device[BiasTag].Applicable = isOut2;
