@@ -82,12 +82,12 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                 // G2.11; any other value adds G2.13.
                 if (_Device.Params["G2.15"].Value == 0)
                 {
-                    int Value;
+                    int IrCompensation;
 
                     // The IR compensation: the current setpoint G1.08 scaled by G2.09.
-                    Value = (int)(_Device.Params["G1.08"].Value * _Device.Params["G2.09"].Value / 10000.0);
+                    IrCompensation = (int)(_Device.Params["G1.08"].Value * _Device.Params["G2.09"].Value / 10000.0);
 
-                    _Device.Params["G2.17"].Update((_Device.Params["G2.06"].Value) + (_Device.Params["G2.16"].Value) + (Value));
+                    _Device.Params["G2.17"].Update((_Device.Params["G2.06"].Value) + (_Device.Params["G2.16"].Value) + (IrCompensation));
                 }
                 else if (_Device.Params["G2.15"].Value == 1)
                 {
@@ -173,8 +173,8 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             {
                 // The band is S1.01 plus or minus 50: with S1.01 at 200 a flag clears above 200 +
                 // 50 = 250 and sets below 200 - 50 = 150, and between the two it keeps its state.
-                HighLevel = (int)(_Device.Params["S1.01"].Value + 50);
-                LowLevel = (int)(_Device.Params["S1.01"].Value - 50);
+                HighLevel = _Device.Params["S1.01"].Value + 50;
+                LowLevel = _Device.Params["S1.01"].Value - 50;
 
                 // Each flag is compared with the absolute value, so negative speeds count the same
                 // as positive ones.
