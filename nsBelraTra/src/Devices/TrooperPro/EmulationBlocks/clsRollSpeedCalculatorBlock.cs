@@ -22,10 +22,10 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
             _Device = Device;
 
             // Register this block's event handlers.
-            _Device["L3.01"].ValueUpdated += Emulate;   // Rd (Reel Diameter)
-            _Device["L3.02"].ValueUpdated += Emulate;   // RollPreset
-            _Device["L3.03"].ValueUpdated += Emulate;   // GrAdj
-            _Device["L2.12"].ValueUpdated += Emulate;   // SpdSet
+            _Device["L3.01"].ValueUpdated += Emulate;   // Line Speed
+            _Device["L3.02"].ValueUpdated += Emulate;   // Line Speed Offset
+            _Device["L3.03"].ValueUpdated += Emulate;   // Roll Speed Trim
+            _Device["L2.12"].ValueUpdated += Emulate;   // Core to Diameter Ratio
 
             Emulate("", 0);
         }
@@ -39,13 +39,13 @@ namespace nsBelraTra.Devices.TrooperPro.EmulationBlocks
                 // Calculate new catcher roll speed.
                 Int32 LineSpeedSum = _Device["L3.01"].Value + _Device["L3.02"].Value;
                 // The line speed sum is clamped first, which keeps the scaling factor within
-                // ±1.0 of SpdSet.
+                // ±1.0 of L2.12.
                 if (LineSpeedSum > 10000)
                     LineSpeedSum = 10000;
                 else if (LineSpeedSum < -10000)
                     LineSpeedSum = -10000;
 
-                // Speed Value = (LineSpeedSum / 10000) * SpdSet
+                // Speed Value = (LineSpeedSum / 10000) * L2.12
                 Int32 SpdValue = (LineSpeedSum * _Device["L2.12"].Value) / 10000;
 
                 // Calculate Total.
