@@ -908,7 +908,6 @@ namespace nsBelraTra
                         {
                             // this is an internal link, need to do the Double Lookup Redirect
                             int QDestAddress = _Device.CalculateRegisterAddress(BackTrackLinkTag);
-                            string QDestTag = _Device.CalculateTag(QDestAddress);
                             string IntLinkTag = _Device.CalculateTag(QDestAddress - 1);
 
                             int IntSrcAddress = _Device[IntLinkTag].Value;
@@ -931,7 +930,6 @@ namespace nsBelraTra
                     {
                         // this is an internal link, need to do the Double Lookup Redirect
                         int QDestAddress = _Device.CalculateRegisterAddress(BackTrackLinkTag);
-                        string QDestTag = _Device.CalculateTag(QDestAddress);
                         string IntLinkTag = _Device.CalculateTag(QDestAddress - 1);
 
                         int IntSrcAddress = _Device[IntLinkTag].Value;
