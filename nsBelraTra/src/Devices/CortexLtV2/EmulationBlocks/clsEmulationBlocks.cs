@@ -781,17 +781,17 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
             EmulateDiaSelect("", 0);
         }
         private void EmulateDiaSelect(string Tag, int NewValue) {
-            var Select = _Device[DiaSelectTag].Value;
-            _Device[CoreDiaTag].Applicable = Select != 0;
-            _Device[MaxDiaTag].Applicable = Select != 0;
+            var Select = (clsCortexLtV2Base.DiameterSelectModes)_Device[DiaSelectTag].Value;
+            _Device[CoreDiaTag].Applicable = Select != clsCortexLtV2Base.DiameterSelectModes.NONE;
+            _Device[MaxDiaTag].Applicable = Select != clsCortexLtV2Base.DiameterSelectModes.NONE;
             // Thickness and revolutions are used by both the thickness method (2) and the
             // circumference method (3).
-            _Device[ThicknessTag].Applicable = Select == 2 || Select == 3 ? true : false;
-            _Device[RevolutionsTag].Applicable = Select == 2 || Select == 3 ? true : false;
-            _Device[CircumferenceTag].Applicable = Select == 3;
-            _Device[ExtDiaTag].Applicable = Select == 1;
-            _Device[ExtRollSpeedTag].Applicable = Select == 4;
-            _Device[DiaMemoryResetTag].Applicable = Select == 4;
+            _Device[ThicknessTag].Applicable = Select == clsCortexLtV2Base.DiameterSelectModes.ROLLREVS || Select == clsCortexLtV2Base.DiameterSelectModes.LINEREVS;
+            _Device[RevolutionsTag].Applicable = Select == clsCortexLtV2Base.DiameterSelectModes.ROLLREVS || Select == clsCortexLtV2Base.DiameterSelectModes.LINEREVS;
+            _Device[CircumferenceTag].Applicable = Select == clsCortexLtV2Base.DiameterSelectModes.LINEREVS;
+            _Device[ExtDiaTag].Applicable = Select == clsCortexLtV2Base.DiameterSelectModes.EXTERNAL;
+            _Device[ExtRollSpeedTag].Applicable = Select == clsCortexLtV2Base.DiameterSelectModes.LINE_ROLL;
+            _Device[DiaMemoryResetTag].Applicable = Select == clsCortexLtV2Base.DiameterSelectModes.LINE_ROLL;
             // Emulate is called directly so that changing the selection also recomputes the
             // diameter.
             Emulate(Tag, NewValue);
@@ -799,20 +799,20 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
         private void Emulate(string Tag, int NewValue) {
             var Dia = 0;
             if (!_Device.Online && _Device.EmulationEnable) {
-                switch (_Device[DiaSelectTag].Value) {
-                    case 0:
+                switch ((clsCortexLtV2Base.DiameterSelectModes)_Device[DiaSelectTag].Value) {
+                    case clsCortexLtV2Base.DiameterSelectModes.NONE:
                         Dia = _Device[CoreDiaTag].Value;
                         break;
-                    case 1:
+                    case clsCortexLtV2Base.DiameterSelectModes.EXTERNAL:
                         Dia = (int)LI.LinearInterpolation(_Device[ExtDiaTag].Value, 0, 10000, _Device[CoreDiaTag].Value, _Device[MaxDiaTag].Value);
                         break;
-                    case 2:
+                    case clsCortexLtV2Base.DiameterSelectModes.ROLLREVS:
                         // Each revolution adds two layers of thickness. Thickness is taken in
                         // tenths of the diameter unit: 100 revolutions at a thickness of 5 with a
                         // core of 1000 give 100.
                         Dia = _Device[RevolutionsTag].Value * 2 * _Device[ThicknessTag].Value / 10 + _Device[CoreDiaTag].Value;
                         break;
-                    case 3:
+                    case clsCortexLtV2Base.DiameterSelectModes.LINEREVS:
                         double VolInNormDouble = _Device[CircumferenceTag].Value / 100.0 * _Device[RevolutionsTag].Value;
                         double ThicknessInMetersDouble = _Device[ThicknessTag].Value / 1000.0;
                         double CoreDiaInMetersDouble = _Device[CoreDiaTag].Value / 100.0;
@@ -821,7 +821,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
                         // nearest unit.
                         Dia = (int)(Math.Sqrt(4 * VolInNormDouble * ThicknessInMetersDouble / Math.PI + Math.Pow(CoreDiaInMetersDouble, 2))*100.0 + 0.5);
                         break;
-                    case 4:
+                    case clsCortexLtV2Base.DiameterSelectModes.LINE_ROLL:
                         // The roll speed is clamped to the range 0 to 10000. When the line speed
                         // is at or below the zero-speed threshold, the diameter falls back to the
                         // core. A stopped roll while the line is moving reads as the maximum
@@ -846,7 +846,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks {
 
                 // In speed mode, unless the memory reset is set, the diameter is only allowed to
                 // grow, so a speed glitch cannot shrink a winding roll.
-                if (_Device[DiaSelectTag].Value == 4 && _Device[DiaMemoryResetTag].Value == 0) {
+                if (_Device[DiaSelectTag].Value == (int)clsCortexLtV2Base.DiameterSelectModes.LINE_ROLL && _Device[DiaMemoryResetTag].Value == 0) {
                     if (Dia > _Device[DiaTag].Value)
                         _Device[DiaTag].Update(Dia);
                 } else {                

@@ -45,58 +45,58 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
         {
             if (_Device.Online == false && _Device.EmulationEnable == true)
             {
-                switch(_Device[ModeTag].Value)
+                switch((clsCortexLtV2Base.LogicGateModes)_Device[ModeTag].Value)
                 {
-                    case 0: //AND
+                    case clsCortexLtV2Base.LogicGateModes.AND: //AND
                         // Logic modes treat any nonzero input as true and always write 0 or 1.
                         _Device[OutputTag].Update((_Device[InputATag].Value == 0 || _Device[InputBTag].Value == 0) ? 0 : 1);
                         break;
-                    case 1: //NAND
+                    case clsCortexLtV2Base.LogicGateModes.NAND: //NAND
                         _Device[OutputTag].Update((_Device[InputATag].Value != 0 && _Device[InputBTag].Value != 0) ? 0 : 1);
                         break;
-                    case 2: //OR
+                    case clsCortexLtV2Base.LogicGateModes.OR: //OR
                         _Device[OutputTag].Update((_Device[InputATag].Value == 0 && _Device[InputBTag].Value == 0) ? 0 : 1);
                         break;
-                    case 3: //NOR
+                    case clsCortexLtV2Base.LogicGateModes.NOR: //NOR
                         _Device[OutputTag].Update((_Device[InputATag].Value != 0 || _Device[InputBTag].Value != 0) ? 0 : 1);
                         break;
-                    case 4: //EOR
+                    case clsCortexLtV2Base.LogicGateModes.XOR: //EOR
                         _Device[OutputTag].Update(((_Device[InputATag].Value != 0 ? 1 : 0) ^ (_Device[InputBTag].Value != 0 ? 1 : 0)));
                         break;
-                    case 5: //ENOR
+                    case clsCortexLtV2Base.LogicGateModes.NXOR: //ENOR
                         _Device[OutputTag].Update(((_Device[InputATag].Value != 0 ? 1 : 0) ^ (_Device[InputBTag].Value != 0 ? 1 : 0))!= 0 ? 0 : 1);
                         break;
-                    case 6: //NOT
+                    case clsCortexLtV2Base.LogicGateModes.NOT: //NOT
                         _Device[OutputTag].Update(_Device[InputATag].Value == 0 ? 1 : 0);
                         break;
-                    case 7: //A > B
+                    case clsCortexLtV2Base.LogicGateModes.GT: //A > B
                         _Device[OutputTag].Update(_Device[InputATag].Value > _Device[InputBTag].Value ? 1 : 0);
                         break;
-                    case 8: //A >= B
+                    case clsCortexLtV2Base.LogicGateModes.GEQ: //A >= B
                         _Device[OutputTag].Update(_Device[InputATag].Value >= _Device[InputBTag].Value ? 1 : 0);
                         break;
-                    case 9: //A < B
+                    case clsCortexLtV2Base.LogicGateModes.LT: //A < B
                         _Device[OutputTag].Update(_Device[InputATag].Value < _Device[InputBTag].Value ? 1 : 0);
                         break;
-                    case 10://A <= B
+                    case clsCortexLtV2Base.LogicGateModes.LEQ: //A <= B
                         _Device[OutputTag].Update(_Device[InputATag].Value <= _Device[InputBTag].Value ? 1 : 0);
                         break;
-                    case 11://B = A
+                    case clsCortexLtV2Base.LogicGateModes.EQ: //B = A
                         _Device[OutputTag].Update(_Device[InputATag].Value == _Device[InputBTag].Value ? 1 : 0);
                         break;
-                    case 12://B != A
+                    case clsCortexLtV2Base.LogicGateModes.NOT_EQ: //B != A
                         _Device[OutputTag].Update((_Device[InputATag].Value == _Device[InputBTag].Value) ? 0 : 1);
                         break;
-                    case 13://Absolute A
+                    case clsCortexLtV2Base.LogicGateModes.ABS: //Absolute A
                         _Device[OutputTag].Update(Math.Abs(_Device[InputATag].Value));
                         break;
-                    case 14://Negative A
+                    case clsCortexLtV2Base.LogicGateModes.NEG_ABS: //Negative A
                         _Device[OutputTag].Update(-Math.Abs(_Device[InputATag].Value));
                         break;
-                    case 15://Negate
+                    case clsCortexLtV2Base.LogicGateModes.NEGATE: //Negate
                         _Device[OutputTag].Update(-_Device[InputATag].Value);
                         break;
-                    case 16://Add
+                    case clsCortexLtV2Base.LogicGateModes.ADD: //Add
                         // Sums go beyond the output's range are clamped; an int overflow itself is
                         // not caught.
                         int AddValue = _Device[InputATag].Value + _Device[InputBTag].Value;
@@ -106,7 +106,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                             AddValue = _Device[OutputTag].Min;
                         _Device[OutputTag].Update(AddValue);
                         break;
-                    case 17://Subtract
+                    case clsCortexLtV2Base.LogicGateModes.SUB: //Subtract
                         int SubValue = _Device[InputATag].Value - _Device[InputBTag].Value;
                         if (SubValue > _Device[OutputTag].Max)           //if overflow, saturate to max
                             SubValue = _Device[OutputTag].Max;
@@ -114,7 +114,7 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                             SubValue = _Device[OutputTag].Min;
                         _Device[OutputTag].Update(SubValue);
                         break;
-                    case 18://Multiply
+                    case clsCortexLtV2Base.LogicGateModes.MULT: //Multiply
                         // Inputs are scaled by 10000, so the product is divided back by 10000 with
                         // rounding half away from zero. Example 15000*20000 gives 30000 (3.0).
                         int MulValue = _Device[InputATag].Value * _Device[InputBTag].Value;
@@ -130,10 +130,10 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                             MulValue = _Device[OutputTag].Min;
                         _Device[OutputTag].Update(MulValue);
                         break;
-                    case 19://Pass A
+                    case clsCortexLtV2Base.LogicGateModes.FILTER: //Pass A
                         _Device[OutputTag].Update(_Device[InputATag].Value);
                         break;
-                    case 20: //PassInverted
+                    case clsCortexLtV2Base.LogicGateModes.SRFF: //PassInverted
                         // B forces the output to 0, A nonzero sets it to 1, and with both zero the
                         // previous output is kept, acting as a latch.
                         if (_Device[InputBTag].Value != 0)
@@ -144,20 +144,20 @@ namespace nsBelraTra.Devices.CortexLtV2.EmulationBlocks
                                 _Device[OutputTag].Update(1);
                         }
                         break;
-                    case 21: //PassA(B)
+                    case clsCortexLtV2Base.LogicGateModes.PELATCH: //PassA(B)
                         // Passes A only at the moment B itself changes to nonzero; changes to A
                         // alone are ignored.
                         if ((Tag != InputBTag) || (_Device[InputBTag].Value == 0))
                             break;
                         _Device[OutputTag].Update(_Device[InputATag].Value);
                         break;
-                    case 22: //PassA(!B)
+                    case clsCortexLtV2Base.LogicGateModes.NELATCH: //PassA(!B)
                         // Passes A only at the moment B itself changes to zero.
                         if ((Tag != InputBTag) || (_Device[InputBTag].Value != 0))
                             break;
                         _Device[OutputTag].Update(_Device[InputATag].Value);
                         break;
-                    case 23: //Divide     
+                    case clsCortexLtV2Base.LogicGateModes.DIV: //Divide     
                         int DivA, DivB, DivC;
                         DivB = _Device[InputBTag].Value;
                         // A zero divisor is treated as 1, so the result is A scaled by 10000 and
