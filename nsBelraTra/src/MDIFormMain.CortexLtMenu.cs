@@ -22,12 +22,12 @@ namespace nsBelraTra
             // The tag is split into a function-block group letter and a block number. The block
             // number is passed to the per-model open routines, and each of them ignores numbers
             // outside its own valid range.
-            Groups g = ObribexDevice.CalculateGroup(Tag);
-            int i = ObribexDevice.CalculateBlock(Tag);
+            Groups Group = ObribexDevice.CalculateGroup(Tag);
+            int Block = ObribexDevice.CalculateBlock(Tag);
             // These placeholder sender and args objects exist only to satisfy the menu click
             // handler signatures. The handlers called with them never read the sender.
-            object obj1 = new object();
-            EventArgs ea1 = new EventArgs();
+            object Sender = new object();
+            EventArgs Args = new EventArgs();
 
             // Only three product ids are dispatched. Any other connected model, and any group with
             // no case listed for that model, opens nothing.
@@ -35,29 +35,29 @@ namespace nsBelraTra
             {
                 // Groups A, S and U open a single form through their menu handlers, so the block
                 // number from the tag is ignored for them.
-                switch (g)
+                switch (Group)
                 {
-                    case Groups.A: epA1OptionsToolStripMenuItem_Click(obj1, ea1); break;
-                    case Groups.B: epBOpenDigitalInputForm(i); break;
-                    case Groups.C: epCOpenAnalogInputForm(i); break;
-                    case Groups.D: epDOpenDigitalOutputForm(i); break;
-                    case Groups.E: epEOpenAnalogOutputForm(i); break;
-                    case Groups.F: epFOpenMotorDataForm(i); break;
-                    case Groups.G: epGOpenControlLoopForm(i); break;
-                    case Groups.H: epHOpenStartStopLogicForm(i); break;
-                    case Groups.I: epIOpenSetpointsForm(i); break;
-                    case Groups.J: epJOpenRampForm(i); break;
-                    case Groups.K: epKOpenFaultLogicForm(i); break;
-                    case Groups.L: epLOpenApplicationsForm(i); break;
-                    case Groups.M: epMOpenThresholdForm(i); break;
-                    case Groups.N: epNOpenTimerForm(i); break;
-                    case Groups.O: epOOpenLogicGateForm(i); break;
-                    case Groups.P: epPOpenSwitchForm(i); break;
-                    case Groups.Q: epQOpenInternalLinksForm(i); break;
-                    case Groups.R: epROpenCommunicationsForm(i); break;
-                    case Groups.S: epS1ZeroSpeedToolStripMenuItem_Click(obj1, ea1); break;
-                    case Groups.T: epTOpenSystemForm(i); break;
-                    case Groups.U: epU1AuxiliaryToolStripMenuItem_Click(obj1, ea1); break;
+                    case Groups.A: epA1OptionsToolStripMenuItem_Click(Sender, Args); break;
+                    case Groups.B: epBOpenDigitalInputForm(Block); break;
+                    case Groups.C: epCOpenAnalogInputForm(Block); break;
+                    case Groups.D: epDOpenDigitalOutputForm(Block); break;
+                    case Groups.E: epEOpenAnalogOutputForm(Block); break;
+                    case Groups.F: epFOpenMotorDataForm(Block); break;
+                    case Groups.G: epGOpenControlLoopForm(Block); break;
+                    case Groups.H: epHOpenStartStopLogicForm(Block); break;
+                    case Groups.I: epIOpenSetpointsForm(Block); break;
+                    case Groups.J: epJOpenRampForm(Block); break;
+                    case Groups.K: epKOpenFaultLogicForm(Block); break;
+                    case Groups.L: epLOpenApplicationsForm(Block); break;
+                    case Groups.M: epMOpenThresholdForm(Block); break;
+                    case Groups.N: epNOpenTimerForm(Block); break;
+                    case Groups.O: epOOpenLogicGateForm(Block); break;
+                    case Groups.P: epPOpenSwitchForm(Block); break;
+                    case Groups.Q: epQOpenInternalLinksForm(Block); break;
+                    case Groups.R: epROpenCommunicationsForm(Block); break;
+                    case Groups.S: epS1ZeroSpeedToolStripMenuItem_Click(Sender, Args); break;
+                    case Groups.T: epTOpenSystemForm(Block); break;
+                    case Groups.U: epU1AuxiliaryToolStripMenuItem_Click(Sender, Args); break;
                     default: break;
                 }
             }
@@ -66,25 +66,25 @@ namespace nsBelraTra
                 // This model has no F, G, I, K or S entries in this dispatch, but it does have a Y
                 // group. Groups A, H and T open single forms, and the tag's block number is
                 // ignored for them.
-                switch (g)
+                switch (Group)
                 {
-                    case Groups.A: LtA1OptionsToolStripMenuItem_Click(obj1, ea1); break;
-                    case Groups.B: OpenLtV2DigitalInputForm(i); break;
-                    case Groups.C: OpenLtV2AnalogInputForm(i); break;
-                    case Groups.D: OpenLtV2DigitalOutputForm(i); break;
-                    case Groups.E: OpenLtV2AnalogOutputForm(i); break;
-                    case Groups.H: LtH1StartStopLogicToolStripMenuItem_Click(obj1, ea1); break;
-                    case Groups.J: OpenLtV2RampForm(i); break;
-                    case Groups.L: OpenLtV2ApplicationForm(i); break;
-                    case Groups.M: OpenLtV2ThresholdForm(i); break;
-                    case Groups.N: OpenLtV2TimerForm(i); break;
-                    case Groups.O: OpenLtV2LogicGateForm(i); break;
-                    case Groups.P: OpenLtV2SwitchForm(i); break;
-                    case Groups.Q: OpenLtV2InternalLinksForm(i); break;
-                    case Groups.R: OpenLtV2CommsForm(i); break;
-                    case Groups.T: LtT1SystemToolStripMenuItem_Click(obj1, ea1); break;
-                    case Groups.U: OpenLtV2AuxGenForm(i); break;
-                    case Groups.Y: OpenLtV2SumForm(i); break;
+                    case Groups.A: LtA1OptionsToolStripMenuItem_Click(Sender, Args); break;
+                    case Groups.B: OpenLtV2DigitalInputForm(Block); break;
+                    case Groups.C: OpenLtV2AnalogInputForm(Block); break;
+                    case Groups.D: OpenLtV2DigitalOutputForm(Block); break;
+                    case Groups.E: OpenLtV2AnalogOutputForm(Block); break;
+                    case Groups.H: LtH1StartStopLogicToolStripMenuItem_Click(Sender, Args); break;
+                    case Groups.J: OpenLtV2RampForm(Block); break;
+                    case Groups.L: OpenLtV2ApplicationForm(Block); break;
+                    case Groups.M: OpenLtV2ThresholdForm(Block); break;
+                    case Groups.N: OpenLtV2TimerForm(Block); break;
+                    case Groups.O: OpenLtV2LogicGateForm(Block); break;
+                    case Groups.P: OpenLtV2SwitchForm(Block); break;
+                    case Groups.Q: OpenLtV2InternalLinksForm(Block); break;
+                    case Groups.R: OpenLtV2CommsForm(Block); break;
+                    case Groups.T: LtT1SystemToolStripMenuItem_Click(Sender, Args); break;
+                    case Groups.U: OpenLtV2AuxGenForm(Block); break;
+                    case Groups.Y: OpenLtV2SumForm(Block); break;
                     default: break;
                 }
             }
@@ -92,29 +92,29 @@ namespace nsBelraTra
             {
                 // Groups A, F, S and U are single forms opened through their menu handlers, so the
                 // block number is ignored for them.
-                switch (g)
+                switch (Group)
                 {
-                    case Groups.A: tpA1OptionsToolStripMenuItem_Click(obj1, ea1); break;
-                    case Groups.B: tpBOpenDigitalInputForm(i); break;
-                    case Groups.C: tpCOpenAnalogInputForm(i); break;
-                    case Groups.D: tpDOpenDigitalOutputForm(i); break;
-                    case Groups.E: tpEOpenAnalogOutputForm(i); break;
-                    case Groups.F: tpF1MotorDataToolStripMenuItem_Click(obj1, ea1); break;
-                    case Groups.G: tpGOpenControlLoopForm(i); break;
-                    case Groups.H: tpHOpenStartStopLogicForm(i); break;
-                    case Groups.I: tpIOpenSetpointsForm(i); break;
-                    case Groups.J: tpJOpenRampForm(i); break;
-                    case Groups.K: tpKOpenFaultLogicForm(i); break;
-                    case Groups.L: tpLOpenApplicationsForm(i); break;
-                    case Groups.M: tpMOpenThresholdForm(i); break;
-                    case Groups.N: tpNOpenTimerForm(i); break;
-                    case Groups.O: tpOOpenLogicGateForm(i); break;
-                    case Groups.P: tpPOpenSwitchForm(i); break;
-                    case Groups.Q: tpQOpenInternalLinksForm(i); break;
-                    case Groups.R: tpROpenCommunicationsForm(i); break;
-                    case Groups.S: tpS1ZeroSpeedToolStripMenuItem_Click(obj1, ea1); break;
-                    case Groups.T: tpTOpenSystemForm(i); break;
-                    case Groups.U: tpU1AuxiliaryToolStripMenuItem_Click(obj1, ea1); break;
+                    case Groups.A: tpA1OptionsToolStripMenuItem_Click(Sender, Args); break;
+                    case Groups.B: tpBOpenDigitalInputForm(Block); break;
+                    case Groups.C: tpCOpenAnalogInputForm(Block); break;
+                    case Groups.D: tpDOpenDigitalOutputForm(Block); break;
+                    case Groups.E: tpEOpenAnalogOutputForm(Block); break;
+                    case Groups.F: tpF1MotorDataToolStripMenuItem_Click(Sender, Args); break;
+                    case Groups.G: tpGOpenControlLoopForm(Block); break;
+                    case Groups.H: tpHOpenStartStopLogicForm(Block); break;
+                    case Groups.I: tpIOpenSetpointsForm(Block); break;
+                    case Groups.J: tpJOpenRampForm(Block); break;
+                    case Groups.K: tpKOpenFaultLogicForm(Block); break;
+                    case Groups.L: tpLOpenApplicationsForm(Block); break;
+                    case Groups.M: tpMOpenThresholdForm(Block); break;
+                    case Groups.N: tpNOpenTimerForm(Block); break;
+                    case Groups.O: tpOOpenLogicGateForm(Block); break;
+                    case Groups.P: tpPOpenSwitchForm(Block); break;
+                    case Groups.Q: tpQOpenInternalLinksForm(Block); break;
+                    case Groups.R: tpROpenCommunicationsForm(Block); break;
+                    case Groups.S: tpS1ZeroSpeedToolStripMenuItem_Click(Sender, Args); break;
+                    case Groups.T: tpTOpenSystemForm(Block); break;
+                    case Groups.U: tpU1AuxiliaryToolStripMenuItem_Click(Sender, Args); break;
                     default: break;
                 }
             }
